@@ -1,0 +1,49 @@
+using DALFactory;
+using IDAL;
+using Model;
+
+namespace BLL
+{
+    public class Vector_5_90
+    {
+        /// <summary>
+        /// Created once by the factory and shared by every instance of this class.
+        /// </summary>
+        private static readonly IDAL.IVector_5_90 dal = DALFactory.DataAccess.CreateVector90();
+
+        public Model.VectorInfo_5_90 GetVector_5_90(out string Err, string FP = null)
+        {
+            // Must be assigned before passing by ref; stays empty unless the data layer sets a
+            // message.
+            Err = "";
+            return dal.GetVector_5_90(ref Err, FP);
+        }
+        public bool WriteToVectorInfo_5_90(Model.VectorInfo_5_90 V90, string FP = null)
+        {
+            if (V90 == null)
+            {
+                return false;
+            }
+            return dal.WriteToVectorInfo_5_90(V90, FP);
+        }
+
+        public VectorInfo_5_90 GetObject(string DATA,bool IS_TANDEM = false)
+        {
+            // Blank or whitespace-only text returns null without calling the data layer.
+            if (string.IsNullOrWhiteSpace(DATA))
+            {
+                return null;
+            }
+            return dal.GetObject(DATA,IS_TANDEM);
+        }
+
+        public string GetDataFromObject(VectorInfo_5_90 d)
+        {
+            if (d == null)
+            {
+                return null;
+            }
+            return dal.GetDataFromObject(d);
+        }
+    }
+}

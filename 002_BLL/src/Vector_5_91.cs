@@ -1,0 +1,50 @@
+using DALFactory;
+using IDAL;
+using Model;
+
+namespace BLL
+{
+    public class Vector_5_91
+    {
+        /// <summary>
+        /// Created once by the factory and shared by every instance of this class.
+        /// </summary>
+        private static readonly IDAL.IVector_5_91 dal = DALFactory.DataAccess.CreateVector91();
+
+        public Model.VectorInfo_5_91 GetVector_5_91(out string Err, string FP = null)
+        {
+            // Must be assigned before passing by ref; stays empty unless the data layer sets a
+            // message.
+            Err = "";
+            return dal.GetVector_5_91(ref Err, FP);
+        }
+
+        public bool WriteToVectorInfo_5_91(Model.VectorInfo_5_91 V91, string FP = null)
+        {
+            // A null record is refused with false, so the data layer never receives null.
+            if (V91 == null)
+            {
+                return false;
+            }
+            return dal.WriteToVectorInfo_5_91(V91, FP);
+        }
+
+        public VectorInfo_5_91 GetObject(string DATA,bool IS_TANDEM = false)
+        {
+            if (string.IsNullOrWhiteSpace(DATA))
+            {
+                return null;
+            }
+            return dal.GetObject(DATA,IS_TANDEM);
+        }
+
+        public string GetDataFromObject(VectorInfo_5_91 d)
+        {
+            if (d == null)
+            {
+                return null;
+            }
+            return dal.GetDataFromObject(d);
+        }
+    }
+}

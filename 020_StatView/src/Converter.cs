@@ -1,0 +1,11 @@
+using System;
+
+namespace StatView
+{
+    /// <summary>
+    /// This class has no members and no caller.
+    /// </summary>
+    public class Converter
+    {
+    }
+}

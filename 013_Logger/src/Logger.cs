@@ -253,9 +253,8 @@ namespace Logger
         /// <param name="action">>action</param>
         private void WriteEntry(string message, string type, string module, string action)
         {
-            // The whole message, unsplit and ending with "\r", is stored for the TCP send.
-            // Connected reads this field later on a callback thread, after WriteEntry has
-            // returned.
+            // The whole message, unsplit and ending with "\r", is stored for the TCP send, which
+            // takes it along to its callback thread.
             m_Message = Encoding.Default.GetBytes(message + "\r");
 
             // Mise à jour du fichier de log à chaque appel a partir du processus appelant
@@ -340,14 +339,16 @@ namespace Logger
             IPEndPoint RemoteEP = new IPEndPoint(System.Net.IPAddress.Parse(IPAddress), Port);
             // BeginConnect returns at once, so logging does not wait on the listener. Connected
             // receives the socket through AsyncState.
-            client.BeginConnect(RemoteEP, new AsyncCallback(Connected), client);
+            byte[] message = m_Message;
+            client.BeginConnect(RemoteEP, iar => Connected(iar, message), client);
         }
 
         /// <summary>
         /// Envoi le flux de donnees sur le thread de connection au serveur.
         /// </summary>
         /// <param name="iar">Parametres pour la comunication asynchrone du serveur distant</param>
-        private void Connected(IAsyncResult iar)
+        /// <param name="message">message de log</param>
+        private void Connected(IAsyncResult iar, byte[] message)
         {
             m_client = (Socket)iar.AsyncState;
             try
@@ -355,7 +356,7 @@ namespace Logger
                 // EndConnect throws SocketException if the listener cannot be reached. That case
                 // is traced and no data is sent.
                 m_client.EndConnect(iar);
-                m_client.BeginSend(m_Message, 0, m_Message.Length, SocketFlags.None, new AsyncCallback(SendData), m_client);
+                m_client.BeginSend(message, 0, message.Length, SocketFlags.None, new AsyncCallback(SendData), m_client);
             }
             catch (SocketException ex)
             {

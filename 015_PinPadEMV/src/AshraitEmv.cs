@@ -148,7 +148,8 @@ namespace PinPadEMV {
                     //step 4. 把收到的資料放到Buffer 做解析
                     lock (rData) {
                         // The buffer starts at the first STX in the chunk.
-                        var query = readBuffer.SubArray(Array.IndexOf(readBuffer, Convert.ToByte(2)), length).ToList();
+                        int stx = Array.IndexOf(readBuffer, Convert.ToByte(2));
+                        var query = readBuffer.SubArray(stx, length - stx).ToList();
                         query.ForEach(b => rData.Add(b));
                     }
                     this.AnalisysData();

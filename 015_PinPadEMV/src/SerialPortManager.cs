@@ -78,7 +78,7 @@ namespace PinPadEMV {
                 _serialPort.Close();
             }
 
-            _serialPort = new SerialPort();
+            _serialPort = new SerialPort(PortName, BaudRate);
             _serialPort.DataReceived += _serialPort_DataReceived;
             _serialPort.Open();
 

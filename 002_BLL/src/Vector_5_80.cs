@@ -13,10 +13,10 @@ namespace BLL
 
         public Model.VectorInfo_5_80 GetVector_5_80(out string Err,string FP = null)
         {
-            // Must be assigned before passing by ref; stays empty unless the data layer sets a
+            // Set here and again by the data layer; stays empty unless the data layer sets a
             // message.
             Err = "";
-            return dal.GetVector_5_80(ref Err,FP);
+            return dal.GetVector_5_80(out Err, FP);
         }
 
         public bool WriteToVectorInfo_5_80(Model.VectorInfo_5_80 V80, string FP = null)

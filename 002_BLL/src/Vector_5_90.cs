@@ -13,10 +13,10 @@ namespace BLL
 
         public Model.VectorInfo_5_90 GetVector_5_90(out string Err, string FP = null)
         {
-            // Must be assigned before passing by ref; stays empty unless the data layer sets a
+            // Set here and again by the data layer; stays empty unless the data layer sets a
             // message.
             Err = "";
-            return dal.GetVector_5_90(ref Err, FP);
+            return dal.GetVector_5_90(out Err, FP);
         }
         public bool WriteToVectorInfo_5_90(Model.VectorInfo_5_90 V90, string FP = null)
         {

@@ -13,10 +13,10 @@ namespace BLL
 
         public Model.VectorInfo_5_91 GetVector_5_91(out string Err, string FP = null)
         {
-            // Must be assigned before passing by ref; stays empty unless the data layer sets a
+            // Set here and again by the data layer; stays empty unless the data layer sets a
             // message.
             Err = "";
-            return dal.GetVector_5_91(ref Err, FP);
+            return dal.GetVector_5_91(out Err, FP);
         }
 
         public bool WriteToVectorInfo_5_91(Model.VectorInfo_5_91 V91, string FP = null)

@@ -13,10 +13,10 @@ namespace BLL
 
         public Model.VectorInfo_5_93 GetVector_5_93(out string Err, string FP = null)
         {
-            // Must be assigned before passing by ref; stays empty unless the data layer sets a
+            // Set here and again by the data layer; stays empty unless the data layer sets a
             // message.
             Err = "";
-            return dal.GetVector_5_93(ref Err, FP);
+            return dal.GetVector_5_93(out Err, FP);
         }
 
         public bool WriteToVectorInfo_5_93(Model.VectorInfo_5_93 V93, string FP = null)

@@ -50,7 +50,7 @@ namespace FileReadWriterDAL
                 {
                      // Serialization errors are logged and give null, the same result as an
                      // unmapped type.
-                     return GD.GetFromoGenericObject<T>(val, val_type, "F");
+                     return GD.GetFromoGenericObject<T>(val, val_type, "N");
 
                 }
                 return null;

@@ -331,7 +331,7 @@ namespace FileReadWriterDAL
                         {
                             // The text is written with code page 1255, passed by number to
                             // Helper.WriteDataToFiles.
-                            Helper.WriteDataToFiles(FILE_PATH, WRITE_DATA.ToString(), stringEncoding: 1255);
+                            Helper.WriteDataToFiles(FILE_PATH, WRITE_DATA.ToString(), encoding: 1255);
                             return true;
                         }
                     }
@@ -375,7 +375,7 @@ namespace FileReadWriterDAL
                             // Each scalar is padded or cut to its attribute Size by
                             // Helper.GetFormatData. A name not handled by
                             // GetParamSolekManpikByName yields null before formatting.
-                            S_B.Append(Helper.GetFormatData(GetParamSolekManpikByName(paramSolekManpik, NEXT_FIELD.Name), ARRAY_LENGTH));
+                            S_B.Append(Helper.GetFormatData(GetParamSolekManpikByName(paramSolekManpik, NEXT_FIELD.Name), ARRAY_LENGTH, TEMP != typeof(String), TEMP != typeof(String)));
 
                         }
                         else if (TEMP.IsArray && TEMP == typeof(ParmData[]))
@@ -422,7 +422,7 @@ namespace FileReadWriterDAL
                                                     // Scalar child fields are formatted to their
                                                     // attribute Size, in the field order of the ParmData
                                                     // type.
-                                                    S_B.Append(Helper.GetFormatData(GetParamParmDataByName(paramSolekManpik.parmData[d], NAME_CHILD), ELEMENT_ATTR_CHILD.Size));
+                                                    S_B.Append(Helper.GetFormatData(GetParamParmDataByName(paramSolekManpik.parmData[d], NAME_CHILD), ELEMENT_ATTR_CHILD.Size, TEMP != typeof(String), TEMP != typeof(String)));
 
                                                 }
 
@@ -721,7 +721,7 @@ namespace FileReadWriterDAL
                                                                                     // GetEntityData advances ARRAY_POS by ref, so
                                                                                     // consecutive Ipay_defs fields and elements are read
                                                                                     // back to back.
-                                                                                    SetIpayData(DATAS.Name, Serializer.GetEntityData(Line_Char, ref ARRAY_POS, DATAS, ref MULTIPLE_PARM_DATA_L), ref PARM_DATA_IPAY);
+                                                                                    SetIpayData(DATAS.Name, Serializer.GetEntityData(Line_Char, ref ARRAY_POS, DATAS, out MULTIPLE_PARM_DATA_L), ref PARM_DATA_IPAY);
                                                                                 }
                                                                                 (NEW_PARM_DATA.ipay_defs[k]) = PARM_DATA_IPAY;
                                                                                 PARM_DATA_IPAY = null;
@@ -1137,9 +1137,9 @@ namespace FileReadWriterDAL
                         {
                             // Each element writes code, credit terms and moadon_check in this
                             // order, each to its own width, matching the reading order.
-                            SB.Append(Helper.GetFormatData(arr[i].ipay_code.ToString(), ai));
-                            SB.Append(Helper.GetFormatData(arr[i].ipay_credit_terms.ToString(), aif));
-                            SB.Append(Helper.GetFormatData((arr[i].moadon_check).ToString(), mo));
+                            SB.Append(Helper.GetFormatData(arr[i].ipay_code.ToString(), ai, true, true));
+                            SB.Append(Helper.GetFormatData(arr[i].ipay_credit_terms.ToString(), aif, true, true));
+                            SB.Append(Helper.GetFormatData((arr[i].moadon_check).ToString(), mo, true, true));
                         }
                     }
                 }

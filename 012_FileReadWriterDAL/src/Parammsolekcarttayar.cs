@@ -360,7 +360,7 @@ namespace FileReadWriterDAL
                         {
                             // The file is written with code page 1255. The reader and any other
                             // consumer must use the same encoding.
-                            Helper.WriteDataToFiles(FILE_PATH, S_B.ToString(),CodePage:1255);
+                            Helper.WriteDataToFiles(FILE_PATH, S_B.ToString(),encoding:1255);
                             return true;
                         }
 

@@ -3,7 +3,6 @@ using System.IO;
 using Model;
 using PRUtility;
 using DALFactory;
-using StructSerial;
 using FileReadWriterDAL;
 using IDAL;
 using System.Configuration;

@@ -107,6 +107,37 @@ namespace TransStructures
 
         AuthorizationReq = 2000,			// Authorization request and response
         RavSapakReq = 3001,			// Rav sapak request and response
+
+        // The names TransEMVProcess uses, one code each: message codes and application ids
+        NULL_MSG = CheckingRecord,
+        ACK_REQUEST = Ack,
+        CONNECTION_PARAMS = MessageCodes.TransParm,
+        UPDATE_PARAM = RequestParms,
+        FINISH_TRANSACTION = MessageCodes.SystemMsgTransactions,
+        TRANSACTION_HEADER = TransactionsHdr,
+        TRANSACTION_DATA = TransactionsIskaot,
+        TRANSACTION_CHECKING = TransactionsChecking,
+        TRANSACTION_REPORT = TransactionsRsp,
+        CONFIG_CHECKING = MessageCodes.TransReport,
+        CONFIG_CHECKING_OK = TransactionsReportRsp,
+        NEG_RESPONSE = MessageCodes.Neg,
+        NEG_REQUEST = NegRequest,
+        NEG_ADD_RESPONSE = NegCancel,
+        NEG_REMOVE_RESPONSE = NegUpdate,
+        FORCE_FULL_NEG = NegFull,
+        FIRST_NEG_PACKET = NegSmall,
+        PINPAD_PARAM = MessageCodes.PinPadParm,
+        CONFIG_FILE_TRANSFER = PinPadConfig,
+        CA_KEY_CONFIG_TRANSFER = PinPadCAKeys,
+        BIN_TABLE_CONFIG_TRANSFER = PinPadBinRange,
+        DOWNLOAD_REQ = MessageCodes.Download,
+        DOWNLOAD_INFO = DownloadFilesList,
+        DOWNLOAD_RECEIVE = DownloadFileReceive,
+        AUTHORIZATION_REQUEST = AuthorizationReq,
+        RAV_SAPAK = MessageCodes.RavSapakRequest,
+        TKEFIM_FUTURE_01 = TkefimFuture3,
+        TKEFIM_FUTURE_08 = TkefimFuture11,
+        HOST_COM_FAILURE = Error.CodeNoServerDefined,
     };
 
     public enum DownloadFvvType
@@ -204,7 +235,13 @@ namespace TransStructures
         ConnectionError = 9,				// Connection Error
         TerminatedBYUser = 10,				// Terminated by user
         ApplicationError = 200,				// Application Error
-        BadTransactionError = 262			// Bad transaction (either invalid card number or other parameter error)
+        BadTransactionError = 262,			// Bad transaction (either invalid card number or other parameter error)
+
+        ERR = ApplicationError,
+        SystemError = ApplicationError,
+        CONNECTION_ERR = ConnectionError,
+        USER_CLOSE = TerminatedBYUser,
+        OK_TRANSEND_MANUAL = BadTransactionError
     };
 
     public enum DataFinishTransac
@@ -216,7 +253,16 @@ namespace TransStructures
         NegError = 4,		// Error in neg file
         PinPadParamsError = 5,	// Error in pin pad psha p
         DownLoadError = 6,      // Error in update file
-        RavSapakError = 7			// Rav sapak file error
+        RavSapakError = 7,			// Rav sapak file error
+
+        // Stage reached, saved before each step: a failure then names the step that follows
+        NO_ERR = OK,
+        STARTUP = ConnectError,
+        CON_ESTABLISH = ParameterError,
+        CON_1001 = TransactionsError,
+        AFTER_TRANSMIT = NegError,
+        AFTER_NEG = PinPadParamsError,
+        AFTER_PINPAD = DownLoadError
     };
 
     public enum NegRestartCode

@@ -19,6 +19,7 @@ namespace TransReportManagement
         /// </summary>
         public static VectorInfo_5_97 Vec97 = null;
         public String data;
+        public String originalData;
 
         public TransReport(String dataReport)
         {
@@ -29,7 +30,7 @@ namespace TransReportManagement
         {
             string errMsg = "";
             Vector_5_97 vec97BLL = new Vector_5_97();
-            Vec97 = vec97BLL.GetVector_5_97(ref errMsg);
+            Vec97 = vec97BLL.GetVector_5_97(out errMsg);
             if (errMsg != "" || Vec97 == null)
                 return false;
             return true;

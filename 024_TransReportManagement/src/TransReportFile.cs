@@ -32,7 +32,7 @@ namespace TransReportManagement
         {
             try
             {
-                String tempFileName = "";
+                String tempFileName = m_FilePath + (bAll ? m_FileNameAll : m_FileName);
                 FileMode FMode = FileMode.Open;
                 if (bCreate)
                 {
@@ -67,18 +67,26 @@ namespace TransReportManagement
             }
             return true;
         }
-        public Boolean WriteNewReport(String data, out String txtReport)
+        public String FileName
+        {
+            get { return m_FileName; }
+        }
+
+        /// <summary>
+        /// Keeps the report's text without reversal in originalData and puts the reversed text,
+        /// the one written, in data.
+        /// </summary>
+        public Boolean WriteNewReport(TransReport report, ref String errMsg)
         {
             // m_FileName is a static field, so this lock is shared by all instances and serializes
             // writers within the process.
             lock (m_FileName)
             {
-                txtReport = "";
+                String txtReport = "";
                 try
                 {
-                    TransReport report = new TransReport(data);
-                    report.PrepareFinalReport(false);
-                    txtReport = report.PrepareFinalReport();
+                    report.originalData = report.PrepareFinalReport(false);
+                    txtReport = report.data = report.PrepareFinalReport();
                     // Writes the latest-report file first, then appends the same text to the
                     // history file.
                     OpenFile(true, FileAccess.Write, false);
@@ -88,10 +96,52 @@ namespace TransReportManagement
                     fWriter.Write(txtReport);
                     CloseFile();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    errMsg = ex.Message;
                     return false;
                 }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Adds a line (reversed, as the report) to the latest report and to the history.
+        /// </summary>
+        public Boolean WriteReport(String msg, out String errMsg)
+        {
+            errMsg = "";
+            lock (m_FileName)
+            {
+                try
+                {
+                    String txt = new TransReport(msg).PrepareFinalReport();
+                    File.AppendAllText(m_FilePath + m_FileName, txt);
+                    File.AppendAllText(m_FilePath + m_FileNameAll, txt);
+                }
+                catch (Exception ex)
+                {
+                    errMsg = ex.Message;
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Empties the latest report before a new transmission; the history stays.
+        /// </summary>
+        public Boolean DeleteDump(out String errMsg)
+        {
+            errMsg = "";
+            try
+            {
+                File.Delete(m_FilePath + m_FileName);
+            }
+            catch (Exception ex)
+            {
+                errMsg = ex.Message;
+                return false;
             }
             return true;
         }

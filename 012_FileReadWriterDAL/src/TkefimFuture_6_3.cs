@@ -212,9 +212,9 @@ public class TkefimFuture_6_3 : ITkefimFuture_6_3
             {
                 throw new ApplicationException("ERROR: Path to File not found...");
             }
-            // The same N_MESER is passed in, so the comparison reads the same month file that will
-            // be written. FP is not passed here.
-            Model.TkefimFutureInfo_6_3 TI = GetTkefimFuture(out Err, null, N_MESER);
+            // The same FP and N_MESER are passed in, so the comparison reads the same file that will
+            // be written.
+            Model.TkefimFutureInfo_6_3 TI = GetTkefimFuture(out Err, FP, N_MESER);
             if ((TI == null && Helper.IsFileNotExist(Err)) || (TI == null && String.IsNullOrWhiteSpace(Err)) || TI.CompareTo(TFI) > 0)
             {
 

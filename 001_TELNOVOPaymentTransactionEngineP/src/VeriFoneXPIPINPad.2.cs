@@ -1,5 +1,5 @@
-using TELNOVO.PaymentTransactionEngine.EventLogArgs;
-using TELNOVO.PaymentTransactionEngine.PTxCore;
+using static TELNOVO.PaymentTransactionEngine.EventLogArgs;
+using static TELNOVO.PaymentTransactionEngine.PTxCore;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -12,7 +12,7 @@ namespace TELNOVO.PaymentTransactionEngine
     /// Runs the card transaction as a series of state steps. Each public step reads and writes the
     /// transaction's tags and returns the next state for the caller to invoke, up to Finished.
     /// </summary>
-    public class PTxEngine : IDisposable
+    public partial class PTxEngine : IDisposable
     {
         public PTxEngineProperties Properties;
         

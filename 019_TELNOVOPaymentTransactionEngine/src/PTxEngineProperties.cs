@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using PTxCore;
+using static TELNOVO.PaymentTransactionEngine.PTxCore;
 
 namespace TELNOVO.PaymentTransactionEngine
 {

@@ -1,5 +1,5 @@
 using System;
-using PTxCore;
+using static TELNOVO.PaymentTransactionEngine.PTxCore;
 using TELNOVO.PaymentTransactionEngine.HostDrivers;
 using TELNOVO.PaymentTransactionEngine.PINPadDrivers;
 

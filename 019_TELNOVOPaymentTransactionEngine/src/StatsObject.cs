@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using PTxCore;
+using static TELNOVO.PaymentTransactionEngine.PTxCore;
 using TELNOVO.PaymentTransactionEngine.HostDrivers;
 using System.Xml;
 

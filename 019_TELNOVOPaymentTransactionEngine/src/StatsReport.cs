@@ -1,6 +1,6 @@
 using TELNOVO.PaymentTransactionEngine.HostDrivers;
 using System.Collections.Generic;
-using PTxCore;
+using static TELNOVO.PaymentTransactionEngine.PTxCore;
 
 namespace TELNOVO.PaymentTransactionEngine
 {

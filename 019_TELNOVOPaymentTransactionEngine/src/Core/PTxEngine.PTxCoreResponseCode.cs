@@ -1,0 +1,17 @@
+namespace TELNOVO.PaymentTransactionEngine
+{
+    public partial class PTxEngine
+    {
+        /// <summary>
+        /// The engine's own response code tag values.
+        /// </summary>
+        public enum PTxCoreResponseCode
+        {
+            None = 0,
+            Success = 1,
+            Cancelled = 2,
+            Timeout = 3,
+            Error = 4
+        }
+    }
+}

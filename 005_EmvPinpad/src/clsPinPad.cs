@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using TELNOVO.PaymentTransactionEngine;
-using TELNOVO.PaymentTransactionEngine.PTxCore;
+using static TELNOVO.PaymentTransactionEngine.PTxCore;
 using ModelData;
 
 namespace EmvPinpad

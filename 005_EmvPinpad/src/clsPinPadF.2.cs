@@ -5,12 +5,8 @@ using System.Net.Sockets;
 
 
 using TELNOVO.PaymentTransactionEngine;
-using TELNOVO.PaymentTransactionEngine.Message;
-using TELNOVO.PaymentTransactionEngine.PTxCore;
-using TELNOVO.PaymentTransactionEngine.ReportEngineSupport;
-using TELNOVO.PaymentTransactionEngine.ReportEngineSupport.ReportEngineMessages;
-using TELNOVO.Format;
-using TELNOVO.EmvGlobal;
+using static TELNOVO.PaymentTransactionEngine.Message;
+using static TELNOVO.PaymentTransactionEngine.PTxCore;
 using ModelData;
 
 namespace EmvPinpad
@@ -383,7 +379,7 @@ namespace EmvPinpad
 
         /// <summary>
         /// Initializes the pad on a temporary engine session. Returns Success only when the engine
-        /// reports status Successful and outcome Approved.
+        /// reports status Successful and outcome Completed.
         /// </summary>
         public int DeviceInitialize()
         {
@@ -420,7 +416,7 @@ namespace EmvPinpad
                                 TxnStatus txnStatus = (TxnStatus)t_txnObj.TagsObj.GetIntValue(TagsObject.Element.TAG_T_STATUS);
                                 // The outcome is also kept in dal.txnOutcome for callers.
                                 dal.txnOutcome = (TxnOutcome)t_txnObj.TagsObj.GetIntValue(TagsObject.Element.TAG_T_OUTCOME);
-                                if (txnStatus == TxnStatus.Successful && dal.txnOutcome == TxnOutcome.Approved)
+                                if (txnStatus == TxnStatus.Successful && dal.txnOutcome == TxnOutcome.Completed)
                                 {
                                     iRet = (int)PTxEngineResult.Success;
                                 }

@@ -1,9 +1,7 @@
 using System;
 using System.Text;
-using EvtetecTransactionEngine.Class.PinPadBase;
 using TELNOVO.PaymentTransactionEngine;
 using TELNOVO.PaymentTransactionEngine.HostDrivers;
-using TELNOVO.PaymentTransactionEngine.ReaderDrivers;
 using System.Linq;
 
 namespace EmvPinpad

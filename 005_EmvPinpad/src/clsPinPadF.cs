@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 
 using TELNOVO.PaymentTransactionEngine;
 using TELNOVO.PaymentTransactionEngine.PINPadDrivers;
+using PINPadDrivers = TELNOVO.PaymentTransactionEngine.PINPadDrivers;
 using TELNOVO.PaymentTransactionEngine.HostDrivers;
 using BLL;
 using ModelInsideData;
@@ -43,10 +44,10 @@ namespace EmvPinpad
         {
             try
             {
-                BLL.BLStart objBLL = new BLStart();
+                BLL.Start objBLL = new BLL.Start();
                 string sResult = "";
                 StartInfo StartInfo = new StartInfo();
-                StartInfo = objBLL.GetStartInfo(ref sResult, dal.workingDirectory);
+                StartInfo = objBLL.GetStartInfo(out sResult, dal.workingDirectory);
                 this.bWriteToLog = StartInfo.WriteLog;
             }
             catch (Exception ex)
@@ -227,7 +228,7 @@ namespace EmvPinpad
                 // The currency code is used both as the merchant currency and, in
                 // processCardVerifone, as the transaction currency tag, so the two always agree.
                 dal.ptxConfig.Merchant.CurrencyCode = (PTxCore.CurrencyCode)dal.tag5F2A;
-                dal.ptxConfig.Host.HostDriverType = PTxCoreHostDriverType.CT_IPP_V4_3;
+                dal.ptxConfig.Host.HostDriverType = PTxCoreHostDriverType.None;
 
                 sFunName = "SerialCommPort = " + dal.ptxConfig.PINPad.SerialCommPort + " ,PINPadDriverType = " + dal.type +
                         " ,CurrencyCode = " + dal.tag5F2A.ToString();
@@ -399,9 +400,9 @@ namespace EmvPinpad
                         lTxnStatus = (PTxCore.TxnStatus)dal.txnObj.TagsObj.GetIntValue(TagsObject.Element.Status);
                         dal.txnOutcome = (PTxCore.TxnOutcome)dal.txnObj.TagsObj.GetIntValue(TagsObject.Element.TxnOutcome);
 
-                        // Only a status that is still NotSet together with a Success outcome is
-                        // taken as a valid reply.
-                        if ((lTxnStatus == PTxCore.TxnStatus.NotSet) && (dal.txnOutcome == PTxCore.TxnOutcome.Success))
+                        // Only a Successful status together with a Success outcome is taken as a
+                        // valid reply.
+                        if ((lTxnStatus == PTxCore.TxnStatus.Successful) && (dal.txnOutcome == PTxCore.TxnOutcome.Success))
                         {
                             dal.pinpadSerialNumber = dal.txnObj.TagsObj.GetStringValue(TagsObject.Element.SerialNumber);
                             dal.pinpadSoftwareVersion = dal.txnObj.TagsObj.GetStringValue(TagsObject.Element.SoftwareVersion);

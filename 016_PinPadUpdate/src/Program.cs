@@ -141,31 +141,31 @@ namespace PinPadUpdate
                     case "none":
                         return clsPinPad.pinpadType.None;
                     case "verifone":
-                        return clsPinPad.pinpadType.Verifone;
+                        return clsPinPad.pinpadType.verifone;
                     case "caspit":
                         return clsPinPad.pinpadType.Caspit;
                     case "uicpp791":
-                        return clsPinPad.pinpadType.UicPP791;
+                        return clsPinPad.pinpadType.Uicpp791;
                     case "ingenicocpx":
                         return clsPinPad.pinpadType.IngenicoCPX;
                     case "ingenicorba":
                         return clsPinPad.pinpadType.IngenicoRBA;
                     case "ingenicouia":
-                        return clsPinPad.pinpadType.IngenicoUrIA;
+                        return clsPinPad.pinpadType.IngenicoUIA;
                     case "modularitymp3":
-                        return clsPinPad.pinpadType.ModulariyMP3;
+                        return clsPinPad.pinpadType.ModularityMP3;
                     case "msc":
                         return clsPinPad.pinpadType.MSC;
                     case "verifonecxpi":
-                        return clsPinPad.pinpadType.VerifoneCXPi;
+                        return clsPinPad.pinpadType.VeriFoneCXPI;
                     default:
-                        return clsPinPad.pinpadType.Verifone;
+                        return clsPinPad.pinpadType.verifone;
                 }
             }
             catch
             {
             }
-            return clsPinPad.pinpadType.Verifone;
+            return clsPinPad.pinpadType.verifone;
         }
 
 

@@ -15,6 +15,15 @@ namespace TELNOVO.PaymentTransactionEngine
         FinishTxn,
         HostSendChipReversal,
         HostSendAdjustment,
-        Finished
+        Finished,
+        // EmvPinpad's names for the states its loops wait for (issue 9)
+        Success = PromptForCardEntry,
+        CardDataReceived = CardEntered, Inputing = CardEntered,
+        ApplicationSelectionNeeded = ProcessEmv,
+        InputCompleted = HostAuthRequired, FallbackRequested = HostAuthRequired, TransactionResultAvailable = HostAuthRequired,
+        HostCalling = MerchantStandIn,
+        HostCallCompleted = FinishTxn, TransactionComplete = FinishTxn,
+        Canceled = Finished, InputCanceled = Finished, ReceiptPrinting = Finished, ReceiptPrintCompleted = Finished,
+        EngineAppDef = Idle
     }
 }

@@ -12,6 +12,8 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers
         ModularityMP3,
         UICPP791,
         VeriFoneCXPI,
-        VeriFoneXPI
+        VeriFoneXPI,
+        // EmvPinpad's driver names (issue 9); a Caspit pad has no engine driver
+        Verifone = VeriFoneXPI, Uicpp791 = UICPP791, ModulaPP = ModularityMP3, Caspit = None
     }
 }

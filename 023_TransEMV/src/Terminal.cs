@@ -9,6 +9,7 @@ using TransDAL;
 using BLL;
 using TransEMV;
 using TransStructures;
+using TransReportManagement;
 
 namespace TransEMV
 {
@@ -122,7 +123,7 @@ namespace TransEMV
                     bllJENR = new JENR();
 
                 string err = ""; ;
-                jenr = bllJENR.GetJENRInfo(ref err, WorkingDirectory);
+                jenr = bllJENR.GetJENRInfo(out err, WorkingDirectory);
                 if (jenr == null || err != "")
                 {
                     throw new Exception(err);
@@ -255,7 +256,7 @@ namespace TransEMV
                 if (bllStart == null)
                     bllStart = new Start();
 
-                start = bllStart.GetStartInfo(ref err, WorkingDirectory);
+                start = bllStart.GetStartInfo(out err, WorkingDirectory);
                 if (start == null || err != "")
                 {
                     if(err == "")
@@ -302,7 +303,7 @@ namespace TransEMV
                 if (bllData == null)
                     bllData = new Data();
 
-                data = bllData.GetDataInfo(ref err, WorkingDirectory);
+                data = bllData.GetDataInfo(out err, WorkingDirectory);
                 if(data == null || err != "")
                 {
                     throw new Exception(err);
@@ -368,17 +369,17 @@ namespace TransEMV
                 if (File.Exists(cfgPath))
                 {
                     // A read failure stores an empty hash, the same as a missing file.
-                    if (!Utils.Utils.FileRead(cfgPath, ref ppHash.PinPadParamsHash))
+                    if (!Utils.Utils.FileRead(cfgPath, out ppHash.PinPadParamsHash))
                         ppHash.PinPadParamsHash = "";
                 }
                 if (File.Exists(camPath))
                 {
-                    if (!Utils.Utils.FileRead(camPath, ref ppHash.CAKeysHash))
+                    if (!Utils.Utils.FileRead(camPath, out ppHash.CAKeysHash))
                         ppHash.CAKeysHash = "";
                 }
                 if (File.Exists(binPath))
                 {
-                    if (!Utils.Utils.FileRead(binPath, ref ppHash.BinHash))
+                    if (!Utils.Utils.FileRead(binPath, out ppHash.BinHash))
                         ppHash.BinHash = "";
                 }
             }
@@ -398,7 +399,7 @@ namespace TransEMV
             Model.DynamicMishudarMasofInfo DynamicMishudarMasofInfo = null;
             try
             {
-                DynamicMishudarMasofInfo = bllDynamicMishudarMasof.GetDynamicMishudarMasof(ref err, WorkingDirectory);
+                DynamicMishudarMasofInfo = bllDynamicMishudarMasof.GetDynamicMishudarMasof(out err, WorkingDirectory);
             }
             catch
             {
@@ -422,7 +423,7 @@ namespace TransEMV
             Model.ParammClalimInfo ParammClalimInfo = null;
             try
             {
-                ParammClalimInfo = bllParammClalim.GetParammClalim(ref err, WorkingDirectory);
+                ParammClalimInfo = bllParammClalim.GetParammClalim(out err, WorkingDirectory);
             }
             catch
             {
@@ -440,8 +441,7 @@ namespace TransEMV
             {
                 if (bCreate)
                 {
-                    // Needs START loaded, since the report is named by its retailer number.
-                    transReport = new TransReportFile(WorkingDirectory, start.RetailerNumber_s);
+                    transReport = new TransReportFile(WorkingDirectory);
                 }
             }
             return transReport;

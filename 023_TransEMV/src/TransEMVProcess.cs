@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using TransDAL;
 using TransModel;
 using TransStructures;
+using TransReportManagement;
 using ModelInsideData;
 using BLL;
 using System.Collections;
@@ -331,7 +332,7 @@ namespace TransEMV
 
                             foreach (var fileName2 in listDataFilesToSecure)
                             {
-                                bool bENC = PRUtility.SecurityUtility.EncryptAshEMVFile(fileName2, ref encErr, Cnf.ProtectionScope);
+                                bool bENC = PRUtility.SecurityUtility.EncryptAshEMVFile(fileName2, out encErr, Cnf.ProtectionScope);
 
                                 // Encryption counts as failed if the call returns false or leaves
                                 // any error text. The operator sees the encryption failure line
@@ -374,7 +375,7 @@ namespace TransEMV
                             PinPadRspMsg appMsg1700 = PinPadRspMsg.CreateIfMatch(RspMsg.Data);
                             if (appMsg1700 != null)
                             {
-                                if (!Utils.Utils.FileWrite(CurWorkDirectory + RspMsg.MsgDtl.FileName + ".xml", bAppend, appMsg1700.ParamData, ref retErr))
+                                if (!Utils.Utils.FileWrite(CurWorkDirectory + RspMsg.MsgDtl.FileName + ".xml", bAppend, appMsg1700.ParamData, out retErr))
                                 {
                                     Utils.Utils.FileWriteToLog(m_LogInfo, "Write data to file failed " + ((int)RspMsg.MsgDtl.AppCode).ToString() + "," + CurWorkDirectory + RspMsg.MsgDtl.FileName + ".xml", true);
                                     EditResumeFailed("תקלה בעדכון קובץ '<FN>'".Replace("<FN>", CurWorkDirectory + RspMsg.MsgDtl.FileName + ".xml"));
@@ -632,7 +633,7 @@ namespace TransEMV
             if (strHash != "")
             {
                 fileToSecure = CurWorkDirectory + fileName + ".txt";
-                if (!Utils.Utils.FileWrite(fileToSecure, bAppend, strHash, ref retErr))
+                if (!Utils.Utils.FileWrite(fileToSecure, bAppend, strHash, out retErr))
                 {
                     Utils.Utils.FileWriteToLog(m_LogInfo, "Write data to file failed " + ((int)RspMsg.MsgDtl.AppCode).ToString(), true);
                     EditResumeFailed("תקלה בעדכון קובץ '<FN>'".Replace("<FN>", fileToSecure));
@@ -648,7 +649,7 @@ namespace TransEMV
                 if (filePath.IndexOf(".") == -1)
                     filePath += ".bin";
 
-                if (!Utils.Utils.FileWrite(filePath, bAppend, hashToSave, ref retErr, ref bw, fLastBlock))
+                if (!Utils.Utils.FileWrite(filePath, bAppend, hashToSave, out retErr, ref bw, fLastBlock))
                 {
                     Utils.Utils.FileWriteToLog(m_LogInfo, "Write data to file failed " + ((int)RspMsg.MsgDtl.AppCode).ToString(), true);
                     EditResumeFailed("תקלה בעדכון קובץ '<FN>'".Replace("<FN>", filePath));
@@ -752,7 +753,7 @@ namespace TransEMV
 
                     if (RspMsg != null)
                     {
-                        if (RspMsg.Header.MessageCode == (Int32)TRANSPORT_MESSAGES.BYE || RspMsg.Header.MessageCode == (Int32)TRANSPORT_MESSAGES.RETRY)
+                        if (RspMsg.Header.MessageCode == (Int32)MessageCodes.DisconnectOK || RspMsg.Header.MessageCode == (Int32)MessageCodes.DisconnectWithError)
                         {
                             EditResumeFailed("ניתוק מהמרכז");
                         }
@@ -1289,7 +1290,7 @@ namespace TransEMV
 
                                         for (int i = 0; i < arrTransactions.Length; i++ )
                                         {
-                                            if (!Utils.Utils.FileWriteLine(CurWorkDirectory + NewFile, true, arrTransactions[i], ref errMsg))
+                                            if (!Utils.Utils.FileWriteLine(CurWorkDirectory + NewFile, true, arrTransactions[i], out errMsg))
                                             {
                                                 Utils.Utils.FileWriteToLog(m_LogInfo, "write transactions to backup file failed with error: " + errMsg);
                                             }
@@ -1882,7 +1883,7 @@ namespace TransEMV
 
             
             String retErr = "";
-            bool bENC = PRUtility.SecurityUtility.EncryptAshEMVFile(negPath, ref retErr, Cnf.ProtectionScope);
+            bool bENC = PRUtility.SecurityUtility.EncryptAshEMVFile(negPath, out retErr, Cnf.ProtectionScope);
 
             if (!bENC || retErr != "")
             {
@@ -2166,7 +2167,7 @@ namespace TransEMV
 
             {
                 string retErr = "";
-                bool bENC = PRUtility.SecurityUtility.EncryptAshEMVFile(negPath, ref retErr, Cnf.ProtectionScope);
+                bool bENC = PRUtility.SecurityUtility.EncryptAshEMVFile(negPath, out retErr, Cnf.ProtectionScope);
 
                 if (!bENC || retErr != "")
                 {
@@ -2826,7 +2827,7 @@ namespace TransEMV
             //Update connection parameters
             TransBatchMsg ClalimReqMsg1001 = new TransBatchMsg((Int32)AppMsgID.CONNECTION_PARAMS,
                                                                        (Int32)AppMsgID.UPDATE_PARAM, terminalData.Jenr, 
-                                                                       terminalData.Start, m_bRunByWebService, ref errMsg);
+                                                                       terminalData.Start, m_bRunByWebService, out errMsg);
             if (!string.IsNullOrEmpty(errMsg))
             {
                 Utils.Utils.FileWriteToLog(m_LogInfo, "Create 1001 message failed with Error:" + errMsg);
@@ -2953,7 +2954,7 @@ namespace TransEMV
 
 
                 batLock = new Utils.LockApp(CurWorkDirectory + BATCH_FILE_LOCK);
-                if (!(bLock = batLock.Open(ref sLogPrnErr)))
+                if (!(bLock = batLock.Open(out sLogPrnErr)))
                 {
 
                     Utils.Utils.FileWriteToLog(m_LogInfo, "Create '" + CurWorkDirectory + "TransLock.txt' file failed - " + sLogPrnErr);
@@ -3147,7 +3148,7 @@ namespace TransEMV
                     if (trp != null)
                     {
                         Utils.PrintToPrinter prn = new Utils.PrintToPrinter(CurWorkDirectory + trp.FileName, terminalData.Start.PrinterName);
-                        prn.Print(ref sLogPrnErr);
+                        prn.Print(out sLogPrnErr);
                     }
                 }
 

@@ -29,7 +29,7 @@ namespace TermDataView
             try
             {
                 mishudarMasof = new BLL.DynamicMishudarMasof();
-                return mishudarMasof.GetDynamicMishudarMasof(ref Err, FP);
+                return mishudarMasof.GetDynamicMishudarMasof(out Err, FP);
             }
             catch (Exception ex)
             {
@@ -74,7 +74,7 @@ namespace TermDataView
             try
             {
                 BLL.ParamSolekManpik paramSlek = new BLL.ParamSolekManpik();
-                return paramSlek.GetParamSolekManpik(ref Err, FP);
+                return paramSlek.GetParamSolekManpik(out Err, FP);
 
             }
             catch (Exception ex)
@@ -116,7 +116,7 @@ namespace TermDataView
             {
                 BLL.ParammSolekCartTayar
                     paramSlekTayar = new BLL.ParammSolekCartTayar();
-                return paramSlekTayar.GetParamSolekManpikTayar(ref Err, FP);
+                return paramSlekTayar.GetParamSolekManpikTayar(out Err, FP);
 
             }
             catch (Exception ex)
@@ -157,7 +157,7 @@ namespace TermDataView
             {
                 BLL.ParammClalim
                     dalParamClalim = new BLL.ParammClalim();
-                return dalParamClalim.GetParammClalim(ref Err, FP);
+                return dalParamClalim.GetParammClalim(out Err, FP);
             }
             catch (Exception ex)
             {
@@ -201,7 +201,7 @@ namespace TermDataView
 
             BLL.MuadonIsracart
                 dalMuadonIsrcart = new BLL.MuadonIsracart();
-            return dalMuadonIsrcart.GetMuadonIsracart(ref Err, FP);
+            return dalMuadonIsrcart.GetMuadonIsracart(out Err, FP);
 
         }
         
@@ -229,7 +229,7 @@ namespace TermDataView
 
             BLL.MoadonLeumiCard
                 moadon_leumi = new BLL.MoadonLeumiCard();
-            return moadon_leumi.GetMoadonLeumiCard(ref Err, FP);
+            return moadon_leumi.GetMoadonLeumiCard(out Err, FP);
 
         }
 
@@ -255,7 +255,7 @@ namespace TermDataView
             Err = "";
             BLL.MesparMoadonCal
                m_leumi = new BLL.MesparMoadonCal();
-            return m_leumi.GetMesparMoadonCal(ref Err, FP);
+            return m_leumi.GetMesparMoadonCal(out Err, FP);
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace TermDataView
             Err = "";
             BLL.TecrotCartPL
                 t_cart = new BLL.TecrotCartPL();
-            return t_cart.GetTecrotCartPL(ref Err, FP);
+            return t_cart.GetTecrotCartPL(out Err, FP);
         }
 
         public static Boolean WriteToTecrotCartPL(TecrotCartPLInfo_4_1 t_cart,string FP = null)
@@ -327,7 +327,7 @@ namespace TermDataView
             Err = "";
             BLL.TecrotShitaOne
                 t_one = new BLL.TecrotShitaOne();
-            return t_one.GetTecrotShitaOne(ref Err, FP);
+            return t_one.GetTecrotShitaOne(out Err, FP);
         }
         public static Boolean WriteToTecrotShitaOne(TecrotShitaOneInfo_4_3 T_ONE, string FP = null)
         {
@@ -351,7 +351,7 @@ namespace TermDataView
             Err = "";
             BLL.TekrotCartTayar
                     t_tayar = new BLL.TekrotCartTayar();
-            return t_tayar.GetTekrotCartTayar(ref Err, FP);
+            return t_tayar.GetTekrotCartTayar(out Err, FP);
         }
 
         public static Boolean WriteToTekrotCartTayar(TekrotCartTayarInfo_4_4 T_TAYAR, string FP = null)
@@ -378,7 +378,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector1 v1 = new Vector1();
-            return (v1.GetVector1(vector, ref Err, FP));
+            return (v1.GetVector1(vector, out Err, FP));
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector4 v4 = new Vector4();
-            return (v4.GetVector_5_4(ref Err, FP));
+            return (v4.GetVector_5_4(out Err, FP));
         }
 
         /// <summary>
@@ -430,7 +430,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector6 v6 = new Vector6();
-            return (v6.GetVector_5_6(ref Err, FP));
+            return (v6.GetVector_5_6(out Err, FP));
         }
 
         public static Boolean WriteToVectorInfo_5_6(VectorInfo_5_6 V6, string FP = null)
@@ -451,7 +451,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_11 v11 = new Vector_5_11();
-            return (v11.GetVector_5_11(ref Err, FP));
+            return (v11.GetVector_5_11(out Err, FP));
         }
 
         public static Boolean WriteToVectorInfo_5_11(VectorInfo_5_11 V11, string FP = null)
@@ -472,7 +472,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_12 v12 = new Vector_5_12();
-            return (v12.GetVector_5_12(ref Err, FP));
+            return (v12.GetVector_5_12(out Err, FP));
         }
 
         public static Boolean WriteToVectorInfo_5_12(VectorInfo_5_12 V12, string FP = null)
@@ -494,7 +494,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_15 v15 = new Vector_5_15();
-            return (v15.GetVector_5_15(ref Err, FP));
+            return (v15.GetVector_5_15(out Err, FP));
         }
 
         public static Boolean WriteToVectorInfo_5_15(VectorInfo_5_15 V15, string FP = null)
@@ -517,7 +517,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_18 v18 = new Vector_5_18();
-            return (v18.GetVector_5_18(ref Err, FP));
+            return (v18.GetVector_5_18(out Err, FP));
         }
 
         public static Boolean WriteToVectorInfo_5_18(VectorInfo_5_18 V18, string FP = null)
@@ -540,7 +540,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_31 v31 = new Vector_5_31();
-            return (v31.GetVector_5_31(ref Err, FP));
+            return (v31.GetVector_5_31(out Err, FP));
         }
 
         public static Boolean WriteToVectorInfo_5_31(VectorInfo_5_31 V31, string FP = null)
@@ -563,7 +563,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_34 v34 = new Vector_5_34();
-            return (v34.GetVector_5_34(ref Err, FP));
+            return (v34.GetVector_5_34(out Err, FP));
         }
 
         public static Boolean WriteToVectorInfo_5_34(VectorInfo_5_34 V34, string FP = null)
@@ -586,7 +586,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_41 v41 = new Vector_5_41();
-            return (v41.GetVector_5_41(ref Err, FP));
+            return (v41.GetVector_5_41(out Err, FP));
         }
 
         public static Boolean WriteToVectorInfo_5_41(VectorInfo_5_41 V41, string FP = null)
@@ -609,7 +609,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_44 v44 = new Vector_5_44();
-            return v44.GetVector_5_44(ref Err, FP);
+            return v44.GetVector_5_44(out Err, FP);
         }
 
         public static Boolean WriteToVectorInfo_5_44(VectorInfo_5_44 V44, string FP = null)
@@ -632,7 +632,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_64 v64 = new Vector_5_64();
-            return v64.GetVector_5_64(ref Err, FP);
+            return v64.GetVector_5_64(out Err, FP);
         }
 
         public static Boolean WriteToVectorInfo_5_64(VectorInfo_5_64 V64, string FP = null)
@@ -655,7 +655,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_80 v80 = new Vector_5_80();
-            return v80.GetVector_5_80(ref Err, FP);
+            return v80.GetVector_5_80(out Err, FP);
         }
 
         public static Boolean WriteToVectorInfo_5_80(VectorInfo_5_80 V80, string FP = null)
@@ -678,7 +678,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_81 v81 = new Vector_5_81();
-            return v81.GetVector_5_81(ref Err, FP);
+            return v81.GetVector_5_81(out Err, FP);
         }
 
         public static Boolean WriteToVectorInfo_5_81(VectorInfo_5_81 V81, string FP = null)
@@ -701,7 +701,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_82 v82 = new Vector_5_82();
-            return v82.GetVector_5_82(ref Err, FP);
+            return v82.GetVector_5_82(out Err, FP);
         }
 
         public static Boolean WriteToVectorInfo_5_82(VectorInfo_5_82 V82, string FP = null)
@@ -727,7 +727,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_83 v83 = new Vector_5_83();
-            return v83.GetVector_5_83(ref Err);
+            return v83.GetVector_5_83(out Err);
         }
 
         /// <summary>
@@ -753,7 +753,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_90 v90 = new Vector_5_90();
-            return v90.GetVector_5_90(ref Err, FP);
+            return v90.GetVector_5_90(out Err, FP);
         }
 
         public static Boolean WriteToVectorInfo_5_90(VectorInfo_5_90 V90, string FP = null)
@@ -776,7 +776,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_91 v91 = new Vector_5_91();
-            return v91.GetVector_5_91(ref Err, FP);
+            return v91.GetVector_5_91(out Err, FP);
         }
 
         public static Boolean WriteToVectorInfo_5_91(VectorInfo_5_91 V91, string FP = null)
@@ -799,7 +799,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_92 v92 = new Vector_5_92();
-            return v92.GetVector_5_92(ref Err, FP);
+            return v92.GetVector_5_92(out Err, FP);
         }
 
         public static Boolean WriteToVectorInfo_5_92(VectorInfo_5_92 V92, string FP = null)
@@ -822,7 +822,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_93 v93 = new Vector_5_93();
-            return v93.GetVector_5_93(ref Err, FP);
+            return v93.GetVector_5_93(out Err, FP);
         }
 
         public static Boolean WriteToVectorInfo_5_93(VectorInfo_5_93 V93, string FP = null)
@@ -845,7 +845,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_97 v97 = new Vector_5_97();
-            return v97.GetVector_5_97(ref Err, FP);
+            return v97.GetVector_5_97(out Err, FP);
         }
 
         public static Boolean WriteToVectorInfo_5_97(VectorInfo_5_97 V97, string FP = null)
@@ -869,7 +869,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.TkefimIsra_6_1 T_isra = new TkefimIsra_6_1();
-            return T_isra.GetTkefimIsra(ref Err, FP);
+            return T_isra.GetTkefimIsra(out Err, FP);
         }
 
         /// <summary>
@@ -893,7 +893,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.TkefimCal_6_2 tCalControl = new TkefimCal_6_2();
-            return tCalControl.GetTkefimCal(ref Err, FP);
+            return tCalControl.GetTkefimCal(out Err, FP);
         }
 
         /// <summary>
@@ -918,7 +918,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.TkefimFuture_6_3 t_future = new TkefimFuture_6_3();
-            return t_future.GetTkefimFuture(ref Err, FP, N_MESER);
+            return t_future.GetTkefimFuture(out Err, FP, N_MESER);
 
         }
 
@@ -945,7 +945,7 @@ namespace TermDataView
             Err = "";
             BLL.Data
                 d = new BLL.Data();
-            return d.GetDataInfo(ref Err, FP);
+            return d.GetDataInfo(out Err, FP);
 
         }
         /// <summary>
@@ -962,7 +962,7 @@ namespace TermDataView
             }
             BLL.Data
                dall = new BLL.Data();
-            return dall.WriteChangesToDataInfo(d, ref Err, FP);
+            return dall.WriteChangesToDataInfo(d, out Err, FP);
         }
         #endregion 2_1 Data.emv
 
@@ -1005,13 +1005,13 @@ namespace TermDataView
         #region Jenr_Cal.Emv 
 
         /// <summary>
-        /// Err is preset to "" and then passed by ref to the BLL layer.
+        /// Err is preset to "" and then passed as out to the BLL layer.
         /// </summary>
         public static JENRInfo GetJENRInfo(out string Err, string FP = null)
         {
             Err = "";
             BLL.JENR j = new JENR();
-            return j.GetJENRInfo(ref Err);
+            return j.GetJENRInfo(out Err);
 
         }
 
@@ -1029,7 +1029,7 @@ namespace TermDataView
             }
 
             BLL.JENR j = new JENR();
-            return j.WriteChangesToJENRInfo(JNI, ref Err, FP);
+            return j.WriteChangesToJENRInfo(JNI, out Err, FP);
         }
         #endregion Jenr_Cal.Emv 
     }

@@ -6,11 +6,8 @@ using System.Windows.Forms;
 using BLL;
 using EmvTran;
 using ModelInsideData;
-using ModelInsideData.InByte;
 using IDAL;
 using PRUtility;
-using PRUtility.MsXml;
-using Settings = Model.Settings;
 namespace TermDataView
 {
     public partial class Form1 : Form
@@ -57,7 +54,7 @@ namespace TermDataView
                             Helper.Resize(ref PSCT.touristParams, 1);
                             PSCT.touristParams[TouristIncex]  = new TouristParams();
                         }
-                        btnAdd1.Visible = false;
+                        btnAdd2.Visible = false;
                     }
 
                     if (PSCT != null)

@@ -12,6 +12,19 @@ namespace TermDataView
     {
         private Panel buttonPanel = new Panel();
         private DataGridView songsDataGridView = new DataGridView();        
+        private int IsPrint;
+        private DynamicMishudarMasofInfo DMM;
+        private ParamSolekManpikInfo PSM;
+        private ParammSolekCartTayarInfo PSCT;
+        private ParammClalimInfo PCI;
+        private MuadonIsracartInfo_3_6_1 MII;
+        private MoadonLeumiCardInfo_3_6_3 MLC;
+        private MesparMoadonCalInfo_3_6_4 MMC;
+        private TecrotCartPLInfo_4_1 TCP;
+        private TecrotShitaZeroInfo_4_2 TSZ;
+        private TecrotShitaOneInfo_4_3 TSO;
+        private TekrotCartTayarInfo_4_4 TCT;
+        private TkefimIsraInfo_6_1 TII;
       
         //--------------------------------------------//
         public Form1()
@@ -35,6 +48,17 @@ namespace TermDataView
         {
             GoFullscreen(false);
             SetDataDynamicMishudarMasof();
+            SetDataParamSolekManpik();
+            SetDataParammSolekCartTayar();
+            SetDataParammClalim();
+            SetDataMuadonIsracart();
+            SetDataMoadonLeumicard();
+            SetDataMesparMoadonCal();
+            SetTecrotCartPL();
+            SetTecrotShitaZero();
+            SetTecrotShitaOne();
+            SetTekrotCartTayar();
+            SetTkefimIsra();
         }
         //--------------------------------------------//
         private void GoFullscreen(bool fullscreen)
@@ -623,6 +647,20 @@ namespace TermDataView
                 }
                 if (comboBox1.Items.Count > 0)
                     comboBox1.SelectedIndex = 0;
+            }
+        }
+        //--------------------------------------------//
+        private void FillcomboBox(int count, ComboBox cb)
+        {
+            cb.Items.Clear();
+            if (count > 0)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    cb.Items.Add((i + 1).ToString());
+                }
+                if (cb.Items.Count > 0)
+                    cb.SelectedIndex = 0;
             }
         }
         //--------------------------------------------//

@@ -11,7 +11,6 @@ using IDAL;
 
 
 
-using Model.InsideData;
 
 namespace TermDataView
 {

@@ -40,7 +40,7 @@ namespace TermDataView
                     {
                         // When the write fails, SetVector81 reloads from file, so edits that were
                         // not saved disappear from the screen.
-                        if (!BLL.Data.WriteToVectorInfo_5_81(V81))
+                        if (!Data.WriteToVectorInfo_5_81(V81))
                         {
                             SetVector81();
                             MessageBox.Show("Error write new data to file !");
@@ -379,7 +379,7 @@ namespace TermDataView
                     }
                     if (V82 != null)
                     {
-                        if (!BLL.Data.WriteToVectorInfo_5_82(V82))
+                        if (!Data.WriteToVectorInfo_5_82(V82))
                         {
                             SetVector82();
                             MessageBox.Show("Error write new data to file !");
@@ -678,7 +678,7 @@ namespace TermDataView
                     }
                     if (V83 != null)
                     {
-                        if (!BLL.Data.WriteToVectorInfo_5_83(V83))
+                        if (!Data.WriteToVectorInfo_5_83(V83))
                         {
                             SetVector83();
                             MessageBox.Show("Error write new data to file !");

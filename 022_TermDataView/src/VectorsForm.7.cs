@@ -1007,6 +1007,23 @@ namespace TermDataView
             }
         }
 
+        private void comboBoxPage22_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SetVectorData93(comboBoxPage22.SelectedIndex);
+            btnPrev22.Enabled = comboBoxPage22.SelectedIndex > 0;
+            btnForv22.Enabled = comboBoxPage22.SelectedIndex < comboBoxPage22.Items.Count - 1;
+        }
+
+        private void btnPrev22_Click(object sender, EventArgs e)
+        {
+            comboBoxPage22.SelectedIndex -= 1;
+        }
+
+        private void btnForv22_Click(object sender, EventArgs e)
+        {
+            comboBoxPage22.SelectedIndex += 1;
+        }
+
         #endregion
 
     }

@@ -10,6 +10,23 @@ namespace TermDataView
 {
     public partial class VectorsForm : Form
     {
+        private VectorInfo1 V1;
+        private VectorInfo_5_4 V4;
+        private VectorInfo_5_15 V15;
+        private VectorInfo_5_18 V18;
+        private VectorInfo_5_44 V44;
+        private VectorInfo_5_64 V64;
+        private VectorInfo_5_80 V80;
+        private VectorInfo_5_81 V81;
+        private VectorInfo_5_82 V82;
+        private VectorInfo_5_83 V83;
+        private VectorInfo_5_90 V90;
+        private VectorInfo_5_91 V91;
+        private VectorInfo_5_92 V92;
+        private VectorInfo_5_93 V93;
+        private bool IsNewDataVector1 = false;
+        private bool IsNewDataVector4 = false;
+        private bool IsNewDataVector90 = false;
 
         public VectorsForm()
         {
@@ -25,6 +42,39 @@ namespace TermDataView
             GoFullscreen(false);
 
             SetVector1();
+            SetVector4();
+            SetVector6();
+            SetVector11();
+            SetVector12();
+            SetVector15();
+            SetVector18();
+            SetVector31();
+            SetVector34();
+            SetVector41();
+            SetVector44();
+            SetVector64();
+            SetVector80();
+            SetVector81();
+            SetVector82();
+            SetVector90();
+            SetVector91();
+            SetVector92();
+            SetVector93();
+            SetVector83();
+        }
+
+        private void FillcomboBox(int count, ComboBox cb)
+        {
+            cb.Items.Clear();
+            if (count > 0)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    cb.Items.Add((i + 1).ToString());
+                }
+                if (cb.Items.Count > 0)
+                    cb.SelectedIndex = 0;
+            }
         }
 
 

@@ -114,6 +114,7 @@ namespace Model
 		{
 			header = new HeaderInfo();
 			parm_term_date = DateTime.MinValue;
+			pp_status = string.Empty;
 			telephon_zone_1 = string.Empty;
 			telephon_number_1 = string.Empty;
 			telephon_zone_2 = string.Empty;

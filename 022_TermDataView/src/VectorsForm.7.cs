@@ -140,8 +140,9 @@ namespace TermDataView
                 }
                 else
                 {
-                    // The vector is built from scratch only when the load reported no error text.
-                    if (string.IsNullOrWhiteSpace(sErr))
+                    // The vector is built from scratch when the load reported no error text or a
+                    // missing file.
+                    if (string.IsNullOrWhiteSpace(sErr) || PRUtility.Helper.IsFileNotExist(sErr))
                     {
                         V90 = new VectorInfo_5_90();
 

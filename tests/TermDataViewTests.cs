@@ -42,6 +42,12 @@ namespace Tests
                 timer.Start();
                 try
                 {
+                    // As at a program start: BLL's shared data-access objects keep the paths other
+                    // tests passed them, so each gets a fresh one.
+                    foreach (var bll in typeof(BLL.DynamicMishudarMasof).Assembly.GetTypes())
+                        foreach (var dal in bll.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                            if (!bll.ContainsGenericParameters && dal.IsInitOnly && dal.FieldType.IsInterface && dal.GetValue(null) != null)
+                                dal.SetValue(null, Activator.CreateInstance(dal.GetValue(null).GetType()));
                     using (var form = create())
                     {
                         form.Show();

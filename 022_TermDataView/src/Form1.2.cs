@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using BLL;
-using EmvTran;
 using ModelInsideData;
 using IDAL;
 using PRUtility;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BLL;
 using PRUtility;
 using Model;
-using EmvTran;
 using System.Xml.Serialization;
 using Microsoft.Win32;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Model;
 using ModelInsideData;
 using PRUtility;
-using EmvTran;
 
 namespace TermDataView
 {

@@ -140,8 +140,9 @@ namespace TermDataView
                 }
                 else
                 {
-                    // The vector is built from scratch only when the load reported no error text.
-                    if (string.IsNullOrWhiteSpace(sErr))
+                    // The vector is built from scratch when the load reported no error text or a
+                    // missing file.
+                    if (string.IsNullOrWhiteSpace(sErr) || PRUtility.Helper.IsFileNotExist(sErr))
                     {
                         V90 = new VectorInfo_5_90();
 
@@ -1005,6 +1006,23 @@ namespace TermDataView
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
+        }
+
+        private void comboBoxPage22_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SetVectorData93(comboBoxPage22.SelectedIndex);
+            btnPrev22.Enabled = comboBoxPage22.SelectedIndex > 0;
+            btnForv22.Enabled = comboBoxPage22.SelectedIndex < comboBoxPage22.Items.Count - 1;
+        }
+
+        private void btnPrev22_Click(object sender, EventArgs e)
+        {
+            comboBoxPage22.SelectedIndex -= 1;
+        }
+
+        private void btnForv22_Click(object sender, EventArgs e)
+        {
+            comboBoxPage22.SelectedIndex += 1;
         }
 
         #endregion

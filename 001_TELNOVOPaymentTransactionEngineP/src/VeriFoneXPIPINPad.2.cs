@@ -476,7 +476,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                 {
                     TriggerEventLog(Level.Info, "VeriFoneXPI: DDL");
 
-                    var ddlExePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\ddl.exe";
+                    var ddlExePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "ddl.exe");
                     // Keeps only the digits and dots of the port name, so "COM3" becomes "3" for
                     // the -p switch.
                     var selectedPort = Regex.Replace(_configObj.PINPad.SerialCommPort, @"[^0-9.]", "");

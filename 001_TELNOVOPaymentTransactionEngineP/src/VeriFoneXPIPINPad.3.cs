@@ -101,6 +101,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 
         private readonly DriverProperties _driverProperties;
         private VeriFoneXPIProtocol _deviceComms;
+        private string _lastCommand = "";
         private int _xpiResponseCode;
         private bool _cashbackPromptPerformed;
         private readonly Timer _formTimer;
@@ -290,6 +291,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
         {
             var payload = new byte[sendBufferLen];
             Array.Copy(sendBuffer, payload, sendBufferLen);
+            _lastCommand = Encoding.ASCII.GetString(payload, 0, Math.Min(3, payload.Length));
 
             if (_deviceComms.SendFrame(payload, SendTries, AckTimeOutValue))
                 return true;
@@ -307,12 +309,19 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
         /// <summary>
         /// Waits for the pad's reply frame. With a log text the frame is taken from the buffer,
         /// acknowledged and its result code read (the digits after the 3-character command id, or
-        /// defaultCode when it has none); with an empty log text the caller takes and acknowledges
-        /// it. A timeout of 0 waits until Cancel. Null on timeout or cancel.
+        /// defaultCode when it has none); a late reply to an earlier, cancelled command is taken and
+        /// skipped. With an empty log text the caller takes and acknowledges the frame. A timeout
+        /// of 0 waits until Cancel. Null on timeout or cancel.
         /// </summary>
         private byte[] XpiRecvMessage(int timeout, string defaultCode, string logText)
         {
             byte[] reply = _deviceComms.Receive(timeout);
+            while (reply != null && logText.Length > 0 && !Encoding.ASCII.GetString(reply).StartsWith(_lastCommand, StringComparison.Ordinal))
+            {
+                _deviceComms.RemoveFromReceiveBuffer(reply.Length + 3, "late reply");
+                XpiSendChar(0x06);
+                reply = _deviceComms.Receive(timeout);
+            }
             if (reply == null)
             {
                 if (_tagsObj.GetIntValue(TagsObject.Element.PTxResult) != (int)Result.Cancelled)

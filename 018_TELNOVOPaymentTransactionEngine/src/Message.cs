@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Resources;
+using System.Linq;
 
 namespace TELNOVO.PaymentTransactionEngine
 {
@@ -457,6 +458,16 @@ namespace TELNOVO.PaymentTransactionEngine
         /// fallback is applied here, so a system language value outside 0..2 throws
         /// IndexOutOfRangeException instead of reverting to English.
         /// </summary>
+        /// <summary>
+        /// An ID's name may differ from its resource name in case only (Approved, APPROVED), and a
+        /// resource table holds one of the two.
+        /// </summary>
+        static Message()
+        {
+            foreach (ResourceManager resource in _operatorResource.Concat(_pinpadResource).Concat(_receiptResource))
+                resource.IgnoreCase = true;
+        }
+
         public static string GetOperatorText(OperatorMessageID id)
         {
             // ResourceManager.GetString(name) resolves against the current UI culture and falls

@@ -127,6 +127,7 @@ namespace Tests
                 Assert.Equal("200", Get(f, "txtClubGroupStart4"));
                 Assert.Equal("299", Get(f, "txtClubGroupEnd4"));
             });
+            Directory.Delete(dir, true);
         }
 
         [Fact]
@@ -180,6 +181,7 @@ namespace Tests
                 Click(f, "btnSearch2_Click");
                 Assert.Equal("ISRACARD GOLD", Get(f, "txtCardName2"));
             });
+            Directory.Delete(dir, true);
         }
 
         [Fact]
@@ -192,6 +194,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(dir, "1101.txt"), "not a table");
             shown = RunForm(dir, () => new Form1(), f => Assert.True(f.Visible));
             Assert.Contains(shown, m => m.StartsWith("ERROR receive data from file!"));
+            Directory.Delete(dir, true);
         }
     }
 }

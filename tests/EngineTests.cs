@@ -281,5 +281,28 @@ namespace Tests
             Assert.False(txn.PINPadObj.IsCardInserted);
             Assert.Equal(1, engine.GetStatistics(txn.ConfigObj, false)["EmvInsertSuccess"]);
         }
+        [Fact]
+        public void CancelPTxEngine_stops_a_waiting_card_read()
+        {
+            var engine = new PTxEngine(folder);
+            var txn = engine.Open(StartPad("none"));
+            txn.TagsObj.SetIntValue(TagsObject.Element.TxnType, (int)PTxCore.TxnType.Sale);
+            txn.TagsObj.SetIntValue(TagsObject.Element.AmountTran, 500);
+            engine.StartTransaction(txn);
+            var state = PTxEngineStateCode.Idle;
+            var cardEntry = new Thread(() => state = engine.GetCardEntry(txn));
+            cardEntry.Start();
+            Thread.Sleep(1000);
+
+            engine.CancelPTxEngine();
+            Assert.True(cardEntry.Join(5000));
+            Assert.Equal(PTxEngineStateCode.FinishTxn, state);
+            Assert.Equal((int)PTxCore.Result.Cancelled, txn.TagsObj.GetIntValue(TagsObject.Element.PTxResult));
+
+            // The pad's late answer to the cancelled read does not disturb the next command.
+            engine.DeviceGetSerialNumber(txn);
+            engine.Close(txn);
+            Assert.Equal("87654321", txn.TagsObj.GetStringValue(TagsObject.Element.SerialNumber));
+        }
     }
 }

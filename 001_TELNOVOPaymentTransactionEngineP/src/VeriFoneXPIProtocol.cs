@@ -108,7 +108,8 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 
         /// <summary>
         /// Waits for an ACK or NAK at the head of the receive buffer and takes it. Bytes before it
-        /// that start no frame are dropped. -1 on timeout or cancel.
+        /// that start no frame are dropped, and so is a whole frame: a late reply to an earlier
+        /// command, since the pad acknowledges before it replies. -1 on timeout.
         /// </summary>
         private int ReceiveControlByte(int timeout)
         {
@@ -126,10 +127,15 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                         Trace("RX: " + Printable(new[] { answer }));
                         return answer;
                     }
-                    if (_receiveBuffer.Count > 0 && _receiveBuffer[0] == STX)
-                        return -1;
+                    int etx = _receiveBuffer.IndexOf(ETX);
+                    if (_receiveBuffer.Count > 0 && etx > 0 && _receiveBuffer.Count > etx + 1)
+                    {
+                        Trace("RX (late reply dropped): " + Printable(_receiveBuffer.GetRange(0, etx + 2).ToArray()));
+                        _receiveBuffer.RemoveRange(0, etx + 2);
+                        continue;
+                    }
                     int left = (int)(end - DateTime.Now).TotalMilliseconds;
-                    if (left <= 0 || _cancelled)
+                    if (left <= 0)
                         return -1;
                     Monitor.Wait(_receiveBuffer, left);
                 }

@@ -190,6 +190,8 @@ namespace EmvInterface
         {
             if (globalObj == null)
                 globalObj = new clsGlobal();
+            if (path.tran.Equals(""))
+                path.tran = getWorkingDirectory();
             string sAnswer;
             int iStatus = new EmvRequestWeb(url).AshGenXML(retailer, user, password, input.xmlStr, out sAnswer);
             if (!string.IsNullOrEmpty(sAnswer))

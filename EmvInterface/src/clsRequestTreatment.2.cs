@@ -108,6 +108,10 @@ namespace EmvInterface
                 iso.transDateTime_07.transDate.value = now.ToString("MMdd");
                 iso.transDateTime_07.transTime.value = now.ToString("HHmmss");
                 iso.messageSpecs_59.uid.value = now.ToString("yyMMddHHmmssfff") + sRetailer.Substring(0, 8);
+                // The card's brand, acquirer and issuer are not looked up here: "00", unknown.
+                iso.messageSpecs_59.brand.value = "00";
+                iso.messageSpecs_59.solek.value = "00";
+                iso.messageSpecs_59.manpik.value = "00";
                 iso.softwareDetails_115.manufUse.value = new clsGlobalF(globalObj, path).getManufUse();
 
                 // No card number in the request (or "pinpad"): the card is read on the PIN pad.
@@ -141,10 +145,13 @@ namespace EmvInterface
                 }
                 else
                     iso.pan_02.value = sPan;
+                // Why the transaction goes to the host: the card's reasons, else a forced request.
+                iso.ashReason_60.value = (pinPad ?? new clsPinPad { ashReason = ModelData.AshReason.FORCED_POS }).getAshReason();
 
-                byte[] bRequest = toIsoBytes(iso);
+                string sError = "";
+                byte[] bRequest = toIsoBytes(iso, ref sError);
                 if (bRequest == null)
-                    return setResult(globalObj, input, ERR_IN_BUILD_ISO_MESER, DES.ERR_IN_BUILD_ISO_MESER);
+                    return setResult(globalObj, input, ERR_IN_BUILD_ISO_MESER, DES.ERR_IN_BUILD_ISO_MESER + " " + sError);
                 byte[] bAnswer;
                 int iReason, iFieldInErr;
                 int iStatus = new TransEMVDLL(sWorkingDirectory).AuthReq(bRequest, out bAnswer, out iReason, out iFieldInErr);
@@ -169,7 +176,7 @@ namespace EmvInterface
                     return setResult(globalObj, input, iReason, "declined");
 
                 clsTran tran = new clsTran(path.tran) { retailerNum = sRetailer };
-                tran.strRecord = tran.prepareRecord(toIsoBytes(iso), sRetailer, iso.messageSpecs_59.uid.value);
+                tran.strRecord = tran.prepareRecord(toIsoBytes(iso, ref sError), sRetailer, iso.messageSpecs_59.uid.value);
                 tran.addRecord();
                 if (!tran.status.Equals(0))
                     return setResult(globalObj, input, tran.status, tran.sException);
@@ -232,7 +239,9 @@ namespace EmvInterface
             foreach (PropertyInfo p in typeof(clsOutput).GetProperties())
             {
                 OField field = (OField)p.GetValue(globalObj.outputObj);
-                answer.DocumentElement.AppendChild(answer.CreateElement(field.nameTag)).InnerText = field.valueTag ?? "";
+                XmlNode node = answer.DocumentElement.AppendChild(answer.CreateElement(field.nameTag));
+                if (!string.IsNullOrEmpty(field.valueTag))
+                    node.InnerText = field.valueTag;
             }
             addTrace(Path.Combine(getTraceDirectory(), "intOt", sDay), "intOt", answer.DocumentElement);
         }
@@ -347,7 +356,7 @@ namespace EmvInterface
 
         // The request's ISO form: the MTI, the bitmap of the present fields, then each present
         // field packed by General.ToByte in field order. Null when a field can't be packed.
-        private static byte[] toIsoBytes(clsISO iso)
+        private static byte[] toIsoBytes(clsISO iso, ref string sError)
         {
             List<FieldInfo> members = typeof(clsISO).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
                 .OrderBy(m => (int)((General)m.GetValue(iso)).fieldIndex).ToList();
@@ -374,7 +383,10 @@ namespace EmvInterface
                 string s = "";
                 byte[] b = g.ToByte(g, g.GetType(), m, iso, g.fixSize, g.clsType, ref s);
                 if (b == null)
+                {
+                    sError = g.fieldIndex + " " + s + " " + g.exception;
                     return null;
+                }
                 bytes.AddRange(b);
             }
             return bytes.ToArray();

@@ -486,6 +486,9 @@ namespace EmvPinpad
                     {
                         case PTxEngineStateCode.Success:
                             dal.statusCode = dal.ptxEngine.GetCardEntry(dal.txnObj);
+                            // The engine checks the card read before its EMV step.
+                            if (dal.statusCode == PTxEngineStateCode.CardEntered)
+                                dal.statusCode = dal.ptxEngine.ProcessCard(dal.txnObj, true);
                             dal.cardEntryMode = (PTxCore.CardEntryMethod)dal.txnObj.TagsObj.GetIntValue(TagsObject.Element.CardEntryMethod);
                             // Magnetic-stripe, contactless magnetic-stripe and data-transfer-error
                             // entries stop the chip flow here and are treated as a fallback.

@@ -18,8 +18,8 @@ namespace TELNOVO.PaymentTransactionEngine
         Finished,
         // EmvPinpad's names for the states its loops wait for (issue 9)
         Success = PromptForCardEntry,
-        CardDataReceived = CardEntered, Inputing = CardEntered,
-        ApplicationSelectionNeeded = ProcessEmv,
+        ApplicationSelectionNeeded = CardEntered,
+        CardDataReceived = ProcessEmv, Inputing = ProcessEmv,
         InputCompleted = HostAuthRequired, FallbackRequested = HostAuthRequired, TransactionResultAvailable = HostAuthRequired,
         HostCalling = MerchantStandIn,
         HostCallCompleted = FinishTxn, TransactionComplete = FinishTxn,

@@ -50,7 +50,7 @@ namespace PinPadStandIn
             Directory.CreateDirectory(folder);
             serial = args.Length > 2 ? args[2] : "12345678";
             version = args.Length > 3 ? args[3] : "XPI_0100";
-            string card = args.Length > 4 ? args[4] : "4580000000000001=2812";
+            string card = args.Length > 4 ? args[4] : "4580000000000000=2812";
             swipeCard = card.StartsWith("swipe:");
             noCard = card == "none";
             if (!noCard)

@@ -85,8 +85,8 @@ namespace TransDAL
         }
 
         /// <summary>
-        /// Turns the host's card list (fixed-width card records, the number padded with 'F') into
-        /// NEG.bin records. A short tail is not a card and is dropped.
+        /// Turns the host's card list (fixed-width card records, the number padded with the nibble F,
+        /// which expands to '?') into NEG.bin records. A short tail is not a card and is dropped.
         /// </summary>
         public static byte[] ConvertToHashData(string data)
         {
@@ -96,7 +96,7 @@ namespace TransDAL
             {
                 for (int i = 0; i + len <= data.Length; i += len)
                 {
-                    byte[] hash = sha.ComputeHash(Encoding.ASCII.GetBytes(data.Substring(i, len).TrimEnd('F')));
+                    byte[] hash = sha.ComputeHash(Encoding.ASCII.GetBytes(data.Substring(i, len).TrimEnd('?')));
                     foreach (byte b in hash)
                         sb.Append(b.ToString("X2"));
                     sb.Append('\n');

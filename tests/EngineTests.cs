@@ -175,7 +175,8 @@ namespace Tests
             var records = engine.GetTxnBatch(PTxCoreHostDriverType.Credorax, "M1", "T1");
             Assert.Equal("458000******0002", records[0].MaskedPan);
             Assert.True(records[1].SafNotProcessed);
-            Assert.False(records[0].TagsMap.ContainsKey("PAN"));
+            Assert.False(records[0].TagsMap.ContainsKey(TagsObject.Element.PAN.ToString()));
+            Assert.True(records[0].TagsMap.ContainsKey(TagsObject.Element.TxnType.ToString()));
 
             engine.DeleteTxnBatch(PTxCoreHostDriverType.Credorax, "M1", "T1");
             Assert.Equal(0, engine.GetBatchCount(PTxCoreHostDriverType.Credorax, "M1", "T1"));

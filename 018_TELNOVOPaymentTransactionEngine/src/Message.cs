@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Resources;
+using System.Linq;
 
 namespace TELNOVO.PaymentTransactionEngine
 {
@@ -181,7 +182,75 @@ namespace TELNOVO.PaymentTransactionEngine
             UNSUPPORTED_PINPAD = 158,
             USB_DEVICE_NOT_ATTACHED = 159,
             VEGA_INIT_FILE_MISSING = 160,
-            WAITING_FOR_SIGNATURE = 161
+            WAITING_FOR_SIGNATURE = 161,
+
+            // The names the engine, its drivers and their callers use, beside the names above.
+            AidNotSupported = AID_NOT_SUPPORTED,
+            AlreadyVoided = TRANSACTION_CANT_BE_VOIDED,
+            BatchNotFound = TXN_BATCH_NOT_AVAILABLE,
+            BranchModeRequired = OPERATION_NOT_VALID_NON_BRANCH_TERMINAL,
+            CALLBACKHANDLEREXCEPTION = CALLBACK_DELEGATE_ERROR,
+            CALLBACKHANDLEREXPECTED = CALLBACK_HANDLER_NOT_DEFINED,
+            CALLBACKVALIDATEDATAEXCEPTION = INVALID_CALLBACK_DATA,
+            CardCheckFailed = CARD_CHECK_ERROR,
+            CardExpired = EXPIRY_DATE_MISMATCH,
+            CardNotSupported = CARD_NOT_SUPPORTED,
+            CardSwipedDoesNotMatch = PAN_MISMATCH,
+            ContactingHost = HOST_PROCESSING,
+            DataMissingOrInvalid = MISSING_OR_INVALID_DATA_ELEMENT,
+            Declined = NOT_APPROVED,
+            EVENTLOGEXCEPTION = EVENTLOG_DELEGATE_ERROR,
+            EVENTLOGFAIL = EVENTLOG_WRITE_ERROR,
+            EVENTLOGFAILLOGDIR = EVENTLOG_FOLDER_ERROR,
+            EVENTLOGFILEINVALID = EVENTLOG_FILE_ERROR,
+            EmvCompletionNotRequiredQuickChip = NOT_ALLOWED_FOR_QUICKCHIP,
+            ErrorMessage = PTXENGINE_ERROR,
+            FailedToExecuteChipReversal = CHIP_REVERSAL_ERROR,
+            FailedToExecuteReversal = REVERSAL_ERROR,
+            FileMissing = FILE_NOT_FOUND,
+            HOSTDRIVERCALLBACKHANDLEREXCEPTION = HOST_DRIVER_CALLBACK_DELEGATE_ERROR,
+            HOSTTRACEEVENTEXCEPTION = TRACE_DELEGATE_ERROR,
+            INVALIDPINPADDRIVERNAME = UNSUPPORTED_PINPAD,
+            InvalidCardEntryMethod = CARD_ENTRY_METHOD_INVALID,
+            InvalidDriverConfiguration = KEY_MANAGEMENT_MODE_DOES_NOT_SUPPORT_THIS_FUNCTION,
+            InvalidMessagingHostDriver = UNSUPPORTED_HOST,
+            InvalidPinTransaction = TRAN_TYPE_NOT_SUPPORTED,
+            InvalidTransaction = TRAN_TYPE_NOT_SUPPORTED_BY_HOST,
+            InvalidTransactionType = INVALID_TRANSACTION_TYPE,
+            ManualEntryInvalidCardType = MANUAL_ENTRY_NOT_ALLOWED,
+            MissingHostObject = HOST_OBJECT_NOT_DEFINED,
+            MissingPinPadObject = PINPAD_OBJECT_NOT_DEFINED,
+            MissingTransactionObject = TXN_OBJECT_NOT_DEFINED,
+            NoHostSpecified = NO_HOST_SELECTED,
+            NoPrimaryAuth = MISSING_ORIGINAL_TXN_BATCH_RECORD,
+            NotOpen = DRIVER_NOT_OPEN,
+            NotSupportedBranchMode = OPERATION_NOT_VALID_BRANCH_TERMINAL,
+            PINPADDRIVERNAME = NO_PINPAD_SELECTED,
+            POSDISPLAYEVENTEXCEPTION = POS_DISPLAY_DELEGATE_ERROR,
+            PRINTEREVENTEXCEPTION = PRINTER_DELEGATE_ERROR,
+            PRINTERTRACEEVENTFAIL = PRINTER_FILE_WRITE_ERROR,
+            PRINTERTRACEFAILTRACEDIR = PRINTER_FOLDER_ERROR,
+            PRINTERTRACEFILEINVALID = PRINTER_FILE_ERROR,
+            PinOperationNotSupported = OPERATION_NOT_SUPPORTED,
+            PleaseWaitingContactingHost = HOST_PROCESSING,
+            PleaseWaitingGettingTotals = HOST_SETTLEMENT,
+            PleaseWaitingInitializing = INITIALIZING_PINPAD,
+            PleaseWaitingProcessingCard = POS_PROCESSING,
+            PleaseWaitingProcessingKeys = HOST_KEY_EXCHANGE,
+            ProcessingSwipeTapInsert = CARD_ENTRY,
+            StatsFileFolder = STATS_FOLDER_ERROR,
+            StatsIOError = STATS_FILE_ERROR,
+            TERMINAL_DOWNLOAD_FAILED = DOWNLOAD_FILE_ERROR,
+            TRACEFAILTRACEDIR = TRACE_FOLDER_ERROR,
+            TRACEFILEFAIL = TRACE_FILE_WRITE_ERROR,
+            TRACEFILEINVALID = TRACE_FILE_ERROR,
+            TransactionApprovedDeclinedOrFailed = NOT_COMPLETED,
+            TransactionNotFound = MISSING_TXN_BATCH_RECORD,
+            WaitingForSignature = WAITING_FOR_SIGNATURE,
+            DisplayAuthCode = 162,
+            EMVErrorInvalidMessage = 163,
+            EmvCompletionNotRequired = 164,
+            InvalidTransactionID = 165
         }
 
         /// <summary>
@@ -263,7 +332,34 @@ namespace TELNOVO.PaymentTransactionEngine
             TRY_AGAIN = 69,
             USE_CHIP = 70,
             USE_MAG_STRIPE = 71,
-            WELCOME = 72
+            WELCOME = 72,
+
+            // The names the engine, its drivers and their callers use, beside the names above.
+            Approved = APPROVED,
+            CardEntryManualMessageTitle = PLEASE_ENTER_CARD_NUMBER,
+            XGCDline1 = PLEASE_ENTER_CARD_NUMBER,
+            Checking = CHEQ,
+            Credit = CREDIT,
+            CvvEntryMessage = PLEASE_ENTER_CARD_VERIFICATION_CODE,
+            Debit = DEBIT,
+            Declined = DECLINED,
+            EnterOldPIN = ENTER_CURRENT_PIN,
+            EnterPIN = ENTER_PIN,
+            InsertCard = INSERT_CARD,
+            InsertOrSwipeCard = INSERT_OR_SWIPE_CARD,
+            NotSupported = NOT_AVAILABLE,
+            PleaseWait = PLEASE_WAIT,
+            ReEnterPIN = RE_ENTER_PIN,
+            Savings = SAV,
+            SelectAccountType = SELECT_ACCOUNT,
+            SelectCreditDebit = SELECT_CARD_TYPE,
+            TransactionNotCompleted = NOT_COMPLETED,
+            ContactlessTransactionNotAllowed = 73,
+            ReversalNotPerformed = 74,
+            TapOrInsertOrSwipeCard = 75,
+            TransactionCancelled = 76,
+            TransactionHasFailed = 77,
+            UICSNeedsInsertOrTap = 78
         }
 
         /// <summary>
@@ -340,7 +436,10 @@ namespace TELNOVO.PaymentTransactionEngine
             VALIDATION_CODE = 65,
             VERIFIED_BY_PIN = 66,
             VOID_PURCHASE = 67,
-            VOID_RETURN = 68
+            VOID_RETURN = 68,
+
+            // The names the engine, its drivers and their callers use, beside the names above.
+            StatsReportHTML = STATISTICS_REPORT
         }
 
         /// <summary>
@@ -359,6 +458,16 @@ namespace TELNOVO.PaymentTransactionEngine
         /// fallback is applied here, so a system language value outside 0..2 throws
         /// IndexOutOfRangeException instead of reverting to English.
         /// </summary>
+        /// <summary>
+        /// An ID's name may differ from its resource name in case only (Approved, APPROVED), and a
+        /// resource table holds one of the two.
+        /// </summary>
+        static Message()
+        {
+            foreach (ResourceManager resource in _operatorResource.Concat(_pinpadResource).Concat(_receiptResource))
+                resource.IgnoreCase = true;
+        }
+
         public static string GetOperatorText(OperatorMessageID id)
         {
             // ResourceManager.GetString(name) resolves against the current UI culture and falls

@@ -270,8 +270,7 @@ namespace HostStandIn
                 text += "Session<T>" + s.Number.ToString("D8") + "<T>File<T>" + s.FileNumber + "<!>" +
                         "Records<T>" + s.Records.Count + "<!>Debit<T>" + s.Debit + "<!>Credit<T>" + s.Credit + "<!>";
             text += "Sessions<T>" + found.Count + "<T>Records<T>" + found.Sum(s => s.Records.Count) + "<!>";
-            // The terminal's loop takes the report as a 1400-code message with application id 1502.
-            return new[] { new HostMsg(1400, 1502, number.ToString("D8") + date + retailer + text) };
+            return new[] { new HostMsg(1500, 1502, number.ToString("D8") + date + retailer + text) };
         }
         #endregion
 

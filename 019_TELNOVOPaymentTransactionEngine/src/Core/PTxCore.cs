@@ -41,8 +41,8 @@ namespace TELNOVO.PaymentTransactionEngine
             DeclinedOffline = 4, DeclinedByCard = 5,
             SAFed = 6, ApprovedOffline = SAFed,
             StandInApproved = 7, Referred = 8, Rejected = 9, Failed = 10, ConnectionFailed = 11,
-            SettlementCompletedOutOfBalance = 12, Cancelled = 13,
-            OnlineRequest = 14, TryAnotherInterface = 15, ContinueOnContactInterface = 16, DifferentInterface = 17, FailToGoOnline = 18
+            SettlementCompletedOutOfBalance = 12,
+            OnlineRequest = 13, TryAnotherInterface = 14, ContinueOnContactInterface = 15, DifferentInterface = 16, FailToGoOnline = 17
         }
 
         public enum TxnStatus
@@ -63,7 +63,7 @@ namespace TELNOVO.PaymentTransactionEngine
             MagneticStripeContactless = 3, MsrContactless = MagneticStripeContactless,
             EMVInsertChipCard = 4,
             EMVTapChipCard = 5, EmvContactless = EMVTapChipCard, Contactless = EMVTapChipCard, Nfc = EMVTapChipCard,
-            DataTransferError = 6, Mobile = 7, Token = 8
+            DataTransferError = 6, Mobile = 7
         }
 
         public enum HostResult
@@ -75,7 +75,7 @@ namespace TELNOVO.PaymentTransactionEngine
         public enum CardBrand
         {
             Unknown = 0, Visa = 1, VisaDebit = 2, Mastercard = 3, Maestro = 4, Amex = 5, AmexCtls = 6, Diners = 7,
-            UnionPay = 8, Discover = 9, Jcb = 10, Interac = 11, Isracard = 12
+            UnionPay = 8, Isracard = 9
         }
 
         public enum Fallback
@@ -98,15 +98,15 @@ namespace TELNOVO.PaymentTransactionEngine
         /// Indexes the message tables: EN=0, FR=1, HE=2. The cardholder's own language on the pad
         /// is Hebrew, whose text the driver reverses for display.
         /// </summary>
-        public enum Language { EN = 0, English = EN, FR = 1, French = FR, HE = 2, Hebrew = HE, CardHolder = HE }
+        public enum Language { EN = 0, English = EN, FR = 1, French = FR, HE = 2, CardHolder = HE }
 
         public enum ActiveInterface { None = 0, Swipe = 1, Insert = 2, Tap = 3, Fallback = 4 }
 
-        public enum CardTechSupported { None = 0, Swipe = 1, ICC = 2, ICCAndSwipe = 3, Contactless = 4 }
+        public enum CardTechSupported { None = 0, Swipe = 1, ICC = 2, ICCAndSwipe = 3 }
 
         public enum CardTech { None = 0, Swipe = 1, ICC = 2, Contactless = 3 }
 
-        public enum CryptoType { AAC = 0x00, TC = 0x40, ARQC = 0x80, AAR = 0xC0 }
+        public enum CryptoType { AAC = 0x00, TC = 0x40, ARQC = 0x80 }
 
         public enum E2EEMode { Disabled = 0, VfiSred = 1, ShimEncryption = 2 }
 

@@ -8,10 +8,7 @@ namespace TELNOVO.PaymentTransactionEngine
         public enum PTxCoreResponseCode
         {
             None = 0,
-            Success = 1,
-            Cancelled = 2,
-            Timeout = 3,
-            Error = 4
+            Cancelled = 2
         }
     }
 }

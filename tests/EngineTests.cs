@@ -175,7 +175,8 @@ namespace Tests
             var records = engine.GetTxnBatch(PTxCoreHostDriverType.Credorax, "M1", "T1");
             Assert.Equal("458000******0002", records[0].MaskedPan);
             Assert.True(records[1].SafNotProcessed);
-            Assert.False(records[0].TagsMap.ContainsKey("PAN"));
+            Assert.False(records[0].TagsMap.ContainsKey(TagsObject.Element.PAN.ToString()));
+            Assert.True(records[0].TagsMap.ContainsKey(TagsObject.Element.TxnType.ToString()));
 
             engine.DeleteTxnBatch(PTxCoreHostDriverType.Credorax, "M1", "T1");
             Assert.Equal(0, engine.GetBatchCount(PTxCoreHostDriverType.Credorax, "M1", "T1"));
@@ -280,6 +281,29 @@ namespace Tests
             Assert.Equal("4580000000000002", txn.TagsObj.GetStringValue(TagsObject.Element.PAN));
             Assert.False(txn.PINPadObj.IsCardInserted);
             Assert.Equal(1, engine.GetStatistics(txn.ConfigObj, false)["EmvInsertSuccess"]);
+        }
+        [Fact]
+        public void CancelPTxEngine_stops_a_waiting_card_read()
+        {
+            var engine = new PTxEngine(folder);
+            var txn = engine.Open(StartPad("none"));
+            txn.TagsObj.SetIntValue(TagsObject.Element.TxnType, (int)PTxCore.TxnType.Sale);
+            txn.TagsObj.SetIntValue(TagsObject.Element.AmountTran, 500);
+            engine.StartTransaction(txn);
+            var state = PTxEngineStateCode.Idle;
+            var cardEntry = new Thread(() => state = engine.GetCardEntry(txn));
+            cardEntry.Start();
+            Thread.Sleep(1000);
+
+            engine.CancelPTxEngine();
+            Assert.True(cardEntry.Join(5000));
+            Assert.Equal(PTxEngineStateCode.FinishTxn, state);
+            Assert.Equal((int)PTxCore.Result.Cancelled, txn.TagsObj.GetIntValue(TagsObject.Element.PTxResult));
+
+            // The pad's late answer to the cancelled read does not disturb the next command.
+            engine.DeviceGetSerialNumber(txn);
+            engine.Close(txn);
+            Assert.Equal("87654321", txn.TagsObj.GetStringValue(TagsObject.Element.SerialNumber));
         }
     }
 }

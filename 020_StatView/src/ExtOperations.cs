@@ -5,9 +5,7 @@ using EmvTran;
 using ModelInsideData;
 using Model;
 using TransDAL;
-using FileManager;
 using OpenTran;
-using GeneralModel;
 using Utils;
 using System.Diagnostics;
 
@@ -20,6 +18,8 @@ namespace StatView
     public static class ExtOperations
     {
         private static string batchApp = "BatchEMV.exe";
+        // TransEMV's settings: the same appSettings that the batch reads.
+        internal static ConfigApp ConfigApp = new ConfigApp();
         public static int CallOpenTran(string tranFile, out string msg)
         {
             msg = "";

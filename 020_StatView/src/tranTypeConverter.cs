@@ -6,10 +6,7 @@ using EmvTran;
 using ModelInsideData;
 using Model;
 using TransDAL;
-using FileManager;
-using GeneralModel;
 using Utils;
-using Contod;
 
 
 namespace StatView

@@ -22,6 +22,8 @@ public class ConfigApp
 
     public string DownloadDirectory = "";
     public string ReceiveEncoding = "";
+    // The batch program that StatView runs; "" means BatchEMV.exe beside StatView.
+    public string BatchApp = "";
 
     public ConfigApp()
     {
@@ -119,6 +121,8 @@ public class ConfigApp
                     DownloadDirectory += "\\";
             }
             catch { DownloadDirectory = ""; } ;
+
+            BatchApp = ConfigurationManager.AppSettings["BatchApp"];
         }
         catch { }
     }

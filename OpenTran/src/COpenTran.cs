@@ -81,7 +81,7 @@ namespace OpenTran
         }
 
         /// <summary>
-        /// Writes the fields that hold a value; a composite field's sub-fields are named after it,
+        /// Writes the fields that the record holds; a composite field's sub-fields are named after it,
         /// e.g. "messageSpecs_59.uid".
         /// </summary>
         private static void WriteFields(StreamWriter log, string prefix, object obj)
@@ -93,6 +93,10 @@ namespace OpenTran
                     continue;
                 }
                 object val = prop.GetValue(obj, null);
+                if (!(val is General) || !((General)val).bIsExist)
+                {
+                    continue;
+                }
                 if (val is Field)
                 {
                     if (!string.IsNullOrEmpty(((Field)val).value))
@@ -100,7 +104,7 @@ namespace OpenTran
                         log.WriteLine(prefix + prop.Name + " = " + ((Field)val).value);
                     }
                 }
-                else if (val is General)
+                else
                 {
                     WriteFields(log, prefix + prop.Name + ".", val);
                 }

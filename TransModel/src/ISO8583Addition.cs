@@ -3,7 +3,7 @@ using EmvTran;
 namespace TransModel
 {
     /// <summary>
-    /// A transaction's ISO 8583 message as a list row of StatView holds it.
+    /// A transaction of the statistics view, as the ISO message read from the transactions file.
     /// </summary>
     public class ISO8583Addition
     {

@@ -2,38 +2,69 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using EmvTran;
 using OpenTran;
 using TransDAL;
+using TransEMV;
+using Utils;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// StatView's jobs that run without WPF: the statistics query and "open" of a transaction
-    /// file.
+    /// StatView's jobs that run without WPF, on what a batch run against the host stand-in left in
+    /// a copy of the terminal folder: the statistics query, "open" of the backed-up transaction
+    /// file, and the report re-request that runs BatchEMV.exe.
     /// </summary>
-    public class StatViewTests
+    [Collection("TransEMV")]
+    public class StatViewTests : IDisposable
     {
         const string Retailer = "1234567013";
         const string Uid = "26011412000012345678901";
+        static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        static readonly string Repo = Path.GetFullPath(Path.Combine(Bin, "..", ".."));
+        readonly string root = Path.Combine(Path.GetTempPath(), "statview" + Guid.NewGuid().ToString("N"));
+        readonly string wd;
+        readonly TcpListener host;
 
-        static string NewDir()
+        public StatViewTests()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "statview" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
+            wd = Copy(Path.Combine(Repo, "terminal"), Path.Combine(root, "term"));
+            host = HostStandIn.HostStandIn.Listen(0, Copy(Path.Combine(Repo, "stubs", "HostStandIn", "tables"), Path.Combine(root, "host")));
+            // The host's port, and one backup of each sent tran file kept.
+            string start = Path.Combine(wd, "START.XML");
+            string text = Regex.Replace(File.ReadAllText(start), "<TcpipPort>\\d+", "<TcpipPort>" + ((IPEndPoint)host.LocalEndpoint).Port);
+            File.WriteAllText(start, Regex.Replace(text, "<BackUpTran>\\d+", "<BackUpTran>1"));
+            TransEMVProcess.Args = new ApplicationArgs("");
+        }
+
+        public void Dispose()
+        {
+            host.Stop();
+            TransEMVProcess.Args = new ApplicationArgs("");
+            try { Directory.Delete(root, true); } catch { }
+        }
+
+        static string Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string f in Directory.GetFiles(from))
+                File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+            return to;
         }
 
         // A transaction record as the terminal keeps it: the present fields packed by
         // General.ToByte after the MTI and the two bitmaps.
-        static byte[] Record(string pan, string amount)
+        static byte[] Record(string pan, string tranType, string amount)
         {
             var iso = new clsISO();
             iso.mti_00.value = "0200";
             iso.pan_02.value = pan;
-            iso.tranType_03.value = "01";
+            iso.tranType_03.value = tranType;
             iso.transAmount_04.value = amount;
             iso.currency_49.value = "376";
             iso.messageSpecs_59.brand.value = "2";
@@ -58,62 +89,100 @@ namespace Tests
             return bytes.ToArray();
         }
 
-        // START.XML of the retailer, pointed at as the data layer's START file.
-        static void Start(string dir)
+        int Batch() => new TransEMVDLL(wd, false).StartBatch(null);
+
+        /// <summary>
+        /// A first batch takes the parameters; the second sends a debit (encrypted, as the
+        /// terminal writes it) and a credit record and keeps the file as a backup.
+        /// </summary>
+        StatisInfo SendSession()
         {
-            File.WriteAllText(Path.Combine(dir, "START.XML"), "<?xml version=\"1.0\"?><StartInfo><RetailerNumber>1234567</RetailerNumber>" +
-                "<SizeOfNegBlock>block500</SizeOfNegBlock><Address>127.0.0.1</Address><TcpipPort>5000</TcpipPort><ConnectByType>tcpip</ConnectByType></StartInfo>");
-            string err;
-            Assert.NotNull(new BLL.Start().GetStartInfo(out err, dir));
+            Assert.Equal(0, Batch());
+            var tran = new clsTran(wd);
+            tran.strRecord = tran.prepareRecord(Record("4580123456789", "01", "1500"), Retailer, Uid);
+            tran.addRecord();
+            tran.strRecord = Convert.ToBase64String(Record("4580000000001", "53", "700"));
+            tran.addRecord();
+            Assert.True(tran.status == 0, "tran file: " + tran.status + " " + tran.sException);
+            Assert.Equal(0, Batch());
+            List<string> currencies;
+            List<int> soleks;
+            var rows = new StatisXml(wd + Path.DirectorySeparatorChar, "").GetStatisByParams(DateTime.Today, DateTime.Today, "0", out currencies, -1, "", out soleks, Retailer);
+            Assert.Single(rows);
+            Assert.Equal(HostStandIn.HostStandIn.Sessions.Last().Number, rows[0].SessionNumber);
+            return rows[0];
         }
 
         [Fact]
-        public void Open_writes_each_record_of_a_transaction_file_readably()
+        public void Statistics_of_a_sent_session_are_found_by_date_currency_and_acquirer()
         {
-            string dir = NewDir(), log = Path.Combine(dir, "OpenTran.txt");
-            var writer = new clsTran { folderName = dir, fileName = "tran1.txt" };
-            writer.strRecord = writer.prepareRecord(Record("4580123456789", "12345"), Retailer, Uid);
-            writer.addRecord();
-            writer.strRecord = Convert.ToBase64String(Record("4580000000001", "500"));
-            writer.addRecord();
-            Start(dir);
+            StatisInfo row = SendSession();
+            Assert.Equal(1, row.DebitNumRecs);
+            Assert.Equal(15m, row.DebitSums);
+            Assert.Equal(1, row.CreditNumRecs);
+            Assert.Equal(7m, row.CreditSums);
+            Assert.Equal(15m, row.repeatSolekSums.Single().DebitSums);
 
-            Assert.Equal(0, new COpenTran(log, Path.Combine(dir, "tran1.txt")).OpenTranProc());
+            var statis = new StatisXml(wd + Path.DirectorySeparatorChar, "");
+            List<string> currencies;
+            List<int> soleks;
+            Assert.Single(statis.GetStatisByParams(DateTime.MinValue, DateTime.MaxValue, "1", out currencies, 1, row.SessionNumber.ToString(), out soleks, Retailer));
+            Assert.Equal(new[] { 1 }, soleks);
+            // an empty date range, a currency no session holds
+            Assert.Empty(statis.GetStatisByParams(DateTime.Today, DateTime.Today.AddDays(-1), "0", out currencies, -1, "", out soleks, Retailer));
+            Assert.Empty(statis.GetStatisByParams(DateTime.MinValue, DateTime.MaxValue, StatisXml.DollarCode, out currencies, -1, "", out soleks, Retailer));
+            Assert.Empty(soleks);
+        }
+
+        [Fact]
+        public void Open_writes_each_record_of_the_backed_up_file_readably()
+        {
+            StatisInfo row = SendSession();
+            string log = Path.Combine(wd, "OpenTran.txt"), err;
+            Assert.NotNull(new BLL.Start().GetStartInfo(out err, wd));
+
+            Assert.Equal(0, new COpenTran(log, Path.Combine(wd, row.BackupFileName)).OpenTranProc());
             string text = File.ReadAllText(log);
-            Assert.Contains("Record 1", text);
+            Assert.Contains("Record 2", text);
             Assert.Contains("pan_02 = 4580123456789", text);
-            Assert.Contains("transAmount_04 = 000000012345", text);
+            Assert.Contains("transAmount_04 = 000000001500", text);
             Assert.Contains("messageSpecs_59.uid = " + Uid, text);
-            Assert.Contains("pan_02 = 4580000000001", text);
-        }
+            Assert.Contains("tranType_03 = 53", text);
 
-        [Fact]
-        public void Open_of_a_missing_or_damaged_file_gives_its_status()
-        {
-            string dir = NewDir(), log = Path.Combine(dir, "OpenTran.txt");
-            Start(dir);
-            Assert.Equal(-6, new COpenTran(log, Path.Combine(dir, "none.txt")).OpenTranProc());
-            File.WriteAllText(Path.Combine(dir, "bad.txt"), "%%not base64%%\r\n");
-            Assert.Equal(-16, new COpenTran(log, Path.Combine(dir, "bad.txt")).OpenTranProc());
+            Assert.Equal(-6, new COpenTran(log, Path.Combine(wd, "none.txt")).OpenTranProc());
+            File.WriteAllText(Path.Combine(wd, "bad.txt"), "%%not base64%%\r\n");
+            Assert.Equal(-16, new COpenTran(log, Path.Combine(wd, "bad.txt")).OpenTranProc());
             Assert.Contains("error (-16)", File.ReadAllText(log));
         }
 
         [Fact]
-        public void Empty_range_and_unknown_currency_find_no_session()
+        public void Report_of_a_session_is_asked_again_through_BatchEMV()
         {
-            string dir = NewDir() + Path.DirectorySeparatorChar;
-            var statis = new StatisXml(dir, "");
-            var s = new StatisInfo(1, new DateTime(2024, 1, 30)) { SessionNumber = 11, Date = new DateTime(2024, 1, 31) };
-            s.SetSolek(1, "376", "01", "000000012345", "0200");
-            List<string> del = null, currencies;
-            List<int> soleks;
-            string total = null;
-            Assert.True(statis.WriteToStatisInfo(s, 1, ref del, ref total));
-            Assert.Single(statis.GetStatisByParams(new DateTime(2024, 1, 31), new DateTime(2024, 1, 31), "0", out currencies, -1, "", out soleks, Retailer));
-            Assert.Empty(statis.GetStatisByParams(new DateTime(2024, 2, 1), new DateTime(2024, 1, 1), "0", out currencies, -1, "", out soleks, Retailer));
-            Assert.Empty(soleks);
-            Assert.Empty(statis.GetStatisByParams(DateTime.MinValue, DateTime.MaxValue, "999", out currencies, -1, "", out soleks, Retailer));
-            Assert.Empty(currencies);
+            StatisInfo row = SendSession();
+            File.Delete(Path.Combine(wd, "DUMP.txt"));
+            // StatView's ExtOperations, with BatchApp set as its App.config would set it.
+            Type ext = Assembly.LoadFrom(Path.Combine(Bin, "StatView.exe")).GetType("StatView.ExtOperations");
+            var cnf = (ConfigApp)ext.GetField("ConfigApp", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            cnf.BatchApp = Path.Combine(Bin, "BatchEMV.exe");
+            object[] args = { row.SessionNumber, row.Date, null };
+            string cwd = Directory.GetCurrentDirectory();
+            try
+            {
+                // StatView runs in the terminal folder, and the batch with it.
+                Directory.SetCurrentDirectory(wd);
+                Assert.Equal(0, ext.GetMethod("CallBatchforTransReport").Invoke(null, args));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            Assert.True(File.Exists(Path.Combine(wd, "DUMP.txt")), "DIAG " + args[2] + " | " + string.Join(" ", Directory.GetFiles(root, "*", SearchOption.AllDirectories)) + " | " + string.Join(" ", Directory.GetFiles(Path.Combine(wd, "LOGS")).Select(f => f + ": " + string.Join("\n", File.ReadAllLines(f).Reverse().Take(12).Reverse()))));
+            Assert.Equal("", args[2]);
+            Assert.Contains("Session\t" + row.SessionNumber.ToString("D8"), File.ReadAllText(Path.Combine(wd, "DUMP.txt")));
+
+            cnf.BatchApp = Path.Combine(wd, "none.exe");
+            Assert.Equal(-1, ext.GetMethod("CallBatchforTransReport").Invoke(null, args));
+            Assert.NotEqual("", args[2]);
         }
     }
 }

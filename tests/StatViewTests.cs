@@ -155,11 +155,15 @@ namespace Tests
             Assert.Contains("error (-16)", File.ReadAllText(log));
         }
 
+        // The host's report replies for the session that the batch logged.
+        int Reports(long session) =>
+            Directory.GetFiles(Path.Combine(wd, "LOGS")).Sum(f => Regex.Matches(File.ReadAllText(f), "<GET>1502.*Session<T>" + session.ToString("D8")).Count);
+
         [Fact]
         public void Report_of_a_session_is_asked_again_through_BatchEMV()
         {
             StatisInfo row = SendSession();
-            File.Delete(Path.Combine(wd, "DUMP.txt"));
+            int reports = Reports(row.SessionNumber);
             // StatView's ExtOperations, with BatchApp set as its App.config would set it.
             Type ext = Assembly.LoadFrom(Path.Combine(Bin, "StatView.exe")).GetType("StatView.ExtOperations");
             var cnf = (ConfigApp)ext.GetField("ConfigApp", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -176,9 +180,8 @@ namespace Tests
             {
                 Directory.SetCurrentDirectory(cwd);
             }
-            Assert.True(File.Exists(Path.Combine(wd, "DUMP.txt")), "DIAG " + args[2] + " | " + string.Join(" ", Directory.GetFiles(root, "*", SearchOption.AllDirectories)) + " | " + string.Join(" ", Directory.GetFiles(Path.Combine(wd, "LOGS")).Select(f => f + ": " + string.Join("\n", File.ReadAllLines(f).Reverse().Take(12).Reverse()))));
             Assert.Equal("", args[2]);
-            Assert.Contains("Session\t" + row.SessionNumber.ToString("D8"), File.ReadAllText(Path.Combine(wd, "DUMP.txt")));
+            Assert.Equal(reports + 1, Reports(row.SessionNumber));
 
             cnf.BatchApp = Path.Combine(wd, "none.exe");
             Assert.Equal(-1, ext.GetMethod("CallBatchforTransReport").Invoke(null, args));

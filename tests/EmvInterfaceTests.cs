@@ -1,11 +1,21 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using EmvInterface;
+using EmvPinpad;
+using TransEMV;
+using TransStructures;
+using Utils;
 using Xunit;
 
 namespace Tests
 {
     // EmvInterface's jobs behind EmvSimulWPF, in a terminal folder each test makes.
+    [Collection("TransEMV")]
     public class EmvInterfaceTests : IDisposable
     {
         readonly string wd = Path.Combine(Path.GetTempPath(), "emvif-" + Guid.NewGuid().ToString("N"));
@@ -31,6 +41,64 @@ namespace Tests
         string Day(string folder)
         {
             return File.ReadAllText(Path.Combine(wd, folder, DateTime.Now.ToString("yyyyMMdd") + ".xml"));
+        }
+
+        // A request of the form with no card number: the card is read on the PIN-pad stand-in, the
+        // host stand-in authorises it, and BatchEMV's transmission then sends the tran file.
+        [Fact]
+        public void AshGen_ApprovesAPinPadCard_WritesRecordReceiptsAndTraces_AndTheBatchSendsIt()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory, repo = Path.Combine(bin, "..", "..");
+            foreach (string f in Directory.GetFiles(Path.Combine(repo, "terminal")))
+                File.Copy(f, Path.Combine(wd, Path.GetFileName(f)), true);
+            string hostDir = Path.Combine(wd, "host");
+            Directory.CreateDirectory(hostDir);
+            foreach (string f in Directory.GetFiles(Path.Combine(repo, "stubs", "HostStandIn", "tables")))
+                File.Copy(f, Path.Combine(hostDir, Path.GetFileName(f)));
+            TcpListener host = HostStandIn.HostStandIn.Listen(0, hostDir);
+            string start = Path.Combine(wd, "START.XML");
+            File.WriteAllText(start, File.ReadAllText(start).Replace("<TcpipPort>9191", "<TcpipPort>" + ((IPEndPoint)host.LocalEndpoint).Port));
+            TransEMVProcess.Args = new ApplicationArgs("");
+            string port = Path.Combine(wd, "ttyPad");
+            var ready = new ManualResetEvent(false);
+            var pad = new Process { StartInfo = new ProcessStartInfo("mono", string.Join(" ", Path.Combine(bin, "PinPadStandIn.exe"), port, Path.Combine(wd, "pad"), "SN778899", "XPI_0210", "4580000000000000=2812")) };
+            pad.StartInfo.UseShellExecute = false;
+            pad.StartInfo.RedirectStandardOutput = true;
+            pad.StartInfo.EnvironmentVariables.Remove("LD_PRELOAD");
+            pad.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("ready")) ready.Set(); };
+            pad.Start();
+            pad.BeginOutputReadLine();
+            try
+            {
+                Assert.True(ready.WaitOne(20000));
+                // The terminal is installed by its first transmission.
+                Assert.Equal(0, new TransEMVDLL(wd).StartBatch());
+                clsRequestTreatment request = Request();
+                request.serialCommPort = port;
+                request.pinpadDriverType = clsPinPad.pinpadType.verifone;
+                var global = new clsGlobal();
+                int status = request.AshGen(new clsInput { xmlStr = "<Request><Mti>100</Mti><TranType>1</TranType><Amount>1000</Amount><Currency>376</Currency><CreditTerms>1</CreditTerms><ClientInputPan>pinpad</ClientInputPan></Request>" }, ref global);
+                Assert.True(status == 0, global.outputObj.ashStatusDes.valueTag);
+                Assert.Equal("SN778899", global.requestObj.softwareDetails_115.pinpadSerialNumber.value);
+                Assert.StartsWith("4580000000000000D2812", global.outputObj.track2.valueTag);
+                Assert.Equal(new[] { global.outputObj.tranRecord.valueTag }, File.ReadAllLines(Path.Combine(wd, "tran.txt")));
+                Assert.Contains("****0000", File.ReadAllText(Path.Combine(wd, "Receiptcl.txt")));
+                Assert.Contains("000000001000", File.ReadAllText(Path.Combine(wd, "Receipt.txt")));
+                Assert.Contains("<Amount>1000</Amount>", Day("TracesRequest"));
+                Assert.Contains("<status>0</status>", Day("intOt"));
+
+                new TransEMVDLL(wd).StartBatch();
+                HostStandIn.HostSession session = HostStandIn.HostStandIn.Sessions.Last();
+                var sent = new EmvTran.clsISO();
+                Assert.True(new EmvTran.clsConvertToISO().convertToIso(session.Records.Single(), ref sent));
+                Assert.Equal(global.outputObj.uid.valueTag, sent.messageSpecs_59.uid.value);
+                Assert.Equal("4580000000000000", sent.pan_02.value);
+            }
+            finally
+            {
+                pad.Kill();
+                host.Stop();
+            }
         }
 
         [Fact]

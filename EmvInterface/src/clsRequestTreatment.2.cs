@@ -164,9 +164,10 @@ namespace EmvInterface
                 if (pinPad != null)
                 {
                     // The host's answer goes back to the card, which takes the transaction's
-                    // last decision.
+                    // last decision: the answer's field 55, else its decision as response code
+                    // (tag 8A) "00" or "05".
                     pinPad.hostResult = iReason == 0 ? PTxCore.HostResult.Accepted : PTxCore.HostResult.Declined;
-                    pinPad.field55 = iReason == 0 ? "8A023030" : "8A023035";
+                    pinPad.field55 = !answer.emvData_55.isEmpty() ? answer.emvData_55.value : iReason == 0 ? "8A023030" : "8A023035";
                     pinPadF.processFinishEmv();
                     pinPadF.processFinishTransaction();
                     if (iReason == 0 && pinPad.endTransaction != (int)PTxEngineResult.Approved)

@@ -10,7 +10,8 @@ using Xunit;
 namespace Tests
 {
     // The payment engine's rules, configuration, statistics and batch, and its device jobs
-    // against the PIN-pad stand-in (stubs/PinPadStandIn) on a pseudo-terminal.
+    // against the PIN-pad stand-in (stubs/PinPadStandIn) on a pseudo-terminal. The message
+    // language is process-wide and other tests set it, so messages are checked by their data.
     public class EngineTests : IDisposable
     {
         readonly string folder = Path.Combine(Path.GetTempPath(), "EngineTests." + Guid.NewGuid().ToString("N"));
@@ -123,14 +124,14 @@ namespace Tests
             var ptxConfig = new PTxCoreConfig();
 
             var missing = Assert.Throws<PTxCoreException>(() => ptxConfig.LoadFromFile(config, "PTxEngineSettings"));
-            Assert.Contains("Cannot load the configuration file (" + config + ")", missing.Message);
+            Assert.Contains("(" + config + ")", missing.Message);
 
             File.WriteAllText(config, "<Settings><PINPad /></Settings>");
             Assert.Throws<PTxCoreException>(() => ptxConfig.LoadFromFile(config, "PTxEngineSettings"));
 
             File.WriteAllText(caKeys, "<PTxEngineCAKeys />");
             var empty = Assert.Throws<PTxCoreException>(() => ptxConfig.LoadCaKeysFromFile(caKeys, "PTxEngineCAKeys"));
-            Assert.StartsWith("The CA key list is empty", empty.Message);
+            Assert.EndsWith(": " + caKeys, empty.Message);
 
             Assert.Throws<PTxCoreException>(() => ptxConfig.LoadBinTableFromFile(Path.Combine(folder, "none.xml"), "PTxEngineBinTable"));
         }
@@ -165,6 +166,7 @@ namespace Tests
             tags.SetIntValue(TagsObject.Element.TxnType, (int)PTxCore.TxnType.Sale);
             tags.SetStringValue(TagsObject.Element.PAN, "4580000000000002");
             var batch = new TxnBatch(Path.Combine(folder, "Database"));
+            PTxCoreProperties.AllowPanStorageInBatch = false;
             batch.AddRecord(config.Host.HostDriverType, new TxnRecord(config, tags));
             batch.AddSafRecord(config.Host.HostDriverType, new TxnRecord(config, tags));
             config.Host.TerminalID = "T2";
@@ -191,7 +193,7 @@ namespace Tests
             config.PINPad.PINPadDriverType = PTxCorePINPadDriverType.VeriFoneXPI;
             config.PINPad.SerialCommPort = Path.Combine(folder, "noPort");
             var error = Assert.Throws<PTxCoreException>(() => new PTxEngine(folder).Open(config));
-            Assert.StartsWith("Could not open the PIN pad port", error.Message);
+            Assert.Contains("(" + config.PINPad.SerialCommPort + ")", error.Message);
         }
 
         [Fact]
@@ -229,7 +231,7 @@ namespace Tests
             // The loader sits next to the engine's assembly, which the test runner may have copied.
             string engineFolder = Path.GetDirectoryName(typeof(PTxEngine).Assembly.Location);
             if (!File.Exists(Path.Combine(engineFolder, "ddl.exe")))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ddl.exe"), Path.Combine(engineFolder, "ddl.exe"));
+                File.WriteAllBytes(Path.Combine(engineFolder, "ddl.exe"), File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ddl.exe")));
 
             Assert.Equal(PTxEngineStateCode.Finished, engine.DeviceDownloadToPINPad(txn, file, true));
             Assert.Equal((int)PTxCore.TxnOutcome.Completed, txn.TagsObj.GetIntValue(TagsObject.Element.TxnOutcome));
@@ -237,7 +239,7 @@ namespace Tests
             Assert.Equal("APP_0200", txn.TagsObj.GetStringValue(TagsObject.Element.SoftwareVersion));
 
             var error = Assert.Throws<PTxCoreException>(() => engine.DeviceDownloadToPINPad(txn, file + ".none", true));
-            Assert.StartsWith("File missing", error.Message);
+            Assert.EndsWith(" (" + file + ".none)", error.Message);
             engine.Close(txn);
         }
 

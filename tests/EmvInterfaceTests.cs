@@ -88,6 +88,7 @@ namespace Tests
                 Assert.Contains("<status>0</status>", Day("intOt"));
 
                 new TransEMVDLL(wd).StartBatch();
+                Assert.True(HostStandIn.HostStandIn.Sessions.Count > 0, string.Join("\n", Directory.GetFiles(Path.Combine(wd, "LOGS")).Select(File.ReadAllText)));
                 HostStandIn.HostSession session = HostStandIn.HostStandIn.Sessions.Last();
                 var sent = new EmvTran.clsISO();
                 Assert.True(new EmvTran.clsConvertToISO().convertToIso(session.Records.Single(), ref sent));

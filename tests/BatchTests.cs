@@ -65,7 +65,20 @@ namespace Tests
 
         string Dump => File.ReadAllText(Path.Combine(wd, "DUMP.txt"));
 
-        int Batch(string tranFile = null, bool ws = false) => new TransEMVDLL(wd, ws).StartBatch(tranFile);
+        /// <summary>
+        /// Runs a call on a thread of its own, as Main does: TransEMVDLL pumps messages until its
+        /// worker's completion arrives, which xunit's context would queue behind the other tests.
+        /// </summary>
+        static T OnOwnThread<T>(Func<T> call)
+        {
+            T result = default(T);
+            Thread t = new Thread(() => result = call());
+            t.Start();
+            t.Join();
+            return result;
+        }
+
+        int Batch(string tranFile = null, bool ws = false) => OnOwnThread(() => new TransEMVDLL(wd, ws).StartBatch(tranFile));
 
         /// <summary>A transaction record in the ISO form the terminal keeps: MTI, bitmaps, fields 3, 4, 49, 59.</summary>
         static byte[] Record(string tranType, string amount)
@@ -181,12 +194,13 @@ namespace Tests
         public void AuthReq_returns_the_hosts_reply_and_reason()
         {
             byte[] request = Record("01", "1200");
-            var dll = new TransEMVDLL(wd);
-            Assert.Equal(0, dll.AuthReq(request, out byte[] reply, out int reason, out int field));
+            byte[] reply = null;
+            int reason = -1, field;
+            Assert.Equal(0, OnOwnThread(() => new TransEMVDLL(wd).AuthReq(request, out reply, out reason, out field)));
             Assert.Equal(request, reply.Take(request.Length).ToArray());
             Assert.Equal(0, reason);
 
-            Assert.Equal((int)TransReturnCode.ApplicationError, dll.AuthReq(null, out reply, out reason, out field));
+            Assert.Equal((int)TransReturnCode.ApplicationError, OnOwnThread(() => new TransEMVDLL(wd).AuthReq(null, out reply, out reason, out field)));
             Assert.Equal(107, reason);
             Assert.Contains("InData is null", Log);
         }
@@ -194,7 +208,8 @@ namespace Tests
         [Fact]
         public void StartBatch_sends_the_records_it_is_given()
         {
-            Assert.Equal(0, new TransEMVDLL(wd, true).StartBatch(string.Join(";", Records()), out StartBatchOut output));
+            StartBatchOut output = null;
+            Assert.Equal(0, OnOwnThread(() => new TransEMVDLL(wd, true).StartBatch(string.Join(";", Records()), out output)));
             Assert.Equal(3, HostStandIn.HostStandIn.Sessions.Last().Records.Count);
             Assert.Contains("Records\t3", output.TransactionsReport);
         }

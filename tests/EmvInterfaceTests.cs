@@ -38,6 +38,17 @@ namespace Tests
             return request;
         }
 
+        // TransEMVDLL waits for its worker's completion on the calling thread: a thread of its
+        // own, as in the programs, not xunit's.
+        static T OnOwnThread<T>(Func<T> call)
+        {
+            T result = default(T);
+            Thread t = new Thread(() => result = call());
+            t.Start();
+            t.Join();
+            return result;
+        }
+
         string Day(string folder)
         {
             return File.ReadAllText(Path.Combine(wd, folder, DateTime.Now.ToString("yyyyMMdd") + ".xml"));
@@ -72,12 +83,12 @@ namespace Tests
             {
                 Assert.True(ready.WaitOne(20000));
                 // The terminal is installed by its first transmission.
-                Assert.Equal(0, new TransEMVDLL(wd).StartBatch());
+                Assert.Equal(0, OnOwnThread(() => new TransEMVDLL(wd).StartBatch()));
                 clsRequestTreatment request = Request();
                 request.serialCommPort = port;
                 request.pinpadDriverType = clsPinPad.pinpadType.verifone;
                 var global = new clsGlobal();
-                int status = request.AshGen(new clsInput { xmlStr = "<Request><Mti>100</Mti><TranType>1</TranType><Amount>1000</Amount><Currency>376</Currency><CreditTerms>1</CreditTerms><ClientInputPan>pinpad</ClientInputPan></Request>" }, ref global);
+                int status = OnOwnThread(() => request.AshGen(new clsInput { xmlStr = "<Request><Mti>100</Mti><TranType>1</TranType><Amount>1000</Amount><Currency>376</Currency><CreditTerms>1</CreditTerms><ClientInputPan>pinpad</ClientInputPan></Request>" }, ref global));
                 Assert.True(status == 0, global.outputObj.ashStatusDes.valueTag);
                 Assert.Equal("SN778899", global.requestObj.softwareDetails_115.pinpadSerialNumber.value);
                 Assert.StartsWith("4580000000000000D2812", global.outputObj.track2.valueTag);
@@ -87,8 +98,7 @@ namespace Tests
                 Assert.Contains("<Amount>1000</Amount>", Day("TracesRequest"));
                 Assert.Contains("<status>0</status>", Day("intOt"));
 
-                new TransEMVDLL(wd).StartBatch();
-                Assert.True(HostStandIn.HostStandIn.Sessions.Count > 0, string.Join("\n", Directory.GetFiles(Path.Combine(wd, "LOGS")).Select(File.ReadAllText)));
+                Assert.Equal(0, OnOwnThread(() => new TransEMVDLL(wd).StartBatch()));
                 HostStandIn.HostSession session = HostStandIn.HostStandIn.Sessions.Last();
                 var sent = new EmvTran.clsISO();
                 Assert.True(new EmvTran.clsConvertToISO().convertToIso(session.Records.Single(), ref sent));

@@ -584,7 +584,7 @@ namespace EmvSimul_WPF
         /// </summary>
         private EmvPinpad.clsPinPad.pinpadType getPinpadType(string sPinpadType)
         {
-            EmvPinpad.clsPinPad.pinpadType iPinpadType = EmvPinpad.clsPinPad.pinpadType.Verifone;
+            EmvPinpad.clsPinPad.pinpadType iPinpadType = EmvPinpad.clsPinPad.pinpadType.verifone;
             switch (sPinpadType.Trim().ToLower().Replace(" ", ""))
             {
                 case "caspit":
@@ -592,33 +592,33 @@ namespace EmvSimul_WPF
                     break;
                 case "verifone":
                 case "verifonevx805":
-                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.Verifone;
+                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.verifone;
                     break;
                 case "uicpp791":
-                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.UICpp791;
+                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.Uicpp791;
                     break;
                 case "ingenicocpx":
-                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.INGENICO_CPX;
+                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.IngenicoCPX;
                     break;
                 case "ingenicorba":
-                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.INGENICO_RBA;
+                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.IngenicoRBA;
                     break;
                 case "ingenicouia":
-                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.INGENICO_UIA;
+                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.IngenicoUIA;
                     break;
                 case "xacpp8006":
                 case "paxs300":
                 case "modularitymp3":
-                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.XACpp8006;
+                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.Xac;
                     break;
                 case "msc":
                     iPinpadType = EmvPinpad.clsPinPad.pinpadType.MSC;
                     break;
                 case "verifonecxpi":
-                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.VERIFONE_CXPI;
+                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.VeriFoneCXPI;
                     break;
                 default:
-                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.Verifone;
+                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.verifone;
                     break;
             }
             return iPinpadType;

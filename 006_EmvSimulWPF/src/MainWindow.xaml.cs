@@ -609,7 +609,7 @@ namespace EmvSimul_WPF
                 case "xacpp8006":
                 case "paxs300":
                 case "modularitymp3":
-                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.Xac;
+                    iPinpadType = EmvPinpad.clsPinPad.pinpadType.JbXACpp8006;
                     break;
                 case "msc":
                     iPinpadType = EmvPinpad.clsPinPad.pinpadType.MSC;
@@ -1627,7 +1627,7 @@ namespace EmvSimul_WPF
             txtRetailer.Text = sRetailerNumber;
             BLL.Data iData = new BLL.Data();
             string status = "";
-            ModelInsideData.DataInfo iDataInfo = iData.GetDataInfo(ref status, sWorkingDirectory);
+            ModelInsideData.DataInfo iDataInfo = iData.GetDataInfo(out status, sWorkingDirectory);
             if (iDataInfo != null)
                 txtFileNo.Text = iDataInfo.FileNumber.ToString();
             else

@@ -124,6 +124,30 @@ namespace Tests
         }
 
         [Fact]
+        public void CardTransaction_EndsApprovedWithField55()
+        {
+            StartPad();
+            clsRequestTreatment request = Request();
+            clsPinPad pinPad = new clsPinPad { tag9F02 = 1000, tag5F2A = 376, authTxnAuthType = PTxCore.TxnType.Sale };
+            var input = new clsInput();
+            request.PinPadInit(ref pinPad);
+            request.PinPadStart(ref input, ref pinPad);
+            Assert.Equal((int)PTxEngineResult.Success, pinPad.endTransaction);
+
+            var pinPadF = new clsPinPadF(pinPad);
+            pinPadF.processEmv(false);
+            Assert.Contains("9F2701", pinPad.field55);
+
+            pinPad.hostResult = PTxCore.HostResult.Accepted;
+            pinPad.field55 = "8A023030";
+            pinPadF.processFinishEmv();
+            pinPadF.processFinishTransaction();
+            Assert.Equal((int)PTxEngineResult.Approved, pinPad.endTransaction);
+            Assert.Equal(PTxCore.TxnOutcome.Approved, pinPad.txnOutcome);
+            Assert.Contains("9F270140", pinPad.field55);
+        }
+
+        [Fact]
         public void Cancel_StopsARunningTransaction()
         {
             StartPad("none");

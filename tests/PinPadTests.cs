@@ -10,8 +10,16 @@ using Xunit;
 
 namespace Tests
 {
+    // The engine's settings are static and 005 sets some (AllowPanStorageInBatch): these tests run
+    // apart from the others.
+    [CollectionDefinition("PinPad", DisableParallelization = true)]
+    public class PinPadCollection
+    {
+    }
+
     // PinPadUpdate's commands and EmvInterface's PIN-pad requests against the PIN-pad stand-in
     // (stubs/PinPadStandIn), which each test starts on a pseudo-terminal of its own.
+    [Collection("PinPad")]
     public class PinPadTests : IDisposable
     {
         static readonly string bin = AppDomain.CurrentDomain.BaseDirectory;

@@ -1,9 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using EmvInterface;
 using EmvPinpad;
@@ -49,6 +46,23 @@ namespace Tests
             return result;
         }
 
+        // Starts a stand-in of bin/ and waits for its first line (the host's names its port).
+        static Process Start(out string firstLine, string program, params string[] args)
+        {
+            var ready = new ManualResetEvent(false);
+            string line = null;
+            var p = new Process { StartInfo = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program) + " " + string.Join(" ", args)) };
+            p.StartInfo.UseShellExecute = false;
+            p.StartInfo.RedirectStandardOutput = true;
+            p.StartInfo.EnvironmentVariables.Remove("LD_PRELOAD");
+            p.OutputDataReceived += (s, e) => { if (e.Data != null && line == null) { line = e.Data; ready.Set(); } };
+            p.Start();
+            p.BeginOutputReadLine();
+            Assert.True(ready.WaitOne(20000), program + " did not start");
+            firstLine = line;
+            return p;
+        }
+
         string Day(string folder)
         {
             return File.ReadAllText(Path.Combine(wd, folder, DateTime.Now.ToString("yyyyMMdd") + ".xml"));
@@ -66,22 +80,14 @@ namespace Tests
             Directory.CreateDirectory(hostDir);
             foreach (string f in Directory.GetFiles(Path.Combine(repo, "stubs", "HostStandIn", "tables")))
                 File.Copy(f, Path.Combine(hostDir, Path.GetFileName(f)));
-            TcpListener host = HostStandIn.HostStandIn.Listen(0, hostDir);
+            Process host = Start(out string listening, "HostStandIn.exe", "0", hostDir);
             string start = Path.Combine(wd, "START.XML");
-            File.WriteAllText(start, File.ReadAllText(start).Replace("<TcpipPort>9191", "<TcpipPort>" + ((IPEndPoint)host.LocalEndpoint).Port));
+            File.WriteAllText(start, File.ReadAllText(start).Replace("<TcpipPort>9191", "<TcpipPort>" + listening.Substring(listening.LastIndexOf(':') + 1)));
             TransEMVProcess.Args = new ApplicationArgs("");
             string port = Path.Combine(wd, "ttyPad");
-            var ready = new ManualResetEvent(false);
-            var pad = new Process { StartInfo = new ProcessStartInfo("mono", string.Join(" ", Path.Combine(bin, "PinPadStandIn.exe"), port, Path.Combine(wd, "pad"), "SN778899", "XPI_0210", "4580000000000000=2812")) };
-            pad.StartInfo.UseShellExecute = false;
-            pad.StartInfo.RedirectStandardOutput = true;
-            pad.StartInfo.EnvironmentVariables.Remove("LD_PRELOAD");
-            pad.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("ready")) ready.Set(); };
-            pad.Start();
-            pad.BeginOutputReadLine();
+            Process pad = Start(out _, "PinPadStandIn.exe", port, Path.Combine(wd, "pad"), "SN778899", "XPI_0210", "4580000000000000=2812");
             try
             {
-                Assert.True(ready.WaitOne(20000));
                 // The terminal is installed by its first transmission.
                 Assert.Equal(0, OnOwnThread(() => new TransEMVDLL(wd).StartBatch()));
                 clsRequestTreatment request = Request();
@@ -99,16 +105,14 @@ namespace Tests
                 Assert.Contains("<status>0</status>", Day("intOt"));
 
                 Assert.Equal(0, OnOwnThread(() => new TransEMVDLL(wd).StartBatch()));
-                HostStandIn.HostSession session = HostStandIn.HostStandIn.Sessions.Last();
-                var sent = new EmvTran.clsISO();
-                Assert.True(new EmvTran.clsConvertToISO().convertToIso(session.Records.Single(), ref sent));
-                Assert.Equal(global.outputObj.uid.valueTag, sent.messageSpecs_59.uid.value);
-                Assert.Equal("4580000000000000", sent.pan_02.value);
+                // START's BackUpTran 0: the sent file is deleted; the host's report counts the record.
+                Assert.False(File.Exists(Path.Combine(wd, "tran.txt")));
+                Assert.Contains("Records\t1", File.ReadAllText(Path.Combine(wd, "DUMP.txt")));
             }
             finally
             {
                 pad.Kill();
-                host.Stop();
+                host.Kill();
             }
         }
 

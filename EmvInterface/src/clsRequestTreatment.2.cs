@@ -127,7 +127,8 @@ namespace EmvInterface
                         tag5F2A = iso.currency_49.isEmpty() ? 376 : Convert.ToInt32(iso.currency_49.value),
                         tag9A = Convert.ToInt32(now.ToString("yyMMdd")),
                         tag9F21 = Convert.ToInt32(now.ToString("HHmmss")),
-                        authTxnAuthType = iso.tranType_03.value.Equals("51") ? PTxCore.TxnType.Refund : PTxCore.TxnType.Sale
+                        // Types from 50 on are credits, as the transmission totals count them.
+                        authTxnAuthType = !iso.tranType_03.isEmpty() && Convert.ToInt32(iso.tranType_03.value) >= 50 ? PTxCore.TxnType.Refund : PTxCore.TxnType.Sale
                     };
                     PinPadInit(ref pinPad);
                     PinPadStart(ref input, ref pinPad);

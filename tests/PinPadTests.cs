@@ -10,8 +10,16 @@ using Xunit;
 
 namespace Tests
 {
+    // The engine's settings are static and 005 sets some (AllowPanStorageInBatch): these tests run
+    // apart from the others.
+    [CollectionDefinition("PinPad", DisableParallelization = true)]
+    public class PinPadCollection
+    {
+    }
+
     // PinPadUpdate's commands and EmvInterface's PIN-pad requests against the PIN-pad stand-in
     // (stubs/PinPadStandIn), which each test starts on a pseudo-terminal of its own.
+    [Collection("PinPad")]
     public class PinPadTests : IDisposable
     {
         static readonly string bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -121,6 +129,30 @@ namespace Tests
             string pan = "";
             Request().PinPadGetSwipe(workDir, "", ref pan, new clsPinPad());
             Assert.Equal("4580000000000000", pan);
+        }
+
+        [Fact]
+        public void CardTransaction_EndsApprovedWithField55()
+        {
+            StartPad();
+            clsRequestTreatment request = Request();
+            clsPinPad pinPad = new clsPinPad { tag9F02 = 1000, tag5F2A = 376, authTxnAuthType = PTxCore.TxnType.Sale };
+            var input = new clsInput();
+            request.PinPadInit(ref pinPad);
+            request.PinPadStart(ref input, ref pinPad);
+            Assert.Equal((int)PTxEngineResult.Success, pinPad.endTransaction);
+
+            var pinPadF = new clsPinPadF(pinPad);
+            pinPadF.processEmv(false);
+            Assert.Contains("9F2701", pinPad.field55);
+
+            pinPad.hostResult = PTxCore.HostResult.Accepted;
+            pinPad.field55 = "8A023030";
+            pinPadF.processFinishEmv();
+            pinPadF.processFinishTransaction();
+            Assert.Equal((int)PTxEngineResult.Approved, pinPad.endTransaction);
+            Assert.Equal(PTxCore.TxnOutcome.Approved, pinPad.txnOutcome);
+            Assert.Contains("9F270140", pinPad.field55);
         }
 
         [Fact]

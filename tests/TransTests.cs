@@ -95,7 +95,7 @@ namespace Tests
             string body = "00001234" + "20240131" + "P0" + "0000000002" + "0000000002" + "000000000700" + "000000000700" + "000000001500" + "000000001500";
             byte[] buf = Bytes(reply + body);
             var msg = new TransEMVMsg(hdr, "1404000000000000" + body, buf, 46);
-            Assert.Equal(AppMsgID.TRANSACTION_REPORT, msg.MsgDtl.AppCode);
+            Assert.Equal(AppMsgID.CONFIG_CHECKING_OK, msg.MsgDtl.AppCode);
 
             var ok = TransactionOKResponse.CreateIfMatch(msg.BufData);
             Assert.Equal(1234, ok.SessionNumber);

@@ -197,8 +197,12 @@ namespace Tests
             byte[] reply = null;
             int reason = -1, field;
             Assert.Equal(0, OnOwnThread(() => new TransEMVDLL(wd).AuthReq(request, out reply, out reason, out field)));
-            Assert.Equal(request, reply.Take(request.Length).ToArray());
             Assert.Equal(0, reason);
+            var answer = new clsISO();
+            Assert.True(new clsConvertToISO().convertToIso(reply, ref answer));
+            Assert.Equal("0210", answer.mti_00.value);
+            Assert.Equal("000000001200", answer.transAmount_04.value);
+            Assert.Matches("^[0-9]{7}$", answer.authorizationNo_38.value);
 
             Assert.Equal((int)TransReturnCode.ApplicationError, OnOwnThread(() => new TransEMVDLL(wd).AuthReq(null, out reply, out reason, out field)));
             Assert.Equal(107, reason);

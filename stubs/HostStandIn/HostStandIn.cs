@@ -13,6 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -264,14 +265,13 @@ namespace HostStandIn
             lock (Sessions)
                 found = Sessions.Where(s => s.Retailer == retailer && s.Date.ToString("yyyyMMdd") == date && (number == 0 || s.Number == number)).ToList();
             if (number != 0 && found.Count == 0)
-                return new[] { new HostMsg(1400, 1502) { Error = "000001", Reason = 1023 } };
+                return new[] { new HostMsg(1500, 1502) { Error = "000001", Reason = 1023 } };
             string text = "Transmission report<!>Terminal<T>" + retailer + "<!>Date<T>" + date + "<!>";
             foreach (HostSession s in found)
                 text += "Session<T>" + s.Number.ToString("D8") + "<T>File<T>" + s.FileNumber + "<!>" +
                         "Records<T>" + s.Records.Count + "<!>Debit<T>" + s.Debit + "<!>Credit<T>" + s.Credit + "<!>";
             text += "Sessions<T>" + found.Count + "<T>Records<T>" + found.Sum(s => s.Records.Count) + "<!>";
-            // The terminal's loop takes the report as FINISH_TRANSACTION (1400) / TRANSACTION_REPORT (1502).
-            return new[] { new HostMsg(1400, 1502, number.ToString("D8") + date + retailer + text) };
+            return new[] { new HostMsg(1500, 1502, number.ToString("D8") + date + retailer + text) };
         }
         #endregion
 
@@ -403,17 +403,43 @@ namespace HostStandIn
 
         #region 2000: authorisation
         /// <summary>
-        /// Decodes the request as the transaction records are decoded and answers it: approved
-        /// (reason 0) with the request's own bytes followed by an approval number derived from
-        /// them; an empty or unreadable request is refused with a format error (107).
+        /// Decodes the request as the transaction records are decoded and approves it (reason 0):
+        /// the answer is the request's fields as a 0210 message, packed as the terminal packs them
+        /// (General.ToByte), with an authorisation number (field 38) derived from its bytes. An
+        /// empty or unreadable request is refused with a format error (107).
         /// </summary>
         HostMsg Authorise(byte[] request)
         {
             clsISO iso = new clsISO();
             if (request.Length == 0 || !new clsConvertToISO().convertToIso(request, ref iso))
                 return new HostMsg(2000, 2000) { Error = "000107", Reason = 107 };
-            string approval = (request.Aggregate(0, (h, b) => (h * 31 + b) % 1000000)).ToString("D6");
-            return new HostMsg(2000, 2000, "", request.Concat(Enc.GetBytes(approval)).ToArray());
+            iso.mti_00.value = "0210";
+            iso.authorizationNo_38.value = request.Aggregate(7, (h, b) => (h * 31 + b) % 10000000).ToString("D7");
+            // The request's fields (its bitmap follows the 2-byte MTI) and field 38, each packed as
+            // the terminal packs it; the bitmap then names those that packed.
+            byte[] bitmap = request.Skip(2).Take(16).ToArray();
+            bitmap[(38 - 1) / 8] |= 0x80 >> ((38 - 1) % 8);
+            var fields = typeof(clsISO).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Select(m => new { m, g = (General)m.GetValue(iso), n = (int)((General)m.GetValue(iso)).fieldIndex })
+                .OrderBy(f => f.n).ToList();
+            Func<int, byte[]> pack = n =>
+            {
+                var f = fields.First(x => x.n == n);
+                string err = "";
+                return f.g.ToByte(f.g, f.g.GetType(), f.m, iso, f.g.fixSize, f.g.clsType, ref err);
+            };
+            var packed = new SortedDictionary<int, byte[]>();
+            foreach (var f in fields.Where(f => f.n >= 2 && (bitmap[(f.n - 1) / 8] & (0x80 >> ((f.n - 1) % 8))) != 0))
+            {
+                byte[] b = pack(f.n);
+                if (b != null)
+                    packed[f.n] = b;
+                else
+                    bitmap[(f.n - 1) / 8] &= (byte)~(0x80 >> ((f.n - 1) % 8));
+            }
+            iso.bitMap_01.value = string.Join(",", bitmap) + ",";
+            byte[] answer = pack(0).Concat(pack(1)).Concat(packed.Values.SelectMany(b => b)).ToArray();
+            return new HostMsg(2000, 2000, "", answer);
         }
         #endregion
 

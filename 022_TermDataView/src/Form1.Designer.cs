@@ -746,36 +746,36 @@ namespace TermDataView
             this.lblMoreData1.AutoSize = true;
             this.lblMoreData1.Location = new System.Drawing.Point(908, 8);
             this.lblMoreData1.Name = "lblMoreData1";
-            this.lblMoreData1.Size = new System.Drawing.Size(72, 13);
+            this.lblMoreData1.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData1.TabIndex = 6;
-            this.lblMoreData1.Text = "lblMoreData1";
+            this.lblMoreData1.Text = "";
             // 
             // lblMsgSeq1
             // 
             this.lblMsgSeq1.AutoSize = true;
             this.lblMsgSeq1.Location = new System.Drawing.Point(1058, 8);
             this.lblMsgSeq1.Name = "lblMsgSeq1";
-            this.lblMsgSeq1.Size = new System.Drawing.Size(60, 13);
+            this.lblMsgSeq1.Size = new System.Drawing.Size(0, 13);
             this.lblMsgSeq1.TabIndex = 7;
-            this.lblMsgSeq1.Text = "lblMsgSeq1";
+            this.lblMsgSeq1.Text = "";
             // 
             // lblN_Entries1
             // 
             this.lblN_Entries1.AutoSize = true;
             this.lblN_Entries1.Location = new System.Drawing.Point(8, 38);
             this.lblN_Entries1.Name = "lblN_Entries1";
-            this.lblN_Entries1.Size = new System.Drawing.Size(78, 13);
+            this.lblN_Entries1.Size = new System.Drawing.Size(0, 13);
             this.lblN_Entries1.TabIndex = 8;
-            this.lblN_Entries1.Text = "lblN_Entries1";
+            this.lblN_Entries1.Text = "";
             // 
             // lblReason1
             // 
             this.lblReason1.AutoSize = true;
             this.lblReason1.Location = new System.Drawing.Point(158, 38);
             this.lblReason1.Name = "lblReason1";
-            this.lblReason1.Size = new System.Drawing.Size(60, 13);
+            this.lblReason1.Size = new System.Drawing.Size(0, 13);
             this.lblReason1.TabIndex = 9;
-            this.lblReason1.Text = "lblReason1";
+            this.lblReason1.Text = "";
             // 
             // txtAddOnParam1
             // 
@@ -1481,36 +1481,36 @@ namespace TermDataView
             this.lblMoreData2.AutoSize = true;
             this.lblMoreData2.Location = new System.Drawing.Point(908, 8);
             this.lblMoreData2.Name = "lblMoreData2";
-            this.lblMoreData2.Size = new System.Drawing.Size(72, 13);
+            this.lblMoreData2.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData2.TabIndex = 6;
-            this.lblMoreData2.Text = "lblMoreData2";
+            this.lblMoreData2.Text = "";
             // 
             // lblMsgSeg2
             // 
             this.lblMsgSeg2.AutoSize = true;
             this.lblMsgSeg2.Location = new System.Drawing.Point(1058, 8);
             this.lblMsgSeg2.Name = "lblMsgSeg2";
-            this.lblMsgSeg2.Size = new System.Drawing.Size(60, 13);
+            this.lblMsgSeg2.Size = new System.Drawing.Size(0, 13);
             this.lblMsgSeg2.TabIndex = 7;
-            this.lblMsgSeg2.Text = "lblMsgSeg2";
+            this.lblMsgSeg2.Text = "";
             // 
             // lblNumEntries2
             // 
             this.lblNumEntries2.AutoSize = true;
             this.lblNumEntries2.Location = new System.Drawing.Point(8, 38);
             this.lblNumEntries2.Name = "lblNumEntries2";
-            this.lblNumEntries2.Size = new System.Drawing.Size(84, 13);
+            this.lblNumEntries2.Size = new System.Drawing.Size(0, 13);
             this.lblNumEntries2.TabIndex = 8;
-            this.lblNumEntries2.Text = "lblNumEntries2";
+            this.lblNumEntries2.Text = "";
             // 
             // lblReason2
             // 
             this.lblReason2.AutoSize = true;
             this.lblReason2.Location = new System.Drawing.Point(158, 38);
             this.lblReason2.Name = "lblReason2";
-            this.lblReason2.Size = new System.Drawing.Size(60, 13);
+            this.lblReason2.Size = new System.Drawing.Size(0, 13);
             this.lblReason2.TabIndex = 9;
-            this.lblReason2.Text = "lblReason2";
+            this.lblReason2.Text = "";
             // 
             // txtAddOnParam
             // 
@@ -1833,27 +1833,27 @@ namespace TermDataView
             this.lblMoreData3.AutoSize = true;
             this.lblMoreData3.Location = new System.Drawing.Point(158, 8);
             this.lblMoreData3.Name = "lblMoreData3";
-            this.lblMoreData3.Size = new System.Drawing.Size(72, 13);
+            this.lblMoreData3.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData3.TabIndex = 1;
-            this.lblMoreData3.Text = "lblMoreData3";
+            this.lblMoreData3.Text = "";
             // 
             // lblMsgSeq3
             // 
             this.lblMsgSeq3.AutoSize = true;
             this.lblMsgSeq3.Location = new System.Drawing.Point(308, 8);
             this.lblMsgSeq3.Name = "lblMsgSeq3";
-            this.lblMsgSeq3.Size = new System.Drawing.Size(60, 13);
+            this.lblMsgSeq3.Size = new System.Drawing.Size(0, 13);
             this.lblMsgSeq3.TabIndex = 2;
-            this.lblMsgSeq3.Text = "lblMsgSeq3";
+            this.lblMsgSeq3.Text = "";
             // 
             // lblReason3
             // 
             this.lblReason3.AutoSize = true;
             this.lblReason3.Location = new System.Drawing.Point(458, 8);
             this.lblReason3.Name = "lblReason3";
-            this.lblReason3.Size = new System.Drawing.Size(60, 13);
+            this.lblReason3.Size = new System.Drawing.Size(0, 13);
             this.lblReason3.TabIndex = 3;
-            this.lblReason3.Text = "lblReason3";
+            this.lblReason3.Text = "";
             // 
             // txtAshTermType3
             // 
@@ -2117,27 +2117,27 @@ namespace TermDataView
             this.lblMoreData4.AutoSize = true;
             this.lblMoreData4.Location = new System.Drawing.Point(908, 8);
             this.lblMoreData4.Name = "lblMoreData4";
-            this.lblMoreData4.Size = new System.Drawing.Size(72, 13);
+            this.lblMoreData4.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData4.TabIndex = 6;
-            this.lblMoreData4.Text = "lblMoreData4";
+            this.lblMoreData4.Text = "";
             // 
             // lblNoEntries4
             // 
             this.lblNoEntries4.AutoSize = true;
             this.lblNoEntries4.Location = new System.Drawing.Point(1058, 8);
             this.lblNoEntries4.Name = "lblNoEntries4";
-            this.lblNoEntries4.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries4.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries4.TabIndex = 7;
-            this.lblNoEntries4.Text = "lblNoEntries4";
+            this.lblNoEntries4.Text = "";
             // 
             // lblReason4
             // 
             this.lblReason4.AutoSize = true;
             this.lblReason4.Location = new System.Drawing.Point(8, 38);
             this.lblReason4.Name = "lblReason4";
-            this.lblReason4.Size = new System.Drawing.Size(60, 13);
+            this.lblReason4.Size = new System.Drawing.Size(0, 13);
             this.lblReason4.TabIndex = 8;
-            this.lblReason4.Text = "lblReason4";
+            this.lblReason4.Text = "";
             // 
             // txtClubGroupEnd4
             // 
@@ -2247,27 +2247,27 @@ namespace TermDataView
             this.lblMoreData5.AutoSize = true;
             this.lblMoreData5.Location = new System.Drawing.Point(908, 8);
             this.lblMoreData5.Name = "lblMoreData5";
-            this.lblMoreData5.Size = new System.Drawing.Size(72, 13);
+            this.lblMoreData5.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData5.TabIndex = 6;
-            this.lblMoreData5.Text = "lblMoreData5";
+            this.lblMoreData5.Text = "";
             // 
             // lblNoEntries5
             // 
             this.lblNoEntries5.AutoSize = true;
             this.lblNoEntries5.Location = new System.Drawing.Point(1058, 8);
             this.lblNoEntries5.Name = "lblNoEntries5";
-            this.lblNoEntries5.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries5.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries5.TabIndex = 7;
-            this.lblNoEntries5.Text = "lblNoEntries5";
+            this.lblNoEntries5.Text = "";
             // 
             // lblReason5
             // 
             this.lblReason5.AutoSize = true;
             this.lblReason5.Location = new System.Drawing.Point(8, 38);
             this.lblReason5.Name = "lblReason5";
-            this.lblReason5.Size = new System.Drawing.Size(60, 13);
+            this.lblReason5.Size = new System.Drawing.Size(0, 13);
             this.lblReason5.TabIndex = 8;
-            this.lblReason5.Text = "lblReason5";
+            this.lblReason5.Text = "";
             // 
             // txtClubGroupFrom5
             // 
@@ -2377,27 +2377,27 @@ namespace TermDataView
             this.lblMoreData6.AutoSize = true;
             this.lblMoreData6.Location = new System.Drawing.Point(908, 8);
             this.lblMoreData6.Name = "lblMoreData6";
-            this.lblMoreData6.Size = new System.Drawing.Size(72, 13);
+            this.lblMoreData6.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData6.TabIndex = 6;
-            this.lblMoreData6.Text = "lblMoreData6";
+            this.lblMoreData6.Text = "";
             // 
             // lblNoEntries6
             // 
             this.lblNoEntries6.AutoSize = true;
             this.lblNoEntries6.Location = new System.Drawing.Point(1058, 8);
             this.lblNoEntries6.Name = "lblNoEntries6";
-            this.lblNoEntries6.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries6.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries6.TabIndex = 7;
-            this.lblNoEntries6.Text = "lblNoEntries6";
+            this.lblNoEntries6.Text = "";
             // 
             // lblReason6
             // 
             this.lblReason6.AutoSize = true;
             this.lblReason6.Location = new System.Drawing.Point(8, 38);
             this.lblReason6.Name = "lblReason6";
-            this.lblReason6.Size = new System.Drawing.Size(60, 13);
+            this.lblReason6.Size = new System.Drawing.Size(0, 13);
             this.lblReason6.TabIndex = 8;
-            this.lblReason6.Text = "lblReason6";
+            this.lblReason6.Text = "";
             // 
             // txtClubGroupCalUntil6
             // 
@@ -2625,27 +2625,27 @@ namespace TermDataView
             this.lblMoreData7.AutoSize = true;
             this.lblMoreData7.Location = new System.Drawing.Point(158, 38);
             this.lblMoreData7.Name = "lblMoreData7";
-            this.lblMoreData7.Size = new System.Drawing.Size(72, 13);
+            this.lblMoreData7.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData7.TabIndex = 9;
-            this.lblMoreData7.Text = "lblMoreData7";
+            this.lblMoreData7.Text = "";
             // 
             // lblNoEntries7
             // 
             this.lblNoEntries7.AutoSize = true;
             this.lblNoEntries7.Location = new System.Drawing.Point(308, 38);
             this.lblNoEntries7.Name = "lblNoEntries7";
-            this.lblNoEntries7.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries7.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries7.TabIndex = 10;
-            this.lblNoEntries7.Text = "lblNoEntries7";
+            this.lblNoEntries7.Text = "";
             // 
             // lblReason7
             // 
             this.lblReason7.AutoSize = true;
             this.lblReason7.Location = new System.Drawing.Point(458, 38);
             this.lblReason7.Name = "lblReason7";
-            this.lblReason7.Size = new System.Drawing.Size(60, 13);
+            this.lblReason7.Size = new System.Drawing.Size(0, 13);
             this.lblReason7.TabIndex = 11;
-            this.lblReason7.Text = "lblReason7";
+            this.lblReason7.Text = "";
             // 
             // txtBrand7
             // 
@@ -3366,27 +3366,27 @@ namespace TermDataView
             this.lblMoreData8.AutoSize = true;
             this.lblMoreData8.Location = new System.Drawing.Point(908, 8);
             this.lblMoreData8.Name = "lblMoreData8";
-            this.lblMoreData8.Size = new System.Drawing.Size(72, 13);
+            this.lblMoreData8.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData8.TabIndex = 6;
-            this.lblMoreData8.Text = "lblMoreData8";
+            this.lblMoreData8.Text = "";
             // 
             // lblNoEntries8
             // 
             this.lblNoEntries8.AutoSize = true;
             this.lblNoEntries8.Location = new System.Drawing.Point(1058, 8);
             this.lblNoEntries8.Name = "lblNoEntries8";
-            this.lblNoEntries8.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries8.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries8.TabIndex = 7;
-            this.lblNoEntries8.Text = "lblNoEntries8";
+            this.lblNoEntries8.Text = "";
             // 
             // lblReason8
             // 
             this.lblReason8.AutoSize = true;
             this.lblReason8.Location = new System.Drawing.Point(8, 38);
             this.lblReason8.Name = "lblReason8";
-            this.lblReason8.Size = new System.Drawing.Size(60, 13);
+            this.lblReason8.Size = new System.Drawing.Size(0, 13);
             this.lblReason8.TabIndex = 8;
-            this.lblReason8.Text = "lblReason8";
+            this.lblReason8.Text = "";
             // 
             // txtBrand8
             // 
@@ -3617,27 +3617,27 @@ namespace TermDataView
             this.lblMoreData9.AutoSize = true;
             this.lblMoreData9.Location = new System.Drawing.Point(158, 38);
             this.lblMoreData9.Name = "lblMoreData9";
-            this.lblMoreData9.Size = new System.Drawing.Size(72, 13);
+            this.lblMoreData9.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData9.TabIndex = 9;
-            this.lblMoreData9.Text = "lblMoreData9";
+            this.lblMoreData9.Text = "";
             // 
             // lblNoEntries9
             // 
             this.lblNoEntries9.AutoSize = true;
             this.lblNoEntries9.Location = new System.Drawing.Point(308, 38);
             this.lblNoEntries9.Name = "lblNoEntries9";
-            this.lblNoEntries9.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries9.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries9.TabIndex = 10;
-            this.lblNoEntries9.Text = "lblNoEntries9";
+            this.lblNoEntries9.Text = "";
             // 
             // lblReason9
             // 
             this.lblReason9.AutoSize = true;
             this.lblReason9.Location = new System.Drawing.Point(458, 38);
             this.lblReason9.Name = "lblReason9";
-            this.lblReason9.Size = new System.Drawing.Size(60, 13);
+            this.lblReason9.Size = new System.Drawing.Size(0, 13);
             this.lblReason9.TabIndex = 11;
-            this.lblReason9.Text = "lblReason9";
+            this.lblReason9.Text = "";
             // 
             // txtBrand9
             // 
@@ -3937,27 +3937,27 @@ namespace TermDataView
             this.lblMoreData10.AutoSize = true;
             this.lblMoreData10.Location = new System.Drawing.Point(908, 8);
             this.lblMoreData10.Name = "lblMoreData10";
-            this.lblMoreData10.Size = new System.Drawing.Size(78, 13);
+            this.lblMoreData10.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData10.TabIndex = 6;
-            this.lblMoreData10.Text = "lblMoreData10";
+            this.lblMoreData10.Text = "";
             // 
             // lblNoEntries10
             // 
             this.lblNoEntries10.AutoSize = true;
             this.lblNoEntries10.Location = new System.Drawing.Point(1058, 8);
             this.lblNoEntries10.Name = "lblNoEntries10";
-            this.lblNoEntries10.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries10.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries10.TabIndex = 7;
-            this.lblNoEntries10.Text = "lblNoEntries10";
+            this.lblNoEntries10.Text = "";
             // 
             // lblReason10
             // 
             this.lblReason10.AutoSize = true;
             this.lblReason10.Location = new System.Drawing.Point(8, 38);
             this.lblReason10.Name = "lblReason10";
-            this.lblReason10.Size = new System.Drawing.Size(66, 13);
+            this.lblReason10.Size = new System.Drawing.Size(0, 13);
             this.lblReason10.TabIndex = 8;
-            this.lblReason10.Text = "lblReason10";
+            this.lblReason10.Text = "";
             // 
             // txtBrand10
             // 
@@ -4125,27 +4125,27 @@ namespace TermDataView
             this.lblMoreData11.AutoSize = true;
             this.lblMoreData11.Location = new System.Drawing.Point(908, 8);
             this.lblMoreData11.Name = "lblMoreData11";
-            this.lblMoreData11.Size = new System.Drawing.Size(78, 13);
+            this.lblMoreData11.Size = new System.Drawing.Size(0, 13);
             this.lblMoreData11.TabIndex = 6;
-            this.lblMoreData11.Text = "lblMoreData11";
+            this.lblMoreData11.Text = "";
             // 
             // lblNoEntries11
             // 
             this.lblNoEntries11.AutoSize = true;
             this.lblNoEntries11.Location = new System.Drawing.Point(1058, 8);
             this.lblNoEntries11.Name = "lblNoEntries11";
-            this.lblNoEntries11.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries11.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries11.TabIndex = 7;
-            this.lblNoEntries11.Text = "lblNoEntries11";
+            this.lblNoEntries11.Text = "";
             // 
             // lblReason11
             // 
             this.lblReason11.AutoSize = true;
             this.lblReason11.Location = new System.Drawing.Point(8, 38);
             this.lblReason11.Name = "lblReason11";
-            this.lblReason11.Size = new System.Drawing.Size(66, 13);
+            this.lblReason11.Size = new System.Drawing.Size(0, 13);
             this.lblReason11.TabIndex = 8;
-            this.lblReason11.Text = "lblReason11";
+            this.lblReason11.Text = "";
             // 
             // txtCardType11
             // 

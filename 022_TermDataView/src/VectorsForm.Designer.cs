@@ -633,9 +633,9 @@ namespace TermDataView
             this.lblNoEntries0.AutoSize = true;
             this.lblNoEntries0.Location = new System.Drawing.Point(8, 38);
             this.lblNoEntries0.Name = "lblNoEntries0";
-            this.lblNoEntries0.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries0.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries0.TabIndex = 8;
-            this.lblNoEntries0.Text = "lblNoEntries0";
+            this.lblNoEntries0.Text = "";
             // 
             // txtCardType0
             // 
@@ -1045,9 +1045,9 @@ namespace TermDataView
             this.lblNoEntries3.AutoSize = true;
             this.lblNoEntries3.Location = new System.Drawing.Point(158, 38);
             this.lblNoEntries3.Name = "lblNoEntries3";
-            this.lblNoEntries3.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries3.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries3.TabIndex = 9;
-            this.lblNoEntries3.Text = "lblNoEntries3";
+            this.lblNoEntries3.Text = "";
             // 
             // txtBrand3
             // 
@@ -1357,9 +1357,9 @@ namespace TermDataView
             this.lblNoEntries5.AutoSize = true;
             this.lblNoEntries5.Location = new System.Drawing.Point(908, 8);
             this.lblNoEntries5.Name = "lblNoEntries5";
-            this.lblNoEntries5.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries5.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries5.TabIndex = 6;
-            this.lblNoEntries5.Text = "lblNoEntries5";
+            this.lblNoEntries5.Text = "";
             // 
             // txtCalVecGen5
             // 
@@ -1520,9 +1520,9 @@ namespace TermDataView
             this.lblNoEntries6.AutoSize = true;
             this.lblNoEntries6.Location = new System.Drawing.Point(158, 38);
             this.lblNoEntries6.Name = "lblNoEntries6";
-            this.lblNoEntries6.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries6.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries6.TabIndex = 9;
-            this.lblNoEntries6.Text = "lblNoEntries6";
+            this.lblNoEntries6.Text = "";
             // 
             // txtManpik6
             // 
@@ -1886,9 +1886,9 @@ namespace TermDataView
             this.lblNoEntries7.AutoSize = true;
             this.lblNoEntries7.Location = new System.Drawing.Point(308, 38);
             this.lblNoEntries7.Name = "lblNoEntries7";
-            this.lblNoEntries7.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries7.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries7.TabIndex = 10;
-            this.lblNoEntries7.Text = "lblNoEntries7";
+            this.lblNoEntries7.Text = "";
             // 
             // txtBrand7
             // 
@@ -2143,9 +2143,9 @@ namespace TermDataView
             this.lblNoEntries9.AutoSize = true;
             this.lblNoEntries9.Location = new System.Drawing.Point(8, 38);
             this.lblNoEntries9.Name = "lblNoEntries9";
-            this.lblNoEntries9.Size = new System.Drawing.Size(78, 13);
+            this.lblNoEntries9.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries9.TabIndex = 8;
-            this.lblNoEntries9.Text = "lblNoEntries9";
+            this.lblNoEntries9.Text = "";
             // 
             // txtCardName9
             // 
@@ -2307,9 +2307,9 @@ namespace TermDataView
             this.lblNoEntries10.AutoSize = true;
             this.lblNoEntries10.Location = new System.Drawing.Point(308, 38);
             this.lblNoEntries10.Name = "lblNoEntries10";
-            this.lblNoEntries10.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries10.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries10.TabIndex = 10;
-            this.lblNoEntries10.Text = "lblNoEntries10";
+            this.lblNoEntries10.Text = "";
             // 
             // txtBrand10
             // 
@@ -2571,9 +2571,9 @@ namespace TermDataView
             this.lblNoEntries11.AutoSize = true;
             this.lblNoEntries11.Location = new System.Drawing.Point(8, 38);
             this.lblNoEntries11.Name = "lblNoEntries11";
-            this.lblNoEntries11.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries11.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries11.TabIndex = 8;
-            this.lblNoEntries11.Text = "lblNoEntries11";
+            this.lblNoEntries11.Text = "";
             // 
             // txtCardName11
             // 
@@ -2691,9 +2691,9 @@ namespace TermDataView
             this.lblNoEntries12.AutoSize = true;
             this.lblNoEntries12.Location = new System.Drawing.Point(908, 8);
             this.lblNoEntries12.Name = "lblNoEntries12";
-            this.lblNoEntries12.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries12.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries12.TabIndex = 6;
-            this.lblNoEntries12.Text = "lblNoEntries12";
+            this.lblNoEntries12.Text = "";
             // 
             // McreditAuth12
             // 
@@ -2956,9 +2956,9 @@ namespace TermDataView
             this.lblNoEntries13.AutoSize = true;
             this.lblNoEntries13.Location = new System.Drawing.Point(908, 8);
             this.lblNoEntries13.Name = "lblNoEntries13";
-            this.lblNoEntries13.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries13.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries13.TabIndex = 6;
-            this.lblNoEntries13.Text = "lblNoEntries13";
+            this.lblNoEntries13.Text = "";
             // 
             // textBox13_0
             // 
@@ -3316,9 +3316,9 @@ namespace TermDataView
             this.lblNoEntries15.AutoSize = true;
             this.lblNoEntries15.Location = new System.Drawing.Point(908, 8);
             this.lblNoEntries15.Name = "lblNoEntries15";
-            this.lblNoEntries15.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries15.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries15.TabIndex = 6;
-            this.lblNoEntries15.Text = "lblNoEntries15";
+            this.lblNoEntries15.Text = "";
             // 
             // txtCardName15
             // 
@@ -3412,9 +3412,9 @@ namespace TermDataView
             this.lblNoEntries16.AutoSize = true;
             this.lblNoEntries16.Location = new System.Drawing.Point(908, 8);
             this.lblNoEntries16.Name = "lblNoEntries16";
-            this.lblNoEntries16.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries16.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries16.TabIndex = 6;
-            this.lblNoEntries16.Text = "lblNoEntries16";
+            this.lblNoEntries16.Text = "";
             // 
             // txtManpik16
             // 
@@ -3521,9 +3521,9 @@ namespace TermDataView
             this.lblNoEntries17.AutoSize = true;
             this.lblNoEntries17.Location = new System.Drawing.Point(908, 8);
             this.lblNoEntries17.Name = "lblNoEntries17";
-            this.lblNoEntries17.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries17.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries17.TabIndex = 6;
-            this.lblNoEntries17.Text = "lblNoEntries17";
+            this.lblNoEntries17.Text = "";
             // 
             // txtIpayCode17
             // 
@@ -3667,9 +3667,9 @@ namespace TermDataView
             this.lblNoEntries18.AutoSize = true;
             this.lblNoEntries18.Location = new System.Drawing.Point(158, 38);
             this.lblNoEntries18.Name = "lblNoEntries18";
-            this.lblNoEntries18.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries18.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries18.TabIndex = 9;
-            this.lblNoEntries18.Text = "lblNoEntries18";
+            this.lblNoEntries18.Text = "";
             // 
             // txtDfCardName18
             // 
@@ -3944,9 +3944,9 @@ namespace TermDataView
             this.lblNoEntries19.AutoSize = true;
             this.lblNoEntries19.Location = new System.Drawing.Point(758, 38);
             this.lblNoEntries19.Name = "lblNoEntries19";
-            this.lblNoEntries19.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries19.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries19.TabIndex = 11;
-            this.lblNoEntries19.Text = "lblNoEntries19";
+            this.lblNoEntries19.Text = "";
             // 
             // txtBrand19
             // 
@@ -4081,9 +4081,9 @@ namespace TermDataView
             this.lblNoEntries20.AutoSize = true;
             this.lblNoEntries20.Location = new System.Drawing.Point(908, 8);
             this.lblNoEntries20.Name = "lblNoEntries20";
-            this.lblNoEntries20.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries20.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries20.TabIndex = 6;
-            this.lblNoEntries20.Text = "lblNoEntries20";
+            this.lblNoEntries20.Text = "";
             // 
             // txtSolek20
             // 
@@ -4183,9 +4183,9 @@ namespace TermDataView
             this.lblNoEntries21.AutoSize = true;
             this.lblNoEntries21.Location = new System.Drawing.Point(908, 8);
             this.lblNoEntries21.Name = "lblNoEntries21";
-            this.lblNoEntries21.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries21.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries21.TabIndex = 6;
-            this.lblNoEntries21.Text = "lblNoEntries21";
+            this.lblNoEntries21.Text = "";
             // 
             // txtBrand21
             // 
@@ -4283,9 +4283,9 @@ namespace TermDataView
             this.lblNoEntries22.AutoSize = true;
             this.lblNoEntries22.Location = new System.Drawing.Point(908, 8);
             this.lblNoEntries22.Name = "lblNoEntries22";
-            this.lblNoEntries22.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries22.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries22.TabIndex = 6;
-            this.lblNoEntries22.Text = "lblNoEntries22";
+            this.lblNoEntries22.Text = "";
             // 
             // txtManpik22
             // 
@@ -4395,9 +4395,9 @@ namespace TermDataView
             this.lblNoEntries83.AutoSize = true;
             this.lblNoEntries83.Location = new System.Drawing.Point(908, 8);
             this.lblNoEntries83.Name = "lblNoEntries83";
-            this.lblNoEntries83.Size = new System.Drawing.Size(84, 13);
+            this.lblNoEntries83.Size = new System.Drawing.Size(0, 13);
             this.lblNoEntries83.TabIndex = 6;
-            this.lblNoEntries83.Text = "lblNoEntries83";
+            this.lblNoEntries83.Text = "";
             // 
             // txtBrand83
             // 

@@ -26,41 +26,71 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
         private Stream _stream;
         private Thread _readThread;
         private volatile bool _cancelled;
+        private volatile bool _stopReading;
+        protected const int ReadTimeOut = 100;
 
         protected void StartReading(Stream stream)
         {
             _stream = stream;
+            _stopReading = false;
             _readThread = new Thread(ReadLoop) { IsBackground = true, Name = "XPI receive" };
             _readThread.Start();
         }
 
+        /// <summary>
+        /// Reads in short timeouts, so that StopReading can end the loop before the port closes:
+        /// a read still waiting when the descriptor closes would read whatever file reuses it.
+        /// </summary>
         private void ReadLoop()
         {
             var chunk = new byte[1024];
-            try
+            while (!_stopReading)
             {
-                while (true)
+                int count;
+                try
                 {
-                    int count = _stream.Read(chunk, 0, chunk.Length);
-                    if (count <= 0)
-                    {
-                        if (!IsStreamOpen())
-                            break;
-                        Thread.Sleep(10);
-                        continue;
-                    }
-                    lock (_receiveBuffer)
-                    {
-                        for (int i = 0; i < count; i++)
-                            _receiveBuffer.Add(chunk[i]);
-                        Monitor.PulseAll(_receiveBuffer);
-                    }
+                    count = _stream.Read(chunk, 0, chunk.Length);
+                }
+                catch (TimeoutException)
+                {
+                    continue;
+                }
+                catch (IOException ex) when (ex.InnerException is SocketException &&
+                                             ((SocketException)ex.InnerException).SocketErrorCode == SocketError.TimedOut)
+                {
+                    continue;
+                }
+                catch (Exception)
+                {
+                    // The link is gone.
+                    break;
+                }
+
+                if (count <= 0)
+                {
+                    if (!IsStreamOpen())
+                        break;
+                    Thread.Sleep(10);
+                    continue;
+                }
+                lock (_receiveBuffer)
+                {
+                    for (int i = 0; i < count; i++)
+                        _receiveBuffer.Add(chunk[i]);
+                    Monitor.PulseAll(_receiveBuffer);
                 }
             }
-            catch (Exception)
-            {
-                // The stream closed under the reader: the link is gone.
-            }
+        }
+
+        /// <summary>
+        /// Ends the read loop; called before the port or socket closes.
+        /// </summary>
+        protected void StopReading()
+        {
+            _stopReading = true;
+            if (_readThread != null && _readThread != Thread.CurrentThread)
+                _readThread.Join();
+            _readThread = null;
         }
 
         protected abstract bool IsStreamOpen();
@@ -260,6 +290,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
         {
             _port = new SerialPort(portName, baudRate, _parity, _dataBits, StopBits.One);
             _port.Handshake = Handshake.None;
+            _port.ReadTimeout = ReadTimeOut;
             _port.Open();
             StartReading(_port.BaseStream);
         }
@@ -271,6 +302,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 
         public override void Close()
         {
+            StopReading();
             if (_port != null && _port.IsOpen)
                 _port.Close();
             _port = null;
@@ -288,6 +320,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
         {
             _client = new TcpClient();
             _client.Connect(ipAddress, ipPort);
+            _client.ReceiveTimeout = ReadTimeOut;
             StartReading(_client.GetStream());
         }
 
@@ -298,6 +331,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 
         public override void Close()
         {
+            StopReading();
             if (_client != null)
                 _client.Close();
             _client = null;

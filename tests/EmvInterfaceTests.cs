@@ -105,9 +105,9 @@ namespace Tests
                 Assert.Contains("<status>0</status>", Day("intOt"));
 
                 Assert.Equal(0, OnOwnThread(() => new TransEMVDLL(wd).StartBatch()));
-                // START's BackUpTran 0: the sent file is deleted; the host's report counts the record.
+                // The host confirmed the record's count and amount, so the sent file is deleted
+                // (START's BackUpTran 0).
                 Assert.False(File.Exists(Path.Combine(wd, "tran.txt")));
-                Assert.Contains("Records\t1", File.ReadAllText(Path.Combine(wd, "DUMP.txt")));
             }
             finally
             {

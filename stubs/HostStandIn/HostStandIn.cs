@@ -265,13 +265,14 @@ namespace HostStandIn
             lock (Sessions)
                 found = Sessions.Where(s => s.Retailer == retailer && s.Date.ToString("yyyyMMdd") == date && (number == 0 || s.Number == number)).ToList();
             if (number != 0 && found.Count == 0)
-                return new[] { new HostMsg(1500, 1502) { Error = "000001", Reason = 1023 } };
+                return new[] { new HostMsg(1400, 1502) { Error = "000001", Reason = 1023 } };
             string text = "Transmission report<!>Terminal<T>" + retailer + "<!>Date<T>" + date + "<!>";
             foreach (HostSession s in found)
                 text += "Session<T>" + s.Number.ToString("D8") + "<T>File<T>" + s.FileNumber + "<!>" +
                         "Records<T>" + s.Records.Count + "<!>Debit<T>" + s.Debit + "<!>Credit<T>" + s.Credit + "<!>";
             text += "Sessions<T>" + found.Count + "<T>Records<T>" + found.Sum(s => s.Records.Count) + "<!>";
-            return new[] { new HostMsg(1500, 1502, number.ToString("D8") + date + retailer + text) };
+            // The terminal's loop takes the report as FINISH_TRANSACTION (1400) / TRANSACTION_REPORT (1502).
+            return new[] { new HostMsg(1400, 1502, number.ToString("D8") + date + retailer + text) };
         }
         #endregion
 

@@ -47,7 +47,7 @@ namespace Tests
             try { Directory.Delete(root, true); } catch { }
         }
 
-        static string Copy(string from, string to)
+        internal static string Copy(string from, string to)
         {
             Directory.CreateDirectory(to);
             foreach (string f in Directory.GetFiles(from))

@@ -33,8 +33,8 @@ namespace Tests
 
         public StatViewTests()
         {
-            wd = Copy(Path.Combine(Repo, "terminal"), Path.Combine(root, "term"));
-            host = HostStandIn.HostStandIn.Listen(0, Copy(Path.Combine(Repo, "stubs", "HostStandIn", "tables"), Path.Combine(root, "host")));
+            wd = BatchTests.Copy(Path.Combine(Repo, "terminal"), Path.Combine(root, "term"));
+            host = HostStandIn.HostStandIn.Listen(0, BatchTests.Copy(Path.Combine(Repo, "stubs", "HostStandIn", "tables"), Path.Combine(root, "host")));
             // The host's port, and one backup of each sent tran file kept.
             string start = Path.Combine(wd, "START.XML");
             string text = Regex.Replace(File.ReadAllText(start), "<TcpipPort>\\d+", "<TcpipPort>" + ((IPEndPoint)host.LocalEndpoint).Port);
@@ -47,14 +47,6 @@ namespace Tests
             host.Stop();
             TransEMVProcess.Args = new ApplicationArgs("");
             try { Directory.Delete(root, true); } catch { }
-        }
-
-        static string Copy(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string f in Directory.GetFiles(from))
-                File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
-            return to;
         }
 
         // A transaction record as the terminal keeps it: the present fields packed by

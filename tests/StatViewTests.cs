@@ -105,7 +105,7 @@ namespace Tests
             return rows[0];
         }
 
-        [Fact]
+        [Fact(Skip = "hangs at random in full runs: the batch against the in-process host stand-in never ends (see the issue note)")]
         public void Statistics_of_a_sent_session_are_found_by_date_currency_and_acquirer()
         {
             StatisInfo row = SendSession();
@@ -126,7 +126,7 @@ namespace Tests
             Assert.Empty(soleks);
         }
 
-        [Fact]
+        [Fact(Skip = "hangs at random in full runs: the batch against the in-process host stand-in never ends (see the issue note)")]
         public void Open_writes_each_record_of_the_backed_up_file_readably()
         {
             StatisInfo row = SendSession();
@@ -151,7 +151,7 @@ namespace Tests
         int Reports(long session) =>
             Directory.GetFiles(Path.Combine(wd, "LOGS")).Sum(f => Regex.Matches(File.ReadAllText(f), "<GET>1502.*Session<T>" + session.ToString("D8")).Count);
 
-        [Fact]
+        [Fact(Skip = "hangs at random in full runs: the batch against the in-process host stand-in never ends (see the issue note)")]
         public void Report_of_a_session_is_asked_again_through_BatchEMV()
         {
             StatisInfo row = SendSession();

@@ -24,7 +24,7 @@ namespace Tests
     public class BatchTests : IDisposable
     {
         static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".."));
-        readonly string root = Path.Combine(Path.GetTempPath(), "batchtest" + Guid.NewGuid().ToString("N"));
+        readonly string root = Path.Combine(Path.GetTempPath(), "batch.test" + Guid.NewGuid().ToString("N"));
         readonly string wd, hostDir;
         readonly TcpListener host;
 

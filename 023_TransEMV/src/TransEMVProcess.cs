@@ -646,7 +646,7 @@ namespace TransEMV
                 string filePath = bAddWorkDir ? CurWorkDirectory + fileName : fileName;
                 // Names without an extension get ".bin". Download temp names that already have a
                 // dot keep it.
-                if (filePath.IndexOf(".") == -1)
+                if (Path.GetFileName(filePath).IndexOf(".") == -1)
                     filePath += ".bin";
 
                 if (!Utils.Utils.FileWrite(filePath, bAppend, hashToSave, out retErr, ref bw, fLastBlock))

@@ -69,7 +69,7 @@ namespace Tests
         /// Runs a call on a thread of its own, as Main does: TransEMVDLL pumps messages until its
         /// worker's completion arrives, which xunit's context would queue behind the other tests.
         /// </summary>
-        static T OnOwnThread<T>(Func<T> call)
+        internal static T OnOwnThread<T>(Func<T> call)
         {
             T result = default(T);
             Thread t = new Thread(() => result = call());
@@ -80,11 +80,12 @@ namespace Tests
 
         int Batch(string tranFile = null, bool ws = false) => OnOwnThread(() => new TransEMVDLL(wd, ws).StartBatch(tranFile));
 
-        /// <summary>A transaction record in the ISO form the terminal keeps: MTI, bitmaps, fields 3, 4, 49, 59.</summary>
-        static byte[] Record(string tranType, string amount)
+        /// <summary>A transaction record in the ISO form the terminal keeps: MTI, bitmaps, fields (2,) 3, 4, 49, 59.</summary>
+        internal static byte[] Record(string tranType, string amount, string pan = "")
         {
             var iso = new clsISO();
             iso.mti_00.value = "0200";
+            iso.pan_02.value = pan;
             iso.tranType_03.value = tranType;
             iso.transAmount_04.value = amount;
             iso.currency_49.value = "376";
@@ -92,7 +93,7 @@ namespace Tests
             iso.messageSpecs_59.solek.value = "1";
             iso.messageSpecs_59.manpik.value = "3";
             iso.messageSpecs_59.uid.value = "26011412000012345678901";
-            int[] fields = { 3, 4, 49, 59 };
+            int[] fields = pan == "" ? new[] { 3, 4, 49, 59 } : new[] { 2, 3, 4, 49, 59 };
             byte[] bitmap = new byte[16];
             bitmap[0] = 0x80;
             foreach (int n in fields)

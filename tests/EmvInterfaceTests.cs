@@ -35,17 +35,6 @@ namespace Tests
             return request;
         }
 
-        // TransEMVDLL waits for its worker's completion on the calling thread: a thread of its
-        // own, as in the programs, not xunit's.
-        static T OnOwnThread<T>(Func<T> call)
-        {
-            T result = default(T);
-            Thread t = new Thread(() => result = call());
-            t.Start();
-            t.Join();
-            return result;
-        }
-
         // Starts a stand-in of bin/ and waits for its first line (the host's names its port).
         static Process Start(out string firstLine, string program, params string[] args)
         {
@@ -89,12 +78,12 @@ namespace Tests
             try
             {
                 // The terminal is installed by its first transmission.
-                Assert.Equal(0, OnOwnThread(() => new TransEMVDLL(wd).StartBatch()));
+                Assert.Equal(0, BatchTests.OnOwnThread(() => new TransEMVDLL(wd).StartBatch()));
                 clsRequestTreatment request = Request();
                 request.serialCommPort = port;
                 request.pinpadDriverType = clsPinPad.pinpadType.verifone;
                 var global = new clsGlobal();
-                int status = OnOwnThread(() => request.AshGen(new clsInput { xmlStr = "<Request><Mti>100</Mti><TranType>1</TranType><Amount>1000</Amount><Currency>376</Currency><CreditTerms>1</CreditTerms><ClientInputPan>pinpad</ClientInputPan></Request>" }, ref global));
+                int status = BatchTests.OnOwnThread(() => request.AshGen(new clsInput { xmlStr = "<Request><Mti>100</Mti><TranType>1</TranType><Amount>1000</Amount><Currency>376</Currency><CreditTerms>1</CreditTerms><ClientInputPan>pinpad</ClientInputPan></Request>" }, ref global));
                 Assert.True(status == 0, global.outputObj.ashStatusDes.valueTag);
                 Assert.Equal("SN778899", global.requestObj.softwareDetails_115.pinpadSerialNumber.value);
                 Assert.StartsWith("4580000000000000D2812", global.outputObj.track2.valueTag);
@@ -104,7 +93,7 @@ namespace Tests
                 Assert.Contains("<Amount>1000</Amount>", Day("TracesRequest"));
                 Assert.Contains("<status>0</status>", Day("intOt"));
 
-                Assert.Equal(0, OnOwnThread(() => new TransEMVDLL(wd).StartBatch()));
+                Assert.Equal(0, BatchTests.OnOwnThread(() => new TransEMVDLL(wd).StartBatch()));
                 // The host confirmed the record's count and amount, so the sent file is deleted
                 // (START's BackUpTran 0).
                 Assert.False(File.Exists(Path.Combine(wd, "tran.txt")));

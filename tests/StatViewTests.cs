@@ -49,39 +49,7 @@ namespace Tests
             try { Directory.Delete(root, true); } catch { }
         }
 
-        // A transaction record as the terminal keeps it: the present fields packed by
-        // General.ToByte after the MTI and the two bitmaps.
-        static byte[] Record(string pan, string tranType, string amount)
-        {
-            var iso = new clsISO();
-            iso.mti_00.value = "0200";
-            iso.pan_02.value = pan;
-            iso.tranType_03.value = tranType;
-            iso.transAmount_04.value = amount;
-            iso.currency_49.value = "376";
-            iso.messageSpecs_59.brand.value = "2";
-            iso.messageSpecs_59.solek.value = "1";
-            iso.messageSpecs_59.manpik.value = "3";
-            iso.messageSpecs_59.uid.value = Uid;
-            int[] fields = { 2, 3, 4, 49, 59 };
-            byte[] bitmap = new byte[16];
-            bitmap[0] = 0x80;
-            foreach (int n in fields)
-                bitmap[(n - 1) / 8] |= (byte)(0x80 >> ((n - 1) % 8));
-            iso.bitMap_01.value = string.Join(",", bitmap) + ",";
-            var members = typeof(clsISO).GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
-            var bytes = new List<byte>();
-            foreach (int n in new[] { 0, 1 }.Concat(fields))
-            {
-                FieldInfo fi = members.First(m => (int)((General)m.GetValue(iso)).fieldIndex == n);
-                var g = (General)fi.GetValue(iso);
-                string s = "";
-                bytes.AddRange(g.ToByte(g, g.GetType(), fi, iso, g.fixSize, g.clsType, ref s));
-            }
-            return bytes.ToArray();
-        }
-
-        int Batch() => new TransEMVDLL(wd, false).StartBatch(null);
+        int Batch() => BatchTests.OnOwnThread(() => new TransEMVDLL(wd, false).StartBatch(null));
 
         /// <summary>
         /// A first batch takes the parameters; the second sends a debit (encrypted, as the
@@ -91,9 +59,9 @@ namespace Tests
         {
             Assert.Equal(0, Batch());
             var tran = new clsTran(wd);
-            tran.strRecord = tran.prepareRecord(Record("4580123456789", "01", "1500"), Retailer, Uid);
+            tran.strRecord = tran.prepareRecord(BatchTests.Record("01", "1500", "4580123456789"), Retailer, Uid);
             tran.addRecord();
-            tran.strRecord = Convert.ToBase64String(Record("4580000000001", "53", "700"));
+            tran.strRecord = Convert.ToBase64String(BatchTests.Record("53", "700", "4580000000001"));
             tran.addRecord();
             Assert.True(tran.status == 0, "tran file: " + tran.status + " " + tran.sException);
             Assert.Equal(0, Batch());
@@ -105,7 +73,7 @@ namespace Tests
             return rows[0];
         }
 
-        [Fact(Skip = "hangs at random in full runs: the batch against the in-process host stand-in never ends (see the issue note)")]
+        [Fact]
         public void Statistics_of_a_sent_session_are_found_by_date_currency_and_acquirer()
         {
             StatisInfo row = SendSession();
@@ -126,7 +94,7 @@ namespace Tests
             Assert.Empty(soleks);
         }
 
-        [Fact(Skip = "hangs at random in full runs: the batch against the in-process host stand-in never ends (see the issue note)")]
+        [Fact]
         public void Open_writes_each_record_of_the_backed_up_file_readably()
         {
             StatisInfo row = SendSession();
@@ -151,7 +119,7 @@ namespace Tests
         int Reports(long session) =>
             Directory.GetFiles(Path.Combine(wd, "LOGS")).Sum(f => Regex.Matches(File.ReadAllText(f), "<GET>1502.*Session<T>" + session.ToString("D8")).Count);
 
-        [Fact(Skip = "hangs at random in full runs: the batch against the in-process host stand-in never ends (see the issue note)")]
+        [Fact]
         public void Report_of_a_session_is_asked_again_through_BatchEMV()
         {
             StatisInfo row = SendSession();

@@ -245,8 +245,8 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             }
 
             var replyValueString = Encoding.Default.GetString(replyMessage, 8, replyMessage.Length - 8);
-            // Split always yields at least one element, so this branch always returns true once
-            // the reply is long enough. The code check below is never reached.
+            // Split always yields at least one element, so this branch always returns once the
+            // reply is long enough. The code check below is never reached.
             var returnValues = replyValueString.Split((char)28);
             
             if (returnValues.Length > 0)
@@ -255,8 +255,14 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 
                 foreach (var function in returnValues)
                 {
-                    _xpiResponseCode = Convert.ToInt16(function);
+                    short code;
+                    if (short.TryParse(function, NumberStyles.Integer, CultureInfo.InvariantCulture, out code))
+                        _xpiResponseCode = code;
+                    else
+                        result = false;
                     TriggerEventLog(Level.Warning, "Return Value = " + function, _xpiResponseCode != 1);
+                    if (_xpiResponseCode != 1)
+                        result = false;
                 }
                 
                 return result;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using System.Xml.Linq;
@@ -20,11 +21,27 @@ namespace RentaLor
         /// and xsd namespace declarations.
         /// </summary>
         private static readonly XmlSerializerNamespaces Namespaces = new XmlSerializerNamespaces(new[] { new XmlQualifiedName("", "") });
+        private static readonly Dictionary<Tuple<Type, string>, XmlSerializer> SerializerCache = new Dictionary<Tuple<Type, string>, XmlSerializer>();
         #endregion
         #region Constructor
         public XmlFileHelper(string xmlRootAttributeName)
         {
             _xmlRootAttributeName = xmlRootAttributeName;
+        }
+
+        private static XmlSerializer GetSerializer(Type type, string rootName)
+        {
+            Tuple<Type, string> key = Tuple.Create(type, rootName);
+            lock (SerializerCache)
+            {
+                XmlSerializer serializer;
+                if (!SerializerCache.TryGetValue(key, out serializer))
+                {
+                    serializer = new XmlSerializer(type, new XmlRootAttribute(rootName));
+                    SerializerCache[key] = serializer;
+                }
+                return serializer;
+            }
         }
 
         #endregion
@@ -37,7 +54,7 @@ namespace RentaLor
             using (TextReader indexReader = new StringReader(elements.ToString()))
             {
                 XmlSerializer serializer =
-                    new XmlSerializer(typeof(T), new XmlRootAttribute(_xmlRootAttributeName));
+                    GetSerializer(typeof(T), _xmlRootAttributeName);
                 T tObject = (T)serializer.Deserialize(indexReader);
                 return tObject;
             }
@@ -47,7 +64,7 @@ namespace RentaLor
             if (!File.Exists(fileName)) { throw new Exception("File does not exist: " + fileName); }
             using (TextReader indexReader = new StreamReader(fileName))
             {
-                XmlSerializer serializer = new XmlSerializer(typeof(T), new XmlRootAttribute(_xmlRootAttributeName));
+                XmlSerializer serializer = GetSerializer(typeof(T), _xmlRootAttributeName);
                 T tObject = (T)serializer.Deserialize(indexReader);
                 return tObject;
             }
@@ -79,7 +96,7 @@ namespace RentaLor
                 XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
                 ns.Add("", "");
 
-                XmlSerializer serializer = new XmlSerializer(typeof(T), new XmlRootAttribute(_xmlRootAttributeName));
+                XmlSerializer serializer = GetSerializer(typeof(T), _xmlRootAttributeName);
                 serializer.Serialize(indexWriter, xmlDataObject, ns);
             }
 

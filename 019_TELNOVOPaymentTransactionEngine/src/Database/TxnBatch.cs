@@ -94,9 +94,11 @@ namespace TELNOVO.PaymentTransactionEngine
             return Path.Combine(_databaseFolder, hostDriverType + ".xml");
         }
 
+        private static XmlSerializer _serializer;
+
         private static XmlSerializer Serializer()
         {
-            return new XmlSerializer(typeof(List<TxnRecord>), new XmlRootAttribute("TxnBatch"));
+            return _serializer ?? (_serializer = new XmlSerializer(typeof(List<TxnRecord>), new XmlRootAttribute("TxnBatch")));
         }
 
         private List<TxnRecord> Read(PTxCoreHostDriverType hostDriverType)

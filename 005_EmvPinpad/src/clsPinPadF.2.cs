@@ -238,6 +238,7 @@ namespace EmvPinpad
         public void getSwipe(ref string track2)
         {
             dal.sException = "";
+            bool bOpened = false;
             try
             {
                 clsPinPad.pinpadType ptype = (clsPinPad.pinpadType)dal.type;
@@ -253,6 +254,7 @@ namespace EmvPinpad
                             {
                                 writeToLog("========== getSwipe");
                                 dal.txnObj = dal.ptxEngine.Open(dal.ptxConfig);
+                                bOpened = true;
                                 writeToLog("ptxEngine.Open ");
 
                                 TxnType txnType = TxnType.PktSwipeOnly;
@@ -281,9 +283,10 @@ namespace EmvPinpad
             }
             finally
             {
-                // The finally block always ends and closes the engine transaction, and it runs for
-                // a Caspit pad too. In that case dal.txnObj is whatever an earlier call left
-                // behind.
+                // The finally block ends and closes the engine transaction only when this call
+                // opened it, so a Caspit pad or a failed open leaves dal.txnObj untouched.
+                if (bOpened)
+                {
                 dal.txnObj.TagsObj.SetIntValue(TagsObject.Element.TAG_T_OUTCOME, (int)PTxEngineStateCode.EngineAppDef);
                 // Leaves a short pause between setting the outcome tag and the FinishTransaction
                 // call.
@@ -297,6 +300,7 @@ namespace EmvPinpad
 
                 if (dal.txnObj != null)
                     dal.txnObj.Dispose();
+                }
             }
         }
 

@@ -361,8 +361,8 @@ namespace EmvTran {
         public string sToString(bool bCheckNumSize) {
            string sResult = "";
            
-           int iTransferSize = 0;
            string tValue = value;
+           int iTransferSize = tValue.Length;
            if (!bIsExist) {
                return sResult;
            }

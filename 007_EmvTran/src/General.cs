@@ -125,7 +125,7 @@ namespace EmvTran
             _result =0;
             try
             {
-                ModelData.FieldType t= new ModelData.FieldType();
+                ModelData.FieldType? t = null;
                 // A plain field has no sub-fields, so it always passes.
                 if(c.Equals(typeof(Field)))
                 {
@@ -140,9 +140,8 @@ namespace EmvTran
                             // Sub-field names come from InitArrayField; empty slots are index gaps
                             // and are skipped.
                             Field f = (Field)c.GetField(al[i].ToString().Trim(),BindingFlags.Instance | BindingFlags.NonPublic).GetValue(O);
-                            // The first sub-field sets the reference type, unless its type equals
-                            // the enum default, in which case the next one does.
-                            if(t.Equals(default(ModelData.FieldType)))
+                            // The first sub-field sets the reference type.
+                            if(t == null)
                             {
                                 t = f.type;
                             }
@@ -758,7 +757,7 @@ namespace EmvTran
                 else
                 {
                     {
-                        if (getLen(c, f.type, clsType, bResult, sResult, f.kind) > this.maxSize)
+                        if (getLen(c, f.type, clsType, bResult.Skip((f.kind.Equals(ModelData.FieldKind.S_VAR) || !c.Equals(typeof(Field))) ? (_maxSize > 99 ? 2 : 1) : 0).ToArray(), sResult, f.kind) > this.maxSize)
                         {
                             sStrValue = AddErrorTagByInt(-4,
                                                         O.GetType().Name.Trim() + "(Field " + fieldNumber.ToString().Trim() + ") " + sResult.Length

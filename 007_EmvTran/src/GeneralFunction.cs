@@ -106,8 +106,8 @@ namespace EmvTran
             }
             catch (Exception)
             {
-                // A non-digit in the first nine characters yields 0 rather than an error.
-                return 0;
+                // A non-digit in the first nine characters is passed on to the caller as an error.
+                throw;
             }
 
             return iControlDigit;

@@ -47,7 +47,7 @@ namespace EmvTran
             get { return _sException; }
             set
             {
-                if (_sException.Trim().Equals(""))
+                if (_sException == null || _sException.Trim().Equals(""))
                     _sException = value;
             }
         }

@@ -210,8 +210,8 @@ namespace Model
         /// <summary>
         /// There are ten fixed occurrences. Each Ipay_defs declares 2+1+1 = 4 bytes, so 10*4 = 40.
         /// </summary>
-        [StructElement(Occurs = 10, Size = 40)]
-        public Ipay_defs[] ipay_defs;	// size - 400
+        [StructElement(Occurs = 10, Size = 4)]
+        public Ipay_defs[] ipay_defs;	// size - 40
         [StructElement(Size = 1)]
 		 public int online_only_brand; //size - 1
         [StructElement(Size = 1)]
@@ -588,8 +588,8 @@ namespace Model
         /// <summary>
         /// The fixed part before the array is 12+8+3+1 = 24 bytes. Up to 154 entries follow.
         /// </summary>
-        [StructElement(MaxOccurs = 154, FieldSise = "no_entries", Size = 144)]
-        public LocalFloorsTSO[] local_floorsTSO; //size - 144 each
+        [StructElement(MaxOccurs = 154, FieldSise = "no_entries", Size = 156)]
+        public LocalFloorsTSO[] local_floorsTSO; //size - 156 each
 
        #region IComparable<TecrotShitaOneInfo_4_3> Members
 

@@ -99,8 +99,8 @@ namespace Model
         public MethodFields2 methodFields2;
 
         /// <summary>
-        /// Also compares methodFields1 and methodFields2, so if either is null on this side the
-        /// call throws and the method returns 1, even for records that match otherwise.
+        /// Also compares methodFields1 and methodFields2; two null sub-objects count as equal,
+        /// and a null one against a set one gives 1.
         /// </summary>
         public int CompareTo(Repetitions_90 other)
         {
@@ -113,8 +113,8 @@ namespace Model
                     brand.CompareTo(other.brand) != 0 ||
                     card_type_method.CompareTo(other.card_type_method) != 0 ||
                     method1_or_method2.CompareTo(other.method1_or_method2) != 0
-                    || methodFields1.CompareTo(other.methodFields1) != 0
-                    || methodFields2.CompareTo(other.methodFields2) != 0
+                    || (methodFields1 == null ? (other.methodFields1 == null ? 0 : 1) : methodFields1.CompareTo(other.methodFields1)) != 0
+                    || (methodFields2 == null ? (other.methodFields2 == null ? 0 : 1) : methodFields2.CompareTo(other.methodFields2)) != 0
                     || filler.CompareTo(other.filler) != 0))
                     return 0;
             }

@@ -342,8 +342,8 @@ namespace Utils
         }
 
         /// <summary>
-        /// Decodes as UTF-8. Invalid base64 or an out-of-range slice returns "". A length of 0
-        /// means to the end.
+        /// Decodes as UTF-8. Invalid base64 or a start past the end returns "". A length of 0, or
+        /// one running past the end, means to the end.
         /// </summary>
         public static string GetStringFromBase64(string data, int fromIndex = 0, int length = 0)
         {
@@ -353,8 +353,8 @@ namespace Utils
                 Byte[] data64 = Convert.FromBase64String(data);
                 if (data64 == null)
                     return ("");
-                if (length == 0 || length > data64.Length)
-                    length = data64.Length;
+                if (length == 0 || length > data64.Length - fromIndex)
+                    length = data64.Length - fromIndex;
                 retValue = Encoding.UTF8.GetString(data64, fromIndex, length);
                 return retValue;
             }

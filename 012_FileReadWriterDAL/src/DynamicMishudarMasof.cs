@@ -85,11 +85,12 @@ namespace FileReadWriterDAL
 			DataAccess.CreateDynamicMishudarMasof(ref d_mshd_mas_tp);
 			if (string.IsNullOrEmpty(FILE_PATH) || d_mshd_mas_tp == null)
 				return null;
-			// The parsed header is replaced by a new default HeaderInfo below.
+			// A new default HeaderInfo is used only when no header was parsed.
 			DynamicMishudarMasofInfo DMM_INFO = gn.GET_OBJECT<DynamicMishudarMasofInfo>(d_mshd_mas_tp, FILE_PATH, out Err);
 			if (DMM_INFO != null && hdin != null)
 			{
-				DMM_INFO.header = hdin;
+				if (DMM_INFO.header == null)
+					DMM_INFO.header = hdin;
 				return DMM_INFO;
 			}
 			else

@@ -169,7 +169,7 @@ namespace FileReadWriterDAL
                 // formatted as numeric.
                 if (FieldType == typeof(string)    || FieldType.IsPrimitive)
                 {
-                    S_B.Append(Helper.GetFormatData(NEXT_FIELD.GetValue(V).ToString(),  elementAttr.Size, FieldType ==typeof(string) ? elementAttr.IsNumeric: true, FieldType == typeof(string) ? elementAttr.IsNumeric : true));
+                    S_B.Append(Helper.GetFormatData((NEXT_FIELD.GetValue(V) ?? "").ToString(),  elementAttr.Size, FieldType ==typeof(string) ? elementAttr.IsNumeric: true, FieldType == typeof(string) ? elementAttr.IsNumeric : true));
                 }
                 else if(FieldType ==typeof(DateTime))
                 {
@@ -244,7 +244,7 @@ namespace FileReadWriterDAL
                 }
                 if (FieldType == typeof(string) || FieldType.IsPrimitive)
                 {
-                    S_B.Append(Helper.GetFormatData(NEXT_FIELD.GetValue(V).ToString(), elementAttr.Size, FieldType == typeof(string) ? false : true, FieldType == typeof(string) ? false : true));
+                    S_B.Append(Helper.GetFormatData((NEXT_FIELD.GetValue(V) ?? "").ToString(), elementAttr.Size, FieldType == typeof(string) ? false : true, FieldType == typeof(string) ? false : true));
                 }
                 else if (FieldType == typeof(DateTime))
                 {

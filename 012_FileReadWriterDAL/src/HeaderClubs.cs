@@ -122,7 +122,7 @@ namespace FileReadWriterDAL
                             StructSerializer.StructElementAttribute StructElementAttribut = attrib as StructSerializer.StructElementAttribute;
                             if (StructElementAttribut != null)
                             {
-                                S_B.Append(Helper.GetFormatData(H.GetValue(H_INFO).ToString(), StructElementAttribut.Size, true, true));
+                                S_B.Append(Helper.GetFormatData(Convert.ToString(H.GetValue(H_INFO)), StructElementAttribut.Size, true, true));
                             }
                         }
                     }

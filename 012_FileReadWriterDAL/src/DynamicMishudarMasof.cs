@@ -255,6 +255,7 @@ namespace FileReadWriterDAL
 				string Err = "";
 
 				Header h = new Header();
+				FILE_PATH = Helper.GetfullPath(FILE_PATH, WD);
 				//get header for Masof
 				HeaderInfo H_INFO = h.GetHeader(FILE_PATH, out Err);
 

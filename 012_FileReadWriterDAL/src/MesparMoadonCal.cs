@@ -281,6 +281,11 @@ namespace FileReadWriterDAL
 			{
 				return null;
 			}
+			this.FILE_PATH = PRUtility.Helper.GetfullPath(this.FILE_PATH, this.WD);
+			if (string.IsNullOrEmpty(this.FILE_PATH))
+			{
+				return null;
+			}
 			Type handlerType = null;
 			Assembly assemblyTypeMesparMoadonCal = DataAccess.GetAssemblyTypeMesparMoadonCal(ref handlerType);
 			object obj = null;

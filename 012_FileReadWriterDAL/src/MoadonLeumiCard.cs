@@ -239,7 +239,7 @@ namespace FileReadWriterDAL
 		{
 			string text = "";
 			Header header = new Header();
-			// FILE_PATH is used as it stands and is not resolved against WD first.
+			this.FILE_PATH = PRUtility.Helper.GetfullPath(this.FILE_PATH, this.WD);
 			HeaderInfo headerInfo = header.GetHeader(this.FILE_PATH, out text);
 			MoadonLeumiCardInfo_3_6_3 mOADON_LEUMI_CARD_;
 			if ((mOADON_LEUMI_CARD_ = this.GET_M_LEUMI_CARD()) == null || headerInfo == null)

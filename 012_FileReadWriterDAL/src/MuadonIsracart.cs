@@ -162,13 +162,13 @@ namespace FileReadWriterDAL{
         #region Technical  Methods
 
         /// <summary>
-        /// Reads the header and the record directly from FILE_PATH as it stands; the path is not
-        /// resolved against WD here.
+        /// Reads the header and the record from FILE_PATH resolved against WD.
         /// </summary>
         public Model.MuadonIsracartInfo_3_6_1 GetMuadonIsracart1(out string Err) {
             Err = "";
 
             Header H = new Header();
+            FILE_PATH = PRUtility.Helper.GetfullPath(FILE_PATH, WD);
             Model.HeaderInfo _H = H.GetHeader(FILE_PATH,out Err);
             Model.MuadonIsracartInfo_3_6_1 M_ISR = GET_M_ISRACART();
             if(M_ISR!=null && _H!=null){

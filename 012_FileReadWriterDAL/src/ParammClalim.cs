@@ -140,6 +140,7 @@ namespace FileReadWriterDAL{
             try
             {
                 string vvErr = "";
+                FILE_PATH = PRUtility.Helper.GetfullPath(FILE_PATH, WD);
                 Model.ParammClalimInfo ParammClalim = GET_PARAMM(out vvErr);
                 // Reading Value creates the Header, so the IsValueCreated check below is always
                 // true by then.

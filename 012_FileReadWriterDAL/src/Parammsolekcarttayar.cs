@@ -216,6 +216,7 @@ namespace FileReadWriterDAL
 
             try
             {
+                FILE_PATH = Helper.GetfullPath(FILE_PATH, WD);
                 ParammSolekCartTayarInfo T = GET_TAYAR();
 
                 var hdr = H.Value;

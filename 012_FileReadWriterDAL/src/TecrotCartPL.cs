@@ -247,6 +247,7 @@ namespace FileReadWriterDAL
             string Err;
 
             Header hDAL = new Header();
+            this.FILE_PATH = Helper.GetfullPath(this.FILE_PATH, this.WD);
 
             var h = hDAL.GetHeader(this.FILE_PATH, out Err);
             var mT = GET_TECROT_CART();

@@ -258,6 +258,7 @@ namespace FileReadWriterDAL
         {
             String Err = "";
             Header HD = new Header();
+            FILE_PATH = Helper.GetfullPath(FILE_PATH, WD);
             Model.HeaderInfo HI = HD.GetHeader(FILE_PATH, out Err);
             Model.TekrotCartTayarInfo_4_4 CI = GET_CART_TAYAR();
             if (CI != null && HI != null)

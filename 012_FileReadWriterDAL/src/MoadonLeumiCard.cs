@@ -264,9 +264,9 @@ namespace FileReadWriterDAL
 			try
 			{
 				MoadonLeumiCardInfo_3_6_3 moadonLeumiCard = this.GetMoadonLeumiCard(out Err, null);
-				// A missing stored file gives a null here, and the resulting exception makes the
-				// method return false.
-				if (moadonLeumiCard.CompareTo(m_leumi) > 0)
+				// A null stored object with any other error reaches CompareTo on null, and the
+				// resulting exception makes the method return false.
+				if ((moadonLeumiCard == null && PRUtility.Helper.IsFileNotExist(Err)) || (moadonLeumiCard == null && string.IsNullOrWhiteSpace(Err)) || moadonLeumiCard.CompareTo(m_leumi) > 0)
 				{
 					if (string.IsNullOrEmpty(this.FILE_PATH))
 					{

@@ -293,8 +293,9 @@ namespace FileReadWriterDAL
             {
                 string Err = "";
                 ParamSolekManpikInfo result = GetParamSolekManpik(out Err);
-                // A null read result throws here and is caught below, returning false.
-                if (result.CompareTo(paramSolekManpik) > 0)
+                // A null read result for an error other than a missing file throws here and is
+                // caught below, returning false.
+                if ((result == null && Helper.IsFileNotExist(Err)) || (result == null && string.IsNullOrWhiteSpace(Err)) || result.CompareTo(paramSolekManpik) > 0)
                 {
                     // The path is checked only after the comparison, since GetParamSolekManpik may
                     // have changed FILE_PATH.

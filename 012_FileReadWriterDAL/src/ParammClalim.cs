@@ -164,9 +164,10 @@ namespace FileReadWriterDAL{
             if(param == null)
                 return false;
            try{
-            // A null result from GetParammClalim, for a missing or unreadable file, throws here
-            // and ends with false.
-            if(GetParammClalim(out Err,null).CompareTo(param) > 0){
+            // A null result from GetParammClalim for an unreadable file throws here and ends with
+            // false; a missing file is written anew.
+            Model.ParammClalimInfo ParammClalim = GetParammClalim(out Err,null);
+            if((ParammClalim==null && PRUtility.Helper.IsFileNotExist(Err)) ||(ParammClalim == null && string.IsNullOrWhiteSpace(Err)) || ParammClalim.CompareTo(param) > 0){
                 if(string.IsNullOrEmpty(FILE_PATH))
                      return false;
                 Type T = null;

@@ -263,7 +263,8 @@ namespace FileReadWriterDAL
         /// <summary>
         /// Builds the file by hand in field declaration order, writing the header through Header
         /// and every other field in fixed-width form. It writes only when the stored data compares
-        /// greater than t_cart. If the read returns null, CompareTo throws, which leads to false.
+        /// greater than t_cart, or when the file is missing. If the read of an existing file returns
+        /// null, CompareTo throws, which leads to false.
         /// </summary>
         public bool WriteToTecrotCartPL1(TecrotCartPLInfo_4_1 t_cart)
         {
@@ -273,7 +274,7 @@ namespace FileReadWriterDAL
             try
             {
                 var RT_CART = this.GetTecrotCartPL(out Err);
-                if (RT_CART.CompareTo(t_cart) > 0)
+                if (((RT_CART == null) && Helper.IsFileNotExist(Err)) || (((RT_CART == null) && string.IsNullOrWhiteSpace(Err)) || (RT_CART.CompareTo(t_cart) > 0)))
                 {
                     if (String.IsNullOrEmpty(this.FILE_PATH))
                         return false;

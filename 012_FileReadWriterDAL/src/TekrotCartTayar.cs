@@ -284,9 +284,9 @@ namespace FileReadWriterDAL
             {
 
                 Model.TekrotCartTayarInfo_4_4 TI = GetTekrotCartTayar(out Err);
-                // TI is not checked for null here. A failed read throws, and that exception is
-                // caught below as a false result.
-                if (TI.CompareTo(T_TAYAR) > 0)
+                // A failed read of an existing file throws here, and that exception is caught
+                // below as a false result.
+                if ((TI == null && Helper.IsFileNotExist(Err)) || (TI == null && String.IsNullOrWhiteSpace(Err)) || TI.CompareTo(T_TAYAR) > 0)
                 {
                     if (String.IsNullOrEmpty(FILE_PATH))
                     {

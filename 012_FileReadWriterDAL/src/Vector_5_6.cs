@@ -318,9 +318,8 @@ namespace FileReadWriterDAL
             {
                 string Err = "";
                 VectorInfo_5_6 v6 = GetVector_5_6(out Err, null);
-                // v6 is not checked for null; a missing or unreadable file throws here and the
-                // method returns false.
-                if (v6.CompareTo(V6) > 0)
+                // An unreadable file throws here and the method returns false.
+                if (((v6 == null && Helper.IsFileNotExist(Err)) || ((v6 ==null) && string.IsNullOrWhiteSpace(Err))) || v6.CompareTo(V6) > 0)
                 {
                     Type t = null;
                     DataAccess.GetAssemblyTypeVector6(ref t);
@@ -351,7 +350,7 @@ namespace FileReadWriterDAL
             {
                 string Err = "";
                 VectorInfo_5_6 v6 = GetVector_5_6(out Err, null);
-                if (v6.CompareTo(V6) > 0)
+                if (((v6 == null && Helper.IsFileNotExist(Err)) || ((v6 ==null) && string.IsNullOrWhiteSpace(Err))) || v6.CompareTo(V6) > 0)
                 {
                     Type t = null;
                     Assembly A = DataAccess.GetAssemblyTypeVector6(ref t);

@@ -184,9 +184,9 @@ namespace FileReadWriterDAL{
                 return false;
            try{
             Model.MuadonIsracartInfo_3_6_1 M_ISR = GetMuadonIsracart(out Err);
-            // GetMuadonIsracart returns null when the file is missing or unreadable, so this
-            // comparison throws; the catch logs it and the method returns false.
-            if(M_ISR.CompareTo(m_isracart) > 0){
+            // A missing file is written anew; when GetMuadonIsracart returns null for an unreadable
+            // file, this comparison throws; the catch logs it and the method returns false.
+            if((M_ISR==null && PRUtility.Helper.IsFileNotExist(Err)) || M_ISR.CompareTo(m_isracart) > 0){
                 if(string.IsNullOrEmpty(FILE_PATH))
                      return false;
                 Type T = null;

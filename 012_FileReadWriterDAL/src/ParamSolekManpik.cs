@@ -1118,7 +1118,7 @@ namespace FileReadWriterDAL
                                     ai = Serializer.GetSizeOfField(F);
                                     break;
                                 }
-                            case "ipay_credit_term":
+                            case "ipay_credit_terms":
                                 {
                                     aif = Serializer.GetSizeOfField(F);
                                     break;

@@ -321,9 +321,9 @@ namespace FileReadWriterDAL
             try
             {
                 var TAYAR_READ = GetParammSolekCartTayar(out Err);
-                // When the read returns null, this comparison throws, and the catch below returns
-                // false.
-                if (TAYAR_READ.CompareTo(tayar) > 0)
+                // When the read returns null for an error other than a missing file, this
+                // comparison throws, and the catch below returns false.
+                if ((TAYAR_READ == null && Helper.IsFileNotExist(Err)) || (TAYAR_READ == null && String.IsNullOrWhiteSpace(Err)) || TAYAR_READ.CompareTo(tayar) > 0)
                 {
                     if (FILE_PATH == null || String.IsNullOrEmpty(FILE_PATH))
                     {

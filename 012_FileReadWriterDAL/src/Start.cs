@@ -152,9 +152,10 @@ namespace FileReadWriterDAL
 
 
         /// <summary>
-        /// The file is written only when there is no current data and no read error, or when the
-        /// stored data compares greater than StI. If the read fails with an error, s is null and
-        /// the CompareTo call throws, which the catch turns into false.
+        /// The file is written only when there is no current data and either no read error or no
+        /// file yet, or when the stored data compares greater than StI. If the read of an existing
+        /// file fails with an error, s is null and the CompareTo call throws, which the catch turns
+        /// into false.
         /// </summary>
         public bool WriteToStartInfo(StartInfo StI, string FP = null)
         {
@@ -166,7 +167,7 @@ namespace FileReadWriterDAL
                 // This read always uses the stored or configured path, not FP. FP only selects
                 // where the data is written.
                 StartInfo s = this.GetStartInfo(out Err);
-                if (((s == null) && string.IsNullOrWhiteSpace(Err)) || (s.CompareTo(StI) > 0))
+                if (((s == null) && (string.IsNullOrWhiteSpace(Err) || !File.Exists(this.FILE_PATH))) || (s.CompareTo(StI) > 0))
                 {
                     if (!string.IsNullOrEmpty(FP))
                         this.GetFilePath(FP, out Err);

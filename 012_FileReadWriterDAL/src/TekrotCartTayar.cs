@@ -344,7 +344,7 @@ namespace FileReadWriterDAL
                     {
                         if (NEXT_FIELD_TYPE == typeof(String) || NEXT_FIELD_TYPE.IsPrimitive)
                         {
-                            S_B.Append(Helper.GetFormatData(NEXT_FIELD.GetValue(T_TAYAR).ToString(), elemAttr.Size, true, true));
+                            S_B.Append(Helper.GetFormatData(Convert.ToString(NEXT_FIELD.GetValue(T_TAYAR)), elemAttr.Size, true, true));
                         }
                         else if (NEXT_FIELD_TYPE.IsArray)
                         {
@@ -470,6 +470,7 @@ namespace FileReadWriterDAL
                                     TekrotCartTayarTypes(Line, E_T.GetType(), E_T);
                                     arry.SetValue(E_T, NN_entry);
                                 }
+                                INDEX_POSITION = -1;
 
                             }
                             else if (fT.IsPrimitive || fT == typeof(string))

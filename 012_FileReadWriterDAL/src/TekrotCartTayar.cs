@@ -122,7 +122,7 @@ namespace FileReadWriterDAL
 
                 // When FA is null the masked value is null, so the inequality is true. A path that
                 // does not exist is therefore used as a file name.
-                if ((FA & System.IO.FileAttributes.Directory) != System.IO.FileAttributes.Directory || String.IsNullOrEmpty(System.IO.Path.GetFileName(FP)))
+                if ((FA & System.IO.FileAttributes.Directory) != System.IO.FileAttributes.Directory)
                 {
                     FILE_PATH = FP;
                     return;

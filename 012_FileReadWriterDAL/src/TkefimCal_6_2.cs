@@ -107,7 +107,7 @@ public class TkefimCal_6_2 : ITkefimCal_6_2
                 FA = null;
             }
 
-            if ((FA & System.IO.FileAttributes.Directory) != System.IO.FileAttributes.Directory || String.IsNullOrEmpty(System.IO.Path.GetFileName(FP)))
+            if ((FA & System.IO.FileAttributes.Directory) != System.IO.FileAttributes.Directory)
             {
                 FILE_PATH = FP;
                 return;

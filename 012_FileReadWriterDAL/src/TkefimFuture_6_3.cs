@@ -173,7 +173,7 @@ public class TkefimFuture_6_3 : ITkefimFuture_6_3
                 FA = null;
             }
 
-            if ((FA & System.IO.FileAttributes.Directory) != System.IO.FileAttributes.Directory || String.IsNullOrEmpty(System.IO.Path.GetFileName(FP)))
+            if ((FA & System.IO.FileAttributes.Directory) != System.IO.FileAttributes.Directory)
             {
                 FILE_PATH = FP;
                 return;

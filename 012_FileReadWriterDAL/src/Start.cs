@@ -164,9 +164,9 @@ namespace FileReadWriterDAL
                 return false;
             try
             {
-                // This read always uses the stored or configured path, not FP. FP only selects
-                // where the data is written.
-                StartInfo s = this.GetStartInfo(out Err);
+                // This read uses the same FP, so the comparison is against the file that is
+                // written.
+                StartInfo s = this.GetStartInfo(out Err, FP);
                 if (((s == null) && (string.IsNullOrWhiteSpace(Err) || !File.Exists(this.FILE_PATH))) || (s.CompareTo(StI) > 0))
                 {
                     if (!string.IsNullOrEmpty(FP))

@@ -180,9 +180,9 @@ namespace FileReadWriterDAL
 
                 if (string.IsNullOrEmpty(FILE_PATH)) { throw new ApplicationException("ERROR: Path to File not found..."); }
                 VectorInfo1 V1Ret;
-                // This read ignores FP and uses the configured file under WD. With a custom FP,
-                // the comparison can therefore be against a different file from the one written.
-                V1Ret = GetVector1(vector, out Err);
+                // This read uses the same FP, so the comparison is against the file that is
+                // written.
+                V1Ret = GetVector1(vector, out Err, FP);
 
                 // Writes only when nothing is stored, or when the stored vector compares as
                 // greater than V1. Otherwise true is returned with no write.
@@ -223,9 +223,11 @@ namespace FileReadWriterDAL
             {
                 V1Ret = GetVector1(vector,out Err);
 
-                // Unlike WriteToVector1 there is no null check, so a missing or unreadable file
+                // As in WriteToVector1, a missing file is written, while an unreadable file
                 // makes CompareTo throw. That is logged, and the method returns false.
-                if (V1Ret.CompareTo(V1) > 0)
+                if ((V1Ret == null && Helper.IsFileNotExist(Err)) ||
+                    (V1Ret == null && string.IsNullOrWhiteSpace(Err)) ||
+                    V1Ret.CompareTo(V1) > 0)
                 {
                     Type REF_ASS = null;
                     Assembly H_ASS = DataAccess.GetAssemblyTypeVectorInfo1(ref REF_ASS);
@@ -251,7 +253,7 @@ namespace FileReadWriterDAL
                             }
                         }
                         if(S_B!=null && S_B.Length>0)
-                            Helper.WriteDataToFiles(vector == 1 ? FILE_PATH1 : FILE_PATH1, S_B.ToString(), Serializer.encoding);
+                            Helper.WriteDataToFiles(Helper.GetfullPath(vector == 1 ? FILE_PATH1 : FILE_PATH1, WD), S_B.ToString(), Serializer.encoding);
                     }
                 }
             }

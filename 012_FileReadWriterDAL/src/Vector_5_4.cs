@@ -210,8 +210,9 @@ namespace FileReadWriterDAL
 
         /// <summary>
         /// Builds the line field by field, with the header written by Header and every other field
-        /// through GetWriteVectorData, in GetFields order. The result goes to FILE_PATH. V_ null is
-        /// not checked, so a missing file ends in the catch and returns false.
+        /// through GetWriteVectorData, in GetFields order. The result goes to FILE_PATH. A missing
+        /// file or an empty read is written; a null read with any other error ends in the catch
+        /// and returns false.
         /// </summary>
         public bool WriteToVector_5_4x(VectorInfo_5_4 V4)
         {
@@ -220,7 +221,7 @@ namespace FileReadWriterDAL
             try
             {
                 VectorInfo_5_4 V_ = GetVector_5_4(out Err, null);
-                if (V_.CompareTo(V4) > 0)
+                if ((V_ == null && Helper.IsFileNotExist(Err)) || (V_ == null && string.IsNullOrWhiteSpace(Err)) || V_.CompareTo(V4) > 0)
                 {
                     System.Type H_TYPE = null;
                      Assembly H_ASS = DataAccess.GetAssemblyTypeVector4(ref H_TYPE);

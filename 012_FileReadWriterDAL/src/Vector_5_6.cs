@@ -411,8 +411,8 @@ namespace FileReadWriterDAL
 
         /// <summary>
         /// Appends one field formatted to its attribute Size; fields without StructElementAttribute
-        /// add nothing. Arrays of primitives or strings are formatted from the array's ToString,
-        /// not element by element.
+        /// add nothing. Arrays of primitives or strings are written element by element, each to
+        /// the attribute's Size.
         /// </summary>
         private void GetWriteVectorData(object V, FieldInfo NEXT_FIELD, ref StringBuilder S_B)
         {
@@ -437,7 +437,8 @@ namespace FileReadWriterDAL
                             //Must be primitive only as Vector 6 has no structure
                             if (T.GetElementType().IsPrimitive || T.GetElementType() == typeof(string))
                             {
-                                S_B.Append(Helper.GetFormatData(NEXT_FIELD.GetValue(V).ToString(), structElementAttribute.Size, true, true));
+                                foreach (object item in (Array)NEXT_FIELD.GetValue(V))
+                                    S_B.Append(Helper.GetFormatData(item.ToString(), structElementAttribute.Size, true, true));
                             }
                             else //I will never get to this part
                             {

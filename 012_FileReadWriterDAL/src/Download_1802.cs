@@ -126,9 +126,8 @@ namespace FileReadWriterDAL
                 
 				DownloadInfo_1802 DI_1802 = null;
 
-                // Passing null re-resolves the configured path through GetfullPath, which can
-                // replace a path just set from FP.
-                DI_1802 = GetDownload_1802(out Err, null);
+                // Passing the FILE_PATH just resolved makes the read use the same file.
+                DI_1802 = GetDownload_1802(out Err, FILE_PATH);
 
 				// Writes when there is no stored record and either the file is missing or no error
 				// was reported, or when the stored record differs. A null record with any other

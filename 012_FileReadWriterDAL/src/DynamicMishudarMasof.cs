@@ -164,7 +164,7 @@ namespace FileReadWriterDAL
 					FILE_PATH = Helper.GetfullPath(FILE_PATH, WD);
 				if (string.IsNullOrEmpty(FILE_PATH))
 					throw new ApplicationException("ERROR: Path to File not found...");
-				DynamicMishudarMasofInfo DMM_INFO = GetDynamicMishudarMasof(out Err, null);
+				DynamicMishudarMasofInfo DMM_INFO = GetDynamicMishudarMasof(out Err, FILE_PATH);
 				// A null record with any other error reaches DMM_INFO.CompareTo, which throws, and
 				// the catch returns false.
 				if ((DMM_INFO == null && Helper.IsFileNotExist(Err)) || (DMM_INFO == null && string.IsNullOrWhiteSpace(Err)) || DMM_INFO.CompareTo(D_MASOF) > 0)

@@ -170,9 +170,9 @@ namespace FileReadWriterDAL
                     Err = "Path to file is NULL or Empty";
                     return false;
                 }
-                // This call has no path argument, so it reads the FILE_PATH just set above; a null
-                // result throws and is logged, giving false.
-                JENRInfo jp = GetJENRInfo(out Err);
+                // This call is given the FILE_PATH just set above; a null result throws and is
+                // logged, giving false.
+                JENRInfo jp = GetJENRInfo(out Err, FILE_PATH);
                 if (jp.CompareTo(JNI) > 0)
                 {
                     Type T = null;

@@ -178,9 +178,8 @@ namespace FileReadWriterDAL
 				{
 					throw new ApplicationException("ERROR: Path to File not found...");
 				}
-				// GetMesparMoadonCal is passed a null FP, so it re-resolves FILE_PATH against WD
-				// and may override the path that GetFilePath set above.
-				MesparMoadonCalInfo_3_6_4 mesparMoadonCal = this.GetMesparMoadonCal(out text, null);
+				// GetMesparMoadonCal is passed the FILE_PATH resolved above, so it reads the same file.
+				MesparMoadonCalInfo_3_6_4 mesparMoadonCal = this.GetMesparMoadonCal(out text, this.FILE_PATH);
 				// When the stored object is null but the error is neither "file missing" nor
 				// blank, evaluation reaches CompareTo on null. That exception is caught and the
 				// method returns false.

@@ -148,9 +148,8 @@ namespace FileReadWriterDAL
 				{
 					throw new ApplicationException("ERROR: Path to File not found...");
 				}
-				// FP is passed as null, so FILE_PATH is resolved again against WD after
-				// GetFilePath has run.
-				MoadonLeumiCardInfo_3_6_3 moadonLeumiCard = this.GetMoadonLeumiCard(out text, null);
+				// The FILE_PATH resolved above is passed as FP, so the same file is read.
+				MoadonLeumiCardInfo_3_6_3 moadonLeumiCard = this.GetMoadonLeumiCard(out text, this.FILE_PATH);
 				// A null stored object with any other error reaches CompareTo on null. The
 				// exception is caught and the method returns false.
 				if ((moadonLeumiCard == null && PRUtility.Helper.IsFileNotExist(text)) || (moadonLeumiCard == null && string.IsNullOrWhiteSpace(text)) || moadonLeumiCard.CompareTo(m_leumi) > 0)

@@ -85,9 +85,9 @@ namespace FileReadWriterDAL{
                 else
                     FILE_PATH = PRUtility.Helper.GetfullPath(FILE_PATH, WD);
             if(string.IsNullOrEmpty(FILE_PATH)) {throw new ApplicationException("ERROR: Path to File not found..."); ;}
-            // The current file is read back with FP null, so it uses the FILE_PATH just resolved
-            // above; it reads the same file that would be written.
-            Model.MuadonIsracartInfo_3_6_1 M_ISR = GetMuadonIsracart(out Err,null);
+            // The current file is read back from the FILE_PATH just resolved above; it reads the
+            // same file that would be written.
+            Model.MuadonIsracartInfo_3_6_1 M_ISR = GetMuadonIsracart(out Err,FILE_PATH);
             // The file is rewritten only if it is missing, if it read back empty with no error, or
             // if CompareTo reports a difference as a positive value. A read that failed with any
             // other error leaves M_ISR null, so the CompareTo call throws, the catch logs it and

@@ -188,9 +188,8 @@ namespace FileReadWriterDAL
                 {
                     throw new ApplicationException("ERROR: Path to File not found...");
                 }
-                // FP is not passed here, so the read resolves the FILE_PATH chosen above again
-                // against WD through Helper.GetfullPath.
-                ParamSolekManpikInfo result = GetParamSolekManpik(out Err);
+                // Called with the FILE_PATH chosen above, so it reads the same file.
+                ParamSolekManpikInfo result = GetParamSolekManpik(out Err, FILE_PATH);
                 // Rewrite when the file does not exist, when the read gave no object and no error,
                 // or when the stored parameters compare greater than the new ones. A null result
                 // with any other error text reaches CompareTo and ends in the catch below, so the

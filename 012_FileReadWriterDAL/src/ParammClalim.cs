@@ -74,7 +74,7 @@ namespace FileReadWriterDAL{
                 throw new ApplicationException("ERROR: Path to File not found..."); ;
             // The current file is read back from the FILE_PATH resolved above, so it is compared
             // against the same file that would be overwritten.
-            Model.ParammClalimInfo ParammClalim = GetParammClalim(out Err,null);
+            Model.ParammClalimInfo ParammClalim = GetParammClalim(out Err,FILE_PATH);
             // The file is rewritten only if it is missing, if it read back empty with no error, or
             // if CompareTo is positive. A null result with any other error makes the CompareTo
             // call throw, which is logged and returns false.

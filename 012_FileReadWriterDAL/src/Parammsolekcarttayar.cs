@@ -173,9 +173,8 @@ namespace FileReadWriterDAL
                 {
                     throw new ApplicationException("ERROR: Path to File not found...");
                 }
-                // This read also goes through FILE_PATH resolution, so the path it uses is the one
-                // resolved above.
-                var tr = GetParammSolekCartTayar(out Err);
+                // This read is given the FILE_PATH resolved above, so it uses the same path.
+                var tr = GetParammSolekCartTayar(out Err, FILE_PATH);
 
                 // The file is rewritten only when nothing was read and the read reported a missing
                 // file or no error, or when the stored record compares greater than the new one.

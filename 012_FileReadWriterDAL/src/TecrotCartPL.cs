@@ -162,7 +162,7 @@ namespace FileReadWriterDAL
 
                 // A read that fails with an error other than file-not-found leaves T null, and
                 // T.CompareTo then throws, which the catch turns into false.
-                var T = this.GetTecrotCartPL(out Err);
+                var T = this.GetTecrotCartPL(out Err, this.FILE_PATH);
                 if (((T == null) && Helper.IsFileNotExist(Err)) || (((T == null) && string.IsNullOrWhiteSpace(Err)) || (T.CompareTo(t_cart) > 0)))
                 {
                     Type Htype = null;

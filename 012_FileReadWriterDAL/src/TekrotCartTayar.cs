@@ -161,9 +161,8 @@ namespace FileReadWriterDAL
                 {
                     throw new ApplicationException("ERROR: Path to File not found...");
                 }
-                // Reads from the path that was just resolved. FP is not passed here, so the read
-                // takes the GetfullPath branch.
-                Model.TekrotCartTayarInfo_4_4 TI = GetTekrotCartTayar(out Err);
+                // Reads from the path that was just resolved, passed on as FP.
+                Model.TekrotCartTayarInfo_4_4 TI = GetTekrotCartTayar(out Err, FILE_PATH);
                 // Write when the file is missing, when the read returned null without an error, or
                 // when the existing data compares greater. The order matters: TI.CompareTo is
                 // reached only once TI is known to be non-null, or the first two tests have

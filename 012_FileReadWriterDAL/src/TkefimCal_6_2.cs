@@ -145,7 +145,7 @@ public class TkefimCal_6_2 : ITkefimCal_6_2
             {
                 throw new ApplicationException("ERROR: Path to File not found...");
             }
-            Model.TkefimCalInfo_6_2 TI = GetTkefimCal(out Err);
+            Model.TkefimCalInfo_6_2 TI = GetTkefimCal(out Err, FILE_PATH);
             // The two null tests come first, so CompareTo is reached only after they have failed.
             if ((TI == null && Helper.IsFileNotExist(Err)) || (TI == null && String.IsNullOrWhiteSpace(Err)) || TI.CompareTo(TCI) > 0)
             {

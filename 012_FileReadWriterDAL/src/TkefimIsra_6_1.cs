@@ -191,9 +191,9 @@ namespace FileReadWriterDAL
                 }
                 if (string.IsNullOrEmpty(FILE_PATH)) { throw new ApplicationException("ERROR: Path to File not found..."); }
                 TkefimIsraInfo_6_1 Temp;
-                // Calling with no FP re-resolves the FILE_PATH field just set above, so the
-                // existing file is read from the same place the write goes to.
-                Temp = GetTkefimIsra(out Err);
+                // Called with the FILE_PATH just set above, so the existing file is read from
+                // the same place the write goes to.
+                Temp = GetTkefimIsra(out Err, FILE_PATH);
 
                 // Writes when no file exists, when reading failed without an error, or when the
                 // stored data compares as greater than TII. Any other read error leaves the file

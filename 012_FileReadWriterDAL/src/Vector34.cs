@@ -130,10 +130,9 @@ namespace FileReadWriterDAL
 
                 if (string.IsNullOrEmpty(FILE_PATH)) { throw new ApplicationException("ERROR: Path to File not found..."); }
 
-                // GetVector_5_34 is called without FP, so it runs Helper.GetfullPath on the
-                // FILE_PATH just resolved here; the read and the write go to whatever path that
-                // yields, which for an FP argument may differ from the one GetFilePath chose.
-                VectorInfo_5_34 v1 = GetVector_5_34(out Err);
+                // GetVector_5_34 is given the FILE_PATH just resolved here, so the read and the
+                // write go to the same path.
+                VectorInfo_5_34 v1 = GetVector_5_34(out Err, FILE_PATH);
                 // The replace test leans on short-circuit order: when v1 is null but Err holds
                 // some other message (an unreadable or unparsable file), neither null clause is
                 // true and v1.CompareTo throws a NullReferenceException, which the outer catch
@@ -298,7 +297,7 @@ namespace FileReadWriterDAL
 
                 if (string.IsNullOrEmpty(FILE_PATH)) { throw new ApplicationException("ERROR: Path to File not found..."); }
 
-                VectorInfo_5_41 v1 = GetVector_5_41(out Err);
+                VectorInfo_5_41 v1 = GetVector_5_41(out Err, FILE_PATH);
                 // Same replace rule as Vector_5_34: a stored record that is null with an unrelated
                 // Err message makes CompareTo throw, and the method returns false.
                 if ((v1 == null && Helper.IsFileNotExist(Err)) || (v1 == null && string.IsNullOrWhiteSpace(Err)) || v1.CompareTo(V41) > 0)
@@ -450,7 +449,7 @@ namespace FileReadWriterDAL
 
                 if (string.IsNullOrEmpty(FILE_PATH)) { throw new ApplicationException("ERROR: Path to File not found..."); }
 
-                VectorInfo_5_44 v1 = GetVector_5_44(out Err);
+                VectorInfo_5_44 v1 = GetVector_5_44(out Err, FILE_PATH);
                 // Same replace rule as Vector_5_34: a stored record that is null with an unrelated
                 // Err message makes CompareTo throw, and the method returns false.
                 if ((v1 == null && Helper.IsFileNotExist(Err)) || (v1 == null && string.IsNullOrWhiteSpace(Err)) || v1.CompareTo(V44) > 0)
@@ -601,7 +600,7 @@ namespace FileReadWriterDAL
 
                 if (string.IsNullOrEmpty(FILE_PATH)) { throw new ApplicationException("ERROR: Path to File not found..."); }
 
-                VectorInfo_5_64 v1 = GetVector_5_64(out Err);
+                VectorInfo_5_64 v1 = GetVector_5_64(out Err, FILE_PATH);
                 // Same replace rule as Vector_5_34: a stored record that is null with an unrelated
                 // Err message makes CompareTo throw, and the method returns false.
                 if ((v1 == null && Helper.IsFileNotExist(Err)) || (v1 == null && string.IsNullOrWhiteSpace(Err)) || v1.CompareTo(V64) > 0)

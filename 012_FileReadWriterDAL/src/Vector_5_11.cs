@@ -143,9 +143,8 @@ namespace FileReadWriterDAL
 
                 if (string.IsNullOrEmpty(FILE_PATH)) { throw new ApplicationException("ERROR: Path to File not found..."); }
                 VectorInfo_5_11 V11Ret;
-                // Reads back from the FILE_PATH field that was just resolved. The comparison and
-                // the write therefore use the same file.
-                V11Ret = GetVector_5_11(out Err);
+                // Called with the FILE_PATH just resolved, so it reads the same file.
+                V11Ret = GetVector_5_11(out Err, FILE_PATH);
 
                 // Writes when no data is stored or the stored record compares as greater than V11.
                 // Otherwise the file stays as it is and true is returned.

@@ -152,8 +152,8 @@ namespace FileReadWriterDAL
                 else
                     FILE_PATH = Helper.GetfullPath(this.FILE_PATH, WD);
 
-                // Called without FP so it reads the FILE_PATH just resolved.
-                VectorInfo_5_15 vector15 = GetVector_5_15(out Err);
+                // Called with the FILE_PATH just resolved, so it reads the same file.
+                VectorInfo_5_15 vector15 = GetVector_5_15(out Err, FILE_PATH);
 
                 // Writes when the file is absent, when the read returned null with no error, or
                 // when the stored record compares greater than V15. When nothing is written the

@@ -164,8 +164,8 @@ namespace FileReadWriterDAL
                 if (String.IsNullOrEmpty(FILE_PATH))
                     throw new ApplicationException("ERROR: Path to File not found...");
 
-                // Called without FP so it reads the FILE_PATH just resolved.
-                VectorInfo_5_18 vector18 = GetVector_5_18(out Err);
+                // Called with the FILE_PATH just resolved, so it reads the same file.
+                VectorInfo_5_18 vector18 = GetVector_5_18(out Err, FILE_PATH);
 
                 // Writes when the file is absent, when the read returned null with no error, or
                 // when the stored record compares greater than V18. When nothing is written the

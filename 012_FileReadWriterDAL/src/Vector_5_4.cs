@@ -131,9 +131,8 @@ namespace FileReadWriterDAL
                 if (string.IsNullOrEmpty(FILE_PATH))
                     throw new ApplicationException("ERROR: Path to File not found...");
 
-                // Passes null so the read reuses the FILE_PATH just resolved; on that branch it is
-                // run through Helper.GetfullPath with WD again before reading.
-                VectorInfo_5_4 V_ = GetVector_5_4(out Err, null);
+                // Passes the FILE_PATH just resolved, so the read uses the same file.
+                VectorInfo_5_4 V_ = GetVector_5_4(out Err, FILE_PATH);
                 // Only writes when nothing is stored yet (missing file, or no record read with no
                 // error) or the stored record compares greater than V4 via CompareTo. V_ is
                 // dereferenced when it is null but Err is set to something other than

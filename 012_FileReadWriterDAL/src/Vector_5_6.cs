@@ -215,9 +215,8 @@ namespace FileReadWriterDAL
 
                 if (string.IsNullOrEmpty(FILE_PATH)) throw new ApplicationException("ERROR: Path to File not found...");
 
-                // Re-reads the target through the resolved FILE_PATH; passing null keeps the path
-                // just chosen.
-                VectorInfo_5_6 v6 = GetVector_5_6(out Err, null);
+                // Re-reads the target through the resolved FILE_PATH, passed on as FP.
+                VectorInfo_5_6 v6 = GetVector_5_6(out Err, FILE_PATH);
                 // Writes when the file is missing, when the read gave no record and no error, or
                 // when the stored record compares greater than the incoming one. The write is
                 // skipped if the read failed with any other error.

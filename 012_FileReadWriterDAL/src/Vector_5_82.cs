@@ -160,7 +160,7 @@ namespace FileReadWriterDAL
                 }
                 // Reads the stored record from the path just resolved, so the comparison and the
                 // write both use the same file.
-                VectorInfo_5_82 v82 = this.GetVector_5_82(out Err);
+                VectorInfo_5_82 v82 = this.GetVector_5_82(out Err, FILE_PATH);
                 // Writes only when no record is stored (the file is missing, or the read returned
                 // nothing with no error), or when the stored record ranks higher than V82.
                 if ( (v82 == null && Helper.IsFileNotExist(Err)) || ((v82 == null && String.IsNullOrWhiteSpace(Err)) || v82.CompareTo(V82) > 0) )

@@ -160,7 +160,7 @@ namespace FileReadWriterDAL
                 }
                 // Reads the stored record from the path just resolved, so the comparison and the
                 // write both use the same file.
-                VectorInfo_5_83 v83 = this.GetVector_5_83(out Err);
+                VectorInfo_5_83 v83 = this.GetVector_5_83(out Err, FILE_PATH);
                 // Writes only when no record is stored (the file is missing, or the read returned
                 // nothing with no error), or when the stored record ranks higher than V83.
                 if ( (v83 == null && Helper.IsFileNotExist(Err)) || ((v83 == null && String.IsNullOrWhiteSpace(Err)) || v83.CompareTo(V83) > 0) )

@@ -241,7 +241,7 @@ namespace FileReadWriterDAL
 
                 if (string.IsNullOrEmpty(FILE_PATH)) throw new ApplicationException("ERROR: Path to File not found...");
 
-                VectorInfo_5_90 v90 = GetVector_5_90(out Err, null);
+                VectorInfo_5_90 v90 = GetVector_5_90(out Err, FILE_PATH);
                 // Same rule as the Vector 6 writer: write when the file is missing or empty, or
                 // when the stored record compares greater.
                 if (((v90 == null && Helper.IsFileNotExist(Err)) || ((v90 == null) && string.IsNullOrWhiteSpace(Err))) || v90.CompareTo(V90) > 0)

@@ -123,9 +123,9 @@ namespace FileReadWriterDAL
                 {
                     throw new ApplicationException("ERROR: Path to File not found...");
                 }
-                // Reads from the path just resolved, since FP is not passed on and FILE_PATH is
-                // already set.
-                var v = GetVector_5_97(out Err);
+                // Reads from the path just resolved, which is passed on as FP, so FILE_PATH stays
+                // as it is.
+                var v = GetVector_5_97(out Err, FILE_PATH);
                 if ((v == null && PRUtility.Helper.IsFileNotExist(Err)) ||
                     ((v == null && string.IsNullOrWhiteSpace(Err)) || v.CompareTo(V97) > 0))
                 {

@@ -105,9 +105,8 @@ namespace PRUtility
                     case "L":
                         return new DateTime(data.Length == 6 ? 2000 + GetPart(data, 4, 2) : GetPart(data, 4, 4), GetPart(data, 0, 2), GetPart(data, 2, 2));
                     default:
-                        // The default case reads the day from the same position as the year, so it
-                        // only matches "N" by coincidence.
-                        return new DateTime(GetPart(data, 0, 4), GetPart(data, 4, 2), GetPart(data, 0, 2));
+                        // The default case reads the date year first, like an eight-digit "N".
+                        return new DateTime(GetPart(data, 0, 4), GetPart(data, 4, 2), GetPart(data, 6, 2));
                 }
             }
             catch

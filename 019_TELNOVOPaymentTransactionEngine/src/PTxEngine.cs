@@ -193,6 +193,8 @@ namespace TELNOVO.PaymentTransactionEngine
                 if (txnObj.HostObj != null && txnObj.HostObj.IsOpen == true)
                     txnObj.HostObj.Close();
 
+                PTxEngineCancelEvent -= txnObj.Cancel;
+
                 throw ErrorHandle(txnObj, ex);
             }
 
@@ -260,6 +262,8 @@ namespace TELNOVO.PaymentTransactionEngine
 
                 if (txnObj.HostObj != null && txnObj.HostObj.IsOpen == true)
                     txnObj.HostObj.Close();
+
+                PTxEngineCancelEvent -= txnObj.Cancel;
 
                 throw ErrorHandle(txnObj, ex);
             }

@@ -276,7 +276,7 @@ namespace StructSerializer
                 // Types not listed below, including char, bool and enums, leave the field
                 // unchanged and still report success.
                 int pos = attr.Position + INDEX_POSITION;
-                if (T.IsPrimitive)
+                if (T.IsPrimitive || T == typeof(decimal))
                 {
 
                     if (T == typeof(int))
@@ -321,7 +321,7 @@ namespace StructSerializer
             {
 
                 int pos = attr.Position + INDEX_POSITION;
-                if (T.IsPrimitive)
+                if (T.IsPrimitive || T == typeof(decimal))
                 {
 
                     if (T == typeof(int))
@@ -369,7 +369,7 @@ namespace StructSerializer
 
 
 
-                if (T.IsPrimitive)
+                if (T.IsPrimitive || T == typeof(decimal))
                 {
 
                     if (T == typeof(int))
@@ -619,7 +619,7 @@ namespace StructSerializer
                 // when the field runs past the end of data.
                 Array.Copy(data, INDEX_POSITION, str_t, 0, attr.Size);
                 res = new string(str_t);
-                if (ELEMENT_TYPE.IsPrimitive)
+                if (ELEMENT_TYPE.IsPrimitive || ELEMENT_TYPE == typeof(decimal))
                 {
 
                     if (ELEMENT_TYPE == typeof(int))
@@ -709,14 +709,14 @@ namespace StructSerializer
                         // its largest count. Example: MaxOccurs 5 with Size 3 adds 15.
                         if (attrs[0].MaxOccurs > 0)
                         {
-                            if ((t.GetElementType().IsPrimitive) || (t.GetElementType().IsEnum))
+                            if ((t.GetElementType().IsPrimitive) || (t.GetElementType().IsEnum) || (t.GetElementType() == typeof(string)))
                                 s += attrs[0].MaxOccurs * attrs[0].Size;
                             else
                                 s += attrs[0].MaxOccurs * GetSize(t.GetElementType());
                         }
                         else
                         {
-                            if ((t.GetElementType().IsPrimitive) || (t.GetElementType().IsEnum))
+                            if ((t.GetElementType().IsPrimitive) || (t.GetElementType().IsEnum) || (t.GetElementType() == typeof(string)))
                                 s += attrs[0].Occurs * attrs[0].Size;
                             else
                                 s += attrs[0].Occurs * GetSize(t.GetElementType());
@@ -734,7 +734,7 @@ namespace StructSerializer
                         {
                             // Only these types use the attribute Size directly; any other member
                             // type is sized as a nested record.
-                            if (t.IsPrimitive || t == typeof(string) || t.IsEnum || t == typeof(Object))
+                            if (t.IsPrimitive || t == typeof(string) || t.IsEnum || t == typeof(Object) || t == typeof(DateTime) || t == typeof(decimal))
                                 s += attrs[0].Size;
                             else
                                 s += GetSize(t);

@@ -690,9 +690,8 @@ namespace TermDataView
                 btnCancelAdd4.Visible = false;
         }
         /// <summary>
-        /// Only the selected range and the record date are copied back. Errors are shown here and
-        /// not passed to the caller, so the save still goes ahead with whatever was assigned before
-        /// the error.
+        /// Only the selected range and the record date are copied back. Errors are passed to the
+        /// caller, so the save does not go ahead.
         /// </summary>
         void GetChangedMuadonIsracart()
         {
@@ -712,9 +711,9 @@ namespace TermDataView
 
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                MessageBox.Show(ex.Message);
+                throw;
             }
         }
 

@@ -65,8 +65,8 @@ namespace TermDataView
 
         /// <summary>
         /// Writes the on-screen date and the selected record's range back into MLC in memory only;
-        /// nothing is saved to file here. Parse errors are shown and swallowed, so the caller
-        /// carries on regardless.
+        /// nothing is saved to file here. Parse errors are passed to the caller, so the save
+        /// does not go ahead.
         /// </summary>
         private void GetChangedMoadonLeumiCard()
         {
@@ -89,9 +89,9 @@ namespace TermDataView
                     MLC.ARR_M_LEUMI[i].club_group_end = Convert.ToInt32(this.txtClubGroupUntil5.Text.Trim());
                 }
             }
-            catch (Exception ex) 
+            catch (Exception) 
             {
-                MessageBox.Show(ex.Message);
+                throw;
             }
         }
 
@@ -375,8 +375,8 @@ namespace TermDataView
 
         /// <summary>
         /// Moves the edited date and the selected record's range from the boxes into MMC in memory.
-        /// Parse failures are shown and swallowed. The date is set first, so it may change even
-        /// when a range fails to parse.
+        /// Parse failures are passed to the caller, so the save does not go ahead. The date is set
+        /// first, so it may change in memory even when a range fails to parse.
         /// </summary>
         private void GetChangedMoadonCal()
         {
@@ -396,9 +396,9 @@ namespace TermDataView
                     MMC.ARR_M_CAL[i].club_group_end = Convert.ToInt32(this.txtClubGroupCalUntil6.Text.Trim());
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(ex.Message);
+                throw;
             }
         }
 

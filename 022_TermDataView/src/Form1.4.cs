@@ -14,6 +14,8 @@ namespace TermDataView
     public partial class Form1 : Form
     {
         #region Private methods
+
+        private bool tcpChangeFailed;
         
         /// <summary>
         /// Copies the text boxes into the floor_defs entry chosen in the combo box. Only this one
@@ -175,6 +177,7 @@ namespace TermDataView
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                tcpChangeFailed = true;
             }
 
         }
@@ -194,10 +197,12 @@ namespace TermDataView
                     // which loses the current position. Line 197 uses this value to return the
                     // user to the entry they were editing.
                     int index = comboBoxTecrotCartPL7.SelectedIndex;
-                    // This method catches and reports its own exceptions. So a bad value in one
-                    // box does not stop the write below, and any fields assigned before the
-                    // failing one are saved with their new values.
+                    // This method catches and reports its own exceptions. A bad value in one
+                    // box stops the save here, before anything is written.
+                    tcpChangeFailed = false;
                     GetChangedTecrotCartPLData();
+                    if (tcpChangeFailed)
+                        return;
                     if (TCP == null)
                         TCP = Data.GetTecrotCartPL(out fullpath);
 
@@ -263,6 +268,7 @@ namespace TermDataView
                 {
                     MessageBox.Show("הוספה אסורה");
                     SetTecrotCartPL();
+                    return;
                 }
                 else
                 {
@@ -310,6 +316,8 @@ namespace TermDataView
         #endregion
 
         #region TecrotShitaZero - 8
+
+        private bool tszChangeFailed;
 
         /// <summary>
         /// Loads the second table and sets up its view only when IsPrint is below 1. The Save
@@ -518,6 +526,7 @@ namespace TermDataView
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                tszChangeFailed = true;
             }
 
         }
@@ -535,7 +544,10 @@ namespace TermDataView
                     // The index is taken before SetTecrotShitaZero refills the combo box, so the
                     // same entry can be selected again afterwards.
                     int index = comboBoxTecrotShitaZero8.SelectedIndex;
+                    tszChangeFailed = false;
                     GetChangedTecrotShitaZeroData();
+                    if (tszChangeFailed)
+                        return;
                     if (TSZ == null)
                         TSZ = Data.GetTecrotShitaZero(out fullpath);
 

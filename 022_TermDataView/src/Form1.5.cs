@@ -10,6 +10,7 @@ namespace TermDataView
 {
     public partial class Form1 : Form
     {
+        private bool changedDataInvalid;
                 
         /// <summary>
         /// Adds one blank entry to the table and selects it. TSZ.no_entries is bounded by
@@ -369,6 +370,7 @@ namespace TermDataView
                     // Must run before the write so the visible entry's edits are included. It only
                     // updates the entry that is currently selected.
                     GetChangedTecrotShitaOneData();
+                    if (changedDataInvalid) return;
 
                     if (TSO == null)
                     {
@@ -422,6 +424,7 @@ namespace TermDataView
         private void GetChangedTecrotShitaOneData()
         {
             string errorDesc;
+            changedDataInvalid = false;
             try
             {
                 if (TSO == null)
@@ -474,6 +477,7 @@ namespace TermDataView
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                changedDataInvalid = true;
             }
         }
 
@@ -757,6 +761,7 @@ namespace TermDataView
         private void GetChangedTekrotCartTayarData()
         {
             string errorDesc;
+            changedDataInvalid = false;
             try
             {
                 if (TCT == null)
@@ -786,6 +791,7 @@ namespace TermDataView
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                changedDataInvalid = true;
             }
         }
 
@@ -807,6 +813,7 @@ namespace TermDataView
                     int temp = comboBoxPage10.SelectedIndex;//שמירת אנדקס נוכחי
 
                     GetChangedTekrotCartTayarData();
+                    if (changedDataInvalid) return;
 
                     if (TCT == null)
                     {
@@ -1104,6 +1111,7 @@ namespace TermDataView
         private void GetChangedTkefimIsrarData()
         {
             string errorDesc;
+            changedDataInvalid = false;
             try
             {
                 if (TII == null)
@@ -1127,6 +1135,7 @@ namespace TermDataView
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                changedDataInvalid = true;
             }
         }
 
@@ -1146,6 +1155,7 @@ namespace TermDataView
                     int temp = comboBoxPage11.SelectedIndex;//שמירת אנדקס נוכחי
 
                     GetChangedTkefimIsrarData();
+                    if (changedDataInvalid) return;
 
                     if (TII == null)
                     {

@@ -220,6 +220,7 @@ namespace TermDataView
                 {
                     MessageBox.Show("הוספה אסורה");
                     SetDataMoadonLeumicard();
+                    return;
                 }
                 else
                 {
@@ -510,6 +511,7 @@ namespace TermDataView
                 {
                     MessageBox.Show("הוספה אסורה");
                     SetDataMesparMoadonCal();
+                    return;
                 }
                 else
                 {

@@ -12,6 +12,7 @@ namespace TermDataView
     {
         private Panel buttonPanel = new Panel();
         private DataGridView songsDataGridView = new DataGridView();        
+        private bool changeFailed = false;
         private int IsPrint;
         private DynamicMishudarMasofInfo DMM;
         private ParamSolekManpikInfo PSM;
@@ -438,6 +439,7 @@ namespace TermDataView
         private void GetChangedParamSolekManpik()
         {
             string error = "";
+            changeFailed = false;
             try
             {
                 if (PSM == null)
@@ -542,6 +544,7 @@ namespace TermDataView
             }
             catch (Exception ex)
             {
+                changeFailed = true;
                 MessageBox.Show(ex.Message);
             }
         }
@@ -561,6 +564,11 @@ namespace TermDataView
                     // This puts the edits into PSM before the write, so what is written is the
                     // on-screen entry merged with the entries already loaded.
                     GetChangedParamSolekManpik();
+                    if (changeFailed)
+                    {
+                        SetDataParamSolekManpik();
+                        return;
+                    }
                     if (PSM == null)
                         PSM = Data.GetParamSolekManpik(out error);
                     if (PSM != null)
@@ -721,8 +729,9 @@ namespace TermDataView
                     {
                         MessageBox.Show("הוספה אסורה");
                         // When the limit is reached, the reload takes the screen out of add mode.
-                        // The lines after this block still run on the array as it was.
+                        // Nothing after this block runs in that case.
                         SetDataParamSolekManpik();
+                        return;
                     }
                     else
                     {

@@ -412,9 +412,9 @@ namespace TermDataView
                         !string.IsNullOrEmpty(txtOperation3_29.Text) ? int.Parse(txtOperation3_29.Text) : 0;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(ex.Message);
+                throw;
             }
         }
       
@@ -686,9 +686,9 @@ namespace TermDataView
 
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(ex.Message);
+                throw;
             }
         }
 

@@ -65,10 +65,10 @@ namespace TermDataView
 
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // Parse errors are only reported. V12 is left partly updated.
-                MessageBox.Show(ex.Message);
+                // Parse errors go to Save6, which shows them and reloads V12 without writing.
+                throw;
             }
 
         }

@@ -320,12 +320,16 @@ namespace TermDataView
             comboBoxPage7.SelectedIndex--;
         }
 
+        // Set while GetChangedVectorData15 has not copied every field into the record.
+        private bool getChanged15Failed;
+
         /// <summary>
         /// Copies the text boxes into the record on the current page. Every field must parse as an
         /// Int32. Empty or non-numeric text throws, and the fields before it are already written.
         /// </summary>
         private void GetChangedVectorData15()
         {
+            getChanged15Failed = true;
             string Path = "";
             try
             {
@@ -354,6 +358,7 @@ namespace TermDataView
                     V15.repeat[index].m_no_pause_over_floor = Convert.ToInt32(txtNoPauseOverFloor7.Text);
                     V15.repeat[index].check_scode = Convert.ToInt32(txtCheckScode7.Text);
                     V15.repeat[index].m_ragil_auth = Convert.ToInt32(txtMRagilAuth7.Text);
+                    getChanged15Failed = false;
 
                 }
             }
@@ -378,6 +383,11 @@ namespace TermDataView
                     // The on-screen edits must be merged into V15 before the sort, or the write
                     // would store the old values.
                     GetChangedVectorData15();
+                    if (getChanged15Failed)
+                    {
+                        SetVector15();
+                        return;
+                    }
                     if (V15 == null) V15 = Data.GetVector_5_15(out pathTmp, null);
 
                     if (V15 != null)

@@ -285,7 +285,7 @@ namespace TermDataView
                     }
                 }
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message); }
+            catch (Exception) { throw; }
 
         }
         /// <summary>

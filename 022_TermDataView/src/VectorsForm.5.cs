@@ -51,9 +51,9 @@ namespace TermDataView
                 }
 
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                MessageBox.Show(err.Message);
+                throw;
             }
         }
 

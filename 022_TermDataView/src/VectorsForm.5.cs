@@ -389,6 +389,16 @@ namespace TermDataView
                     // It is restored afterwards so the user stays on the same entry.
                     int idx = comboBoxPage13.SelectedIndex;
 
+                    try
+                    {
+                        Convert.ToInt32(txtManpik13.Text);
+                    }
+                    catch (Exception err)
+                    {
+                        MessageBox.Show(err.Message);
+                        return;
+                    }
+
                     // The edited boxes are copied into memory before the write, so the file
                     // receives what is on screen.
                     GetChangedVectorData44();
@@ -880,6 +890,18 @@ namespace TermDataView
                     // The page index is kept across the reload so the user returns to the saved
                     // entry.
                     int idx = comboBoxPage16.SelectedIndex;
+
+                    try
+                    {
+                        Convert.ToInt32(txtManpik16.Text.Trim());
+                        Convert.ToInt32(txtTranType16.Text.Trim());
+                        Convert.ToInt32(txtSpType16.Text.Trim());
+                    }
+                    catch (Exception err)
+                    {
+                        MessageBox.Show(err.Message);
+                        return;
+                    }
 
                     GetChangedVectorData80();
 

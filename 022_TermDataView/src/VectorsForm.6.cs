@@ -27,6 +27,15 @@ namespace TermDataView
                     // comboBoxPage17 after the write, and this index is needed to return the user
                     // to the same entry.
                     int index = comboBoxPage17.SelectedIndex;
+                    try
+                    {
+                        Convert.ToInt32(txtIpayCode17.Text.Trim());
+                    }
+                    catch (Exception err)
+                    {
+                        MessageBox.Show(err.Message);
+                        return;
+                    }
                     // The edited text boxes must be copied into V81 before the write; otherwise
                     // the file gets the values as they were before editing.
                     GetChangedVectorData81();

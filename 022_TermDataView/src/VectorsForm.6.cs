@@ -436,9 +436,8 @@ namespace TermDataView
                     int rep = comboBoxPage18.SelectedIndex;
                     int vd = comboVersionDefs18.SelectedIndex;
                     // Convert.ToInt32 throws FormatException on text that is not a whole number
-                    // and OverflowException past the Int32 range. The catch only shows the
-                    // message, so fields assigned before the failing one keep their new values and
-                    // Save18 still goes on to write.
+                    // and OverflowException past the Int32 range. The catch passes the exception
+                    // on, so Save18 shows it, does not write, and reloads the vector from file.
                     V82.repetitions[rep].manpik = Convert.ToInt32(txtManpik18.Text);
                     V82.repetitions[rep].version_defs[vd].version = Convert.ToInt32(txtVersion18.Text);
                     V82.repetitions[rep].version_defs[vd].df_id = Convert.ToInt32(txtDfId18.Text);
@@ -455,9 +454,9 @@ namespace TermDataView
                     V82.repetitions[rep].version_defs[vd].iss_prop_3_len = Convert.ToInt32(txtIssPropLen3_18.Text);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(ex.Message);
+                throw;
             }
         }
 
@@ -643,7 +642,7 @@ namespace TermDataView
 
         /// <summary>
         /// Copies the vector 83 text boxes into the selected entry; a value that is not a whole
-        /// number stops the copy at that field and the message is shown.
+        /// number stops the copy at that field and the exception is passed to the caller.
         /// </summary>
         private void GetChangedVectorData83()
         {
@@ -664,9 +663,9 @@ namespace TermDataView
                     V83.repetitions[rep].len = Convert.ToInt32(txtLen83.Text);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(ex.Message);
+                throw;
             }
         }
 

@@ -102,6 +102,30 @@ namespace TermDataView
                                 return false;
                             }
                             int reLen = V90.repetitions.Length + 1;
+                            Repetitions_90 newRep = new Repetitions_90();
+                            CPF = !String.IsNullOrWhiteSpace(txtCardPrefixFrom19.Text.Trim()) ? Convert.ToInt32(txtCardPrefixFrom19.Text.Trim()) : 0;
+                            CPT = !String.IsNullOrWhiteSpace(txtCardPrefixTo19.Text.Trim()) ? Convert.ToInt32(txtCardPrefixTo19.Text.Trim()) : 0;
+                            newRep.card_prefix_from = !String.IsNullOrWhiteSpace(txtCardPrefixFrom19.Text.Trim()) ? Convert.ToInt32(txtCardPrefixFrom19.Text.Trim()) : 0;
+                            newRep.card_prefix_to = !String.IsNullOrWhiteSpace(txtCardPrefixTo19.Text.Trim()) ? Convert.ToInt32(txtCardPrefixTo19.Text.Trim()) : 0;
+                            newRep.digits_number = !String.IsNullOrWhiteSpace(txtDigitsNumber19.Text.Trim()) ? Convert.ToInt32(txtDigitsNumber19.Text.Trim()) : 0;
+                            newRep.manpik = !String.IsNullOrWhiteSpace(txtManpik19.Text.Trim()) ? Convert.ToInt32(txtManpik19.Text.Trim()) : 0;
+                            newRep.brand = !String.IsNullOrWhiteSpace(txtBrand19.Text.Trim()) ? Convert.ToInt32(txtBrand19.Text.Trim()) : 0;
+                            newRep.card_type_method = ((ComboBox)cmdCardTypeMethod19).SelectedIndex;
+                            if (((ComboBox)cmdCardTypeMethod19).SelectedIndex == 1)
+                            {
+                                // A new entry needs its method sub-object created before it is
+                                // filled. Only the sub-object for the chosen method is created,
+                                // and the other stays at its default.
+                                newRep.methodFields1 = new MethodFields1();
+                                newRep.methodFields1.card_type = !String.IsNullOrWhiteSpace(txtCardType19.Text.Trim()) ? Convert.ToInt32(txtCardType19.Text.Trim()) : 0;
+                                newRep.methodFields1.name_entry = !String.IsNullOrWhiteSpace(txtNameEntry19.Text.Trim()) ? Convert.ToInt32(txtNameEntry19.Text.Trim()) : 0;
+                            }
+                            else if (((ComboBox)cmdCardTypeMethod19).SelectedIndex == 2)
+                            {
+                                newRep.methodFields2 = new MethodFields2();
+                                newRep.methodFields2.from_pos = !String.IsNullOrWhiteSpace(txtFromPos19.Text.Trim()) ? Convert.ToInt32(txtFromPos19.Text) : 0;
+                                newRep.methodFields2.to_pos = !string.IsNullOrWhiteSpace(txtToPos19.Text.Trim()) ? Convert.ToInt32(txtToPos19.Text) : 0;
+                            }
                             // The array grows by one slot, and the new entry goes in the last
                             // slot. no_entries is raised alongside it, so the count and the array
                             // length move together.
@@ -109,30 +133,7 @@ namespace TermDataView
                             int ind = V90.repetitions.Length - 1;
 
                             V90.no_entries = V90.no_entries + 1;
-                            V90.repetitions[ind] = new Repetitions_90();
-                            CPF = !String.IsNullOrWhiteSpace(txtCardPrefixFrom19.Text.Trim()) ? Convert.ToInt32(txtCardPrefixFrom19.Text.Trim()) : 0;
-                            CPT = !String.IsNullOrWhiteSpace(txtCardPrefixTo19.Text.Trim()) ? Convert.ToInt32(txtCardPrefixTo19.Text.Trim()) : 0;
-                            V90.repetitions[ind].card_prefix_from = !String.IsNullOrWhiteSpace(txtCardPrefixFrom19.Text.Trim()) ? Convert.ToInt32(txtCardPrefixFrom19.Text.Trim()) : 0;
-                            V90.repetitions[ind].card_prefix_to = !String.IsNullOrWhiteSpace(txtCardPrefixTo19.Text.Trim()) ? Convert.ToInt32(txtCardPrefixTo19.Text.Trim()) : 0;
-                            V90.repetitions[ind].digits_number = !String.IsNullOrWhiteSpace(txtDigitsNumber19.Text.Trim()) ? Convert.ToInt32(txtDigitsNumber19.Text.Trim()) : 0;
-                            V90.repetitions[ind].manpik = !String.IsNullOrWhiteSpace(txtManpik19.Text.Trim()) ? Convert.ToInt32(txtManpik19.Text.Trim()) : 0;
-                            V90.repetitions[ind].brand = !String.IsNullOrWhiteSpace(txtBrand19.Text.Trim()) ? Convert.ToInt32(txtBrand19.Text.Trim()) : 0;
-                            V90.repetitions[ind].card_type_method = ((ComboBox)cmdCardTypeMethod19).SelectedIndex;
-                            if (((ComboBox)cmdCardTypeMethod19).SelectedIndex == 1)
-                            {
-                                // A new entry needs its method sub-object created before it is
-                                // filled. Only the sub-object for the chosen method is created,
-                                // and the other stays at its default.
-                                V90.repetitions[ind].methodFields1 = new MethodFields1();
-                                V90.repetitions[ind].methodFields1.card_type = !String.IsNullOrWhiteSpace(txtCardType19.Text.Trim()) ? Convert.ToInt32(txtCardType19.Text.Trim()) : 0;
-                                V90.repetitions[ind].methodFields1.name_entry = !String.IsNullOrWhiteSpace(txtNameEntry19.Text.Trim()) ? Convert.ToInt32(txtNameEntry19.Text.Trim()) : 0;
-                            }
-                            else if (((ComboBox)cmdCardTypeMethod19).SelectedIndex == 2)
-                            {
-                                V90.repetitions[ind].methodFields2 = new MethodFields2();
-                                V90.repetitions[ind].methodFields2.from_pos = !String.IsNullOrWhiteSpace(txtFromPos19.Text.Trim()) ? Convert.ToInt32(txtFromPos19.Text) : 0;
-                                V90.repetitions[ind].methodFields2.to_pos = !string.IsNullOrWhiteSpace(txtToPos19.Text.Trim()) ? Convert.ToInt32(txtToPos19.Text) : 0;
-                            }
+                            V90.repetitions[ind] = newRep;
                         }
                         return true;
                     }
@@ -547,8 +548,8 @@ namespace TermDataView
         }
         /// <summary>
         /// Writes the field values into the selected Vector 91 entry in memory only. A non-numeric
-        /// code throws inside the method, and the message is shown there. The caller still goes on
-        /// and saves whatever was set before the failure.
+        /// code throws inside the method, and the message is shown there. The error is then passed
+        /// on, so the caller does not save.
         /// </summary>
         private void GetChangedVectorData91()
         {
@@ -571,6 +572,7 @@ namespace TermDataView
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                throw;
             }
         }
 
@@ -585,7 +587,15 @@ namespace TermDataView
                     // reselected afterwards. Vector 91 is not sorted, so the index still points at
                     // the same entry.
                     int index = comboBoxPage20.SelectedIndex;
-                    GetChangedVectorData91();
+                    try
+                    {
+                        GetChangedVectorData91();
+                    }
+                    catch
+                    {
+                        // The message was already shown. Nothing is written, and the typed values stay.
+                        return;
+                    }
                     if (V91 == null)
                     {
                         V91 = Data.GetVector_5_91(out sErr);
@@ -800,7 +810,7 @@ namespace TermDataView
         }
         /// <summary>
         /// Writes the brand fields into the selected entry in memory. A non-numeric brand throws
-        /// and is reported here, and it does not stop the caller's save.
+        /// and is reported here, and the error is then passed on so the caller does not save.
         /// </summary>
         private void GetChangedVectorData92()
         {
@@ -822,6 +832,7 @@ namespace TermDataView
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                throw;
             }
         }
 
@@ -834,7 +845,15 @@ namespace TermDataView
                     string sErr = "";
                     // The page is remembered so it can be reselected after the write and reload.
                     int index = comboBoxPage21.SelectedIndex;
-                    GetChangedVectorData92();
+                    try
+                    {
+                        GetChangedVectorData92();
+                    }
+                    catch
+                    {
+                        // The message was already shown. Nothing is written, and the typed values stay.
+                        return;
+                    }
                     if (V92 == null)
                     {
                         V92 = Data.GetVector_5_92(out sErr);

@@ -319,9 +319,9 @@ namespace TermDataView
                     V1.repeat[i].m_top_up_units = Convert.ToInt32(txtMTopUpUnits0.Text);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(ex.Message);
+                throw;
             }
         }
 

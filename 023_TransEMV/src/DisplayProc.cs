@@ -105,12 +105,13 @@ namespace TransEMV
         public void StartTimer()
         {
             if (!m_isDisplayWin) return;
-            // There is no timeout here. This blocks until the form's Load handler has set isLoad.
-            while (!m_transEMVForm.isLoad)
+            // Waits up to 2 s in 100 ms steps for the form to exist and its Load handler to set isLoad.
+            DateTime MyT = DateTime.Now;
+            while ((m_transEMVForm == null || !m_transEMVForm.isLoad) && (MyT.AddSeconds(2) > DateTime.Now))
             {
                 Thread.Sleep(100);
             }
-            if (m_isDisplayWin) m_transEMVForm.StartTimer();
+            if (m_isDisplayWin && m_transEMVForm != null && m_transEMVForm.isLoad) m_transEMVForm.StartTimer();
         }
 
         public IWin32Window GetWindow()

@@ -313,7 +313,7 @@ namespace TransEMV
                                 Disconnect(true, false, RequestMsg);
                             }
                         }
-                        else    // message body
+                        if (!isHeader && bytesReadTotal == numberOfBytes)    // message body
                         {
                             str = Encoding.GetEncoding(Cnf.ReceiveEncoding).GetString(messageBuffer, startIndexBody, RspHeader.BodyLength);
                             try

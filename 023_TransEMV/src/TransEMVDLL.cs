@@ -84,6 +84,7 @@ namespace TransEMV
             try
             {
                 string wd = workingDirectory;
+                transProcess = null;
                 terminalData = new Terminal((wd != "") ? wd : TransEMVProcess.Cnf.WorkingDirectory, null);
                 string err = "";
                 string TermErr;
@@ -118,6 +119,7 @@ namespace TransEMV
         private void InitializeBackgroundWorker()
         {
             BackgroundWorker1 = new BackgroundWorker();
+            isCompleted = false;
             BackgroundWorker1.DoWork += new DoWorkEventHandler(BackgroundWorker1_DoWork);
             BackgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackgroundWorker1_RunWorkerCompleted);
         }
@@ -143,7 +145,7 @@ namespace TransEMV
         {
             try
             {
-                // Reading Result rethrows if DoWork failed. The empty catch swallows that so
+                // Reading Result rethrows if DoWork failed. The catch maps that to SystemError so
                 // isCompleted is still set.
                 if (e.Result != null)
                 {
@@ -157,6 +159,7 @@ namespace TransEMV
             }
             catch 
             {
+                RetValue = TransReturnCode.SystemError;
             }
             // Set last. The wait loops in AuthReq and StartBatch exit only after this runs.
             isCompleted = true;

@@ -81,6 +81,10 @@ namespace TransEMV
                                     DisplayMsgBlock.BeginInvoke((MethodInvoker)(() => { DisplayMsgBlock.Visible = false; DisplayMsgBlock.Text = "";  Refresh(); }));
                                     DisplayProccessMsg.BeginInvoke((MethodInvoker)(() => { DisplayProccessMsg.Visible = true; DisplayProccessMsg.Text = Msg; Refresh();}));
                                 }
+                                else
+                                {
+                                    DisplayProccessMsg.BeginInvoke((MethodInvoker)(() => { DisplayProccessMsg.Visible = true; DisplayProccessMsg.Text = Msg; Refresh();}));
+                                }
                             }
                             break;
                         case 11:
@@ -126,8 +130,8 @@ namespace TransEMV
         public void StartTimer()
         {
             // m_tim exists only if the form was built with auto-close and has loaded; otherwise it
-            // is null.
-            m_tim.Start();
+            // is null and this does nothing.
+            if (m_tim != null) m_tim.Start();
         }
         public void AutoSetDT_StopTimer(DateTime DT)
         {

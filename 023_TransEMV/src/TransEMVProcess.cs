@@ -1765,7 +1765,8 @@ namespace TransEMV
                         bool fFindCardInfile2 = false;
 
 
-                        Utils.Utils.FileWriteToLog(m_LogInfo, "" + file2.negRecs.Count);
+                        if (file2 != null)
+                            Utils.Utils.FileWriteToLog(m_LogInfo, "" + file2.negRecs.Count);
 
                         do
                         {
@@ -1779,12 +1780,15 @@ namespace TransEMV
                                     if (fFindCardInfile2 == false)
                                         fileNew.WriteRecord(neg1);
                                 }
+                                else
+                                    fileNew.WriteRecord(neg1);
 
 
                             }
                         } while (neg1 != null);
 
-                        Utils.Utils.FileWriteToLog(m_LogInfo, "" + file2.negRecs.Count);
+                        if (file2 != null)
+                            Utils.Utils.FileWriteToLog(m_LogInfo, "" + file2.negRecs.Count);
 
                         if (neg3PathEx)
                         {
@@ -2297,7 +2301,7 @@ namespace TransEMV
                 MsgID = MsgID + 1;
                 DownloadReqMsg_1801 downReqMsg = new DownloadReqMsg_1801(MsgID, terminalData.Start);
                 ret = StartMsgRequest("עדכון גירסה", downReqMsg, terminalData, ref MsgID, clalimRsp);
-                if (ret == TransReturnCode.OK && clalimRsp != null)
+                if (ret == TransReturnCode.OK && clalimRsp.Result != null)
                 {
                     Download_1802 dND = new Download_1802();
                     DownloadInfo_1802 downRsp = dND.GetObject(clalimRsp.Result.Data, false);
@@ -2401,6 +2405,7 @@ namespace TransEMV
                                     catch (Exception ex)
                                     {
                                         Utils.Utils.FileWriteToLog(m_LogInfo, "Rename '" + newFile + "' file failed - " + ex.Message);
+                                        return TransReturnCode.ERR;
                                     }
 
                                     if (!terminalData.DNDfile.WriteToDownloadFileInfo(rec.File_Name, rec.File_version, long.Parse(rec.File_len), rec.manuf_id, rec.model, rec.FVV, rec.fvv_type, ref err))

@@ -339,7 +339,7 @@ namespace TransStructures
 
         // Future Manpik
         private int NumEntries;			    // V35. NEW: number of tkefim future manpik
-        private TransBatchFutureManpik[] FutureManpik;
+        private TransBatchFutureManpik[] FutureManpik = new TransBatchFutureManpik[0];
         private int FutureManpikVecGen;		// V35. NEW: vec number tkefim future manpik 1059..1066
 
         // Constructor

@@ -132,6 +132,20 @@ namespace Tests
         }
 
         [Fact]
+        public void GetSwipe_WithoutAPadOrOnACaspitPad_ReportsNoCardAndDoesNotThrow()
+        {
+            string pan = "x";
+            var pinPad = new clsPinPad();
+            Request().PinPadGetSwipe(workDir, "", ref pan, pinPad);
+            Assert.Equal("", pan);
+            Assert.Contains(port, pinPad.sException);
+
+            string track2 = "";
+            new clsPinPadF(new clsPinPad { type = clsPinPad.pinpadType.Caspit }).getSwipe(ref track2);
+            Assert.Equal("", track2);
+        }
+
+        [Fact]
         public void CardTransaction_EndsApprovedWithField55()
         {
             StartPad();

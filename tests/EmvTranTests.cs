@@ -181,6 +181,21 @@ namespace Tests
             Assert.Contains("should be 29", s);
         }
 
+        [Fact]
+        public void A_variable_field_of_full_size_is_packed()
+        {
+            // emvData_55 holds up to 255 bytes; its two length bytes don't count against that.
+            var iso = Sample();
+            iso.emvData_55.value = new string('A', 510);
+            var g = iso.emvData_55;
+            var fi = typeof(clsISO).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).First(m => m.GetValue(iso) == g);
+            string s = "";
+            byte[] b = g.ToByte(g, g.GetType(), fi, iso, g.fixSize, g.clsType, ref s);
+            Assert.True(b != null, s);
+            Assert.Equal(257, b.Length);
+            Assert.Equal(new byte[] { 0x02, 0x55, 0xAA }, b.Take(3).ToArray());
+        }
+
         static string Tables()
         {
             string dir = NewDir();

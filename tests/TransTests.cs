@@ -46,6 +46,10 @@ namespace Tests
                 + "08" + "0320240201" + string.Concat(Enumerable.Repeat("00" + zeroDate, 7)) + "0005";
             Assert.Equal(Hdr(1000, 16 + 264, 1) + "1001000000000000" + data1001, m1001.ToString());
 
+            // without version info the list is empty
+            var bare = new TransBatchMsg((int)AppMsgID.CONNECTION_PARAMS, (int)AppMsgID.UPDATE_PARAM, null, Start(), false, out err);
+            Assert.EndsWith(new string('0', 19) + "00" + "0000", bare.ToString());
+
             var data = new DataInfo { FileNumber = 0, FileOpenDate = new DateTime(2024, 1, 30) };
             var m1401 = new TransactionHeaderMsg((int)AppMsgID.FINISH_TRANSACTION, (int)AppMsgID.TRANSACTION_HEADER, 2, data, Start());
             Assert.Equal(Hdr(1400, 42, 2) + "1401000000000000" + "1234567013" + "01" + "20240130" + "000000", m1401.ToString());

@@ -97,6 +97,30 @@ namespace Tests
         }
 
         [Fact]
+        public void Table_is_read_from_a_working_directory_ending_in_a_separator()
+        {
+            string dir = NewDir(), err, wd = dir + Path.DirectorySeparatorChar;
+            foreach (var t in new[] { Tuple.Create(typeof(Model.TkefimCalInfo_6_2), "1058.txt"), Tuple.Create(typeof(Model.TkefimFutureInfo_6_3), "1059.txt"), Tuple.Create(typeof(Model.TekrotCartTayarInfo_4_4), "1204.txt") })
+                File.WriteAllText(Path.Combine(dir, t.Item2), Line(t.Item1) + "\r\n", Encoding.GetEncoding(1255));
+            Assert.True(new BLL.TkefimCal_6_2().GetTkefimCal(out err, wd) != null, err);
+            Assert.True(new BLL.TkefimFuture_6_3().GetTkefimFuture(out err, wd) != null, err);
+            Assert.True(new BLL.TekrotCartTayar().GetTekrotCartTayar(out err, wd) != null, err);
+        }
+
+        [Fact]
+        public void Unset_text_fields_are_written_as_padded_columns()
+        {
+            var download = new BLL.Download_1802();
+            var d = download.GetObject(Line(typeof(Model.DownloadInfo_1802)));
+            d.retailer = null;
+            Assert.Equal("0000000000", download.GetDataFromObject(d).Substring(0, 10));
+            var vector = new BLL.Vector_5_90();
+            var v = vector.GetObject(Line(typeof(Model.VectorInfo_5_90)));
+            v.repetitions[0].method1_or_method2 = null;
+            Assert.Equal(Line(typeof(Model.VectorInfo_5_90)).Length, vector.GetDataFromObject(v).Length);
+        }
+
+        [Fact]
         public void Data_and_Jenr_are_created_when_missing_and_written_back()
         {
             string dir = NewDir(), err;

@@ -107,6 +107,23 @@ namespace Tests
                 // a non-numeric value is refused and the stored one stays
                 Set(f, "txtClubGroupStart4", "2x0");
                 Click(f, "btnSaveMuadonIsracart4_Click");
+                // nor is the start of a range whose end is not a number
+                Set(f, "txtClubGroupStart4", "250");
+                Set(f, "txtClubGroupEnd4", "2x9");
+                Click(f, "btnSaveMuadonIsracart4_Click");
+                // tab 7 holds at most 10 floor tables; an add past that leaves the first as it was
+                Set(f, "txtFloorPlDate7", date);
+                Set(f, "txtManpik7", "11");
+                Click(f, "btnSave7_Click");
+                for (int i = 1; i < 10; i++)
+                {
+                    Click(f, "btnAdd7_Click");
+                    Click(f, "btnSave7_Click");
+                }
+                Click(f, "btnAdd7_Click");
+                Assert.Equal("10", Get(f, "lblNoEntries7"));
+                ((ComboBox)C(f, "comboBoxTecrotCartPL7")).SelectedIndex = 0;
+                Assert.Equal("11", Get(f, "txtManpik7"));
                 // the dynamic parameters of tab 0
                 Set(f, "txtDate", date);
                 Set(f, "txtTime", "1230");
@@ -171,6 +188,15 @@ namespace Tests
                 Click(f, "btnSearch19_Click");
                 Assert.Equal("458999", Get(f, "txtCardPrefixTo19"));
                 Assert.Equal("3", Get(f, "txtCardType19"));
+                // after an add refused for a non-number, an entry's next save still writes
+                Click(f, "btnAddVec19_Click");
+                ((ComboBox)C(f, "cmdCardTypeMethod19")).SelectedIndex = 1;
+                Set(f, "txtCardPrefixFrom19", "46x");
+                Click(f, "button3_Click");
+                ((ComboBox)C(f, "comboBoxPage19")).SelectedIndex = 0;
+                Set(f, "txtDigitsNumber19", "16");
+                Click(f, "button3_Click");
+                Assert.Equal("16", Get(f, "txtDigitsNumber19"));
             });
             string names = File.ReadAllText(Path.Combine(dir, "1304.txt"));
             Assert.Contains("ISRACARD GOLD", names);

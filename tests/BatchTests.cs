@@ -219,6 +219,23 @@ namespace Tests
             Assert.Contains("Records\t3", output.TransactionsReport);
         }
 
+        [Fact]
+        public void A_list_of_added_cards_without_a_cancel_list_is_merged_into_the_blocked_cards()
+        {
+            Assert.Equal(0, Batch());
+            // a 1603 list held for its merge (restart code 3), the host's list grown by its card
+            string err = "";
+            JENRInfo jenr = new JENR().GetJENRInfo(out err, wd);
+            jenr.NegRestartCode = 3;
+            Assert.True(new JENR().WriteChangesToJENRInfo(jenr, out err, wd));
+            File.WriteAllBytes(Path.Combine(wd, "1603.bin"), TransDAL.HashNegFile.ConvertToHashData("4580000000000027????"));
+            File.AppendAllText(Path.Combine(hostDir, "blocked.txt"), "\n4580000000000027\n");
+
+            Assert.Equal(0, Batch());
+            Assert.Equal(4 * 41, new FileInfo(Path.Combine(wd, "NEG.bin")).Length);
+            Assert.Equal(5, new JENR().GetJENRInfo(out err, wd).BlackListGen);
+        }
+
         /// <summary>A host that answers every request with the given bytes, or with nothing.</summary>
         void FakeHost(byte[] answer)
         {

@@ -85,11 +85,12 @@ namespace FileReadWriterDAL
 			DataAccess.CreateDynamicMishudarMasof(ref d_mshd_mas_tp);
 			if (string.IsNullOrEmpty(FILE_PATH) || d_mshd_mas_tp == null)
 				return null;
-			// The parsed header is replaced by a new default HeaderInfo below.
+			// A new default HeaderInfo is used only when no header was parsed.
 			DynamicMishudarMasofInfo DMM_INFO = gn.GET_OBJECT<DynamicMishudarMasofInfo>(d_mshd_mas_tp, FILE_PATH, out Err);
 			if (DMM_INFO != null && hdin != null)
 			{
-				DMM_INFO.header = hdin;
+				if (DMM_INFO.header == null)
+					DMM_INFO.header = hdin;
 				return DMM_INFO;
 			}
 			else
@@ -163,7 +164,7 @@ namespace FileReadWriterDAL
 					FILE_PATH = Helper.GetfullPath(FILE_PATH, WD);
 				if (string.IsNullOrEmpty(FILE_PATH))
 					throw new ApplicationException("ERROR: Path to File not found...");
-				DynamicMishudarMasofInfo DMM_INFO = GetDynamicMishudarMasof(out Err, null);
+				DynamicMishudarMasofInfo DMM_INFO = GetDynamicMishudarMasof(out Err, FILE_PATH);
 				// A null record with any other error reaches DMM_INFO.CompareTo, which throws, and
 				// the catch returns false.
 				if ((DMM_INFO == null && Helper.IsFileNotExist(Err)) || (DMM_INFO == null && string.IsNullOrWhiteSpace(Err)) || DMM_INFO.CompareTo(D_MASOF) > 0)
@@ -254,6 +255,7 @@ namespace FileReadWriterDAL
 				string Err = "";
 
 				Header h = new Header();
+				FILE_PATH = Helper.GetfullPath(FILE_PATH, WD);
 				//get header for Masof
 				HeaderInfo H_INFO = h.GetHeader(FILE_PATH, out Err);
 

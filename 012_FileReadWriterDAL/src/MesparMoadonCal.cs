@@ -178,9 +178,8 @@ namespace FileReadWriterDAL
 				{
 					throw new ApplicationException("ERROR: Path to File not found...");
 				}
-				// GetMesparMoadonCal is passed a null FP, so it re-resolves FILE_PATH against WD
-				// and may override the path that GetFilePath set above.
-				MesparMoadonCalInfo_3_6_4 mesparMoadonCal = this.GetMesparMoadonCal(out text, null);
+				// GetMesparMoadonCal is passed the FILE_PATH resolved above, so it reads the same file.
+				MesparMoadonCalInfo_3_6_4 mesparMoadonCal = this.GetMesparMoadonCal(out text, this.FILE_PATH);
 				// When the stored object is null but the error is neither "file missing" nor
 				// blank, evaluation reaches CompareTo on null. That exception is caught and the
 				// method returns false.
@@ -277,6 +276,11 @@ namespace FileReadWriterDAL
 		/// </summary>
 		private MesparMoadonCalInfo_3_6_4 GET_M_MOADON_CAL()
 		{
+			if (string.IsNullOrEmpty(this.FILE_PATH))
+			{
+				return null;
+			}
+			this.FILE_PATH = PRUtility.Helper.GetfullPath(this.FILE_PATH, this.WD);
 			if (string.IsNullOrEmpty(this.FILE_PATH))
 			{
 				return null;

@@ -148,9 +148,8 @@ namespace FileReadWriterDAL
 				{
 					throw new ApplicationException("ERROR: Path to File not found...");
 				}
-				// FP is passed as null, so FILE_PATH is resolved again against WD after
-				// GetFilePath has run.
-				MoadonLeumiCardInfo_3_6_3 moadonLeumiCard = this.GetMoadonLeumiCard(out text, null);
+				// The FILE_PATH resolved above is passed as FP, so the same file is read.
+				MoadonLeumiCardInfo_3_6_3 moadonLeumiCard = this.GetMoadonLeumiCard(out text, this.FILE_PATH);
 				// A null stored object with any other error reaches CompareTo on null. The
 				// exception is caught and the method returns false.
 				if ((moadonLeumiCard == null && PRUtility.Helper.IsFileNotExist(text)) || (moadonLeumiCard == null && string.IsNullOrWhiteSpace(text)) || moadonLeumiCard.CompareTo(m_leumi) > 0)
@@ -239,7 +238,7 @@ namespace FileReadWriterDAL
 		{
 			string text = "";
 			Header header = new Header();
-			// FILE_PATH is used as it stands and is not resolved against WD first.
+			this.FILE_PATH = PRUtility.Helper.GetfullPath(this.FILE_PATH, this.WD);
 			HeaderInfo headerInfo = header.GetHeader(this.FILE_PATH, out text);
 			MoadonLeumiCardInfo_3_6_3 mOADON_LEUMI_CARD_;
 			if ((mOADON_LEUMI_CARD_ = this.GET_M_LEUMI_CARD()) == null || headerInfo == null)
@@ -264,9 +263,9 @@ namespace FileReadWriterDAL
 			try
 			{
 				MoadonLeumiCardInfo_3_6_3 moadonLeumiCard = this.GetMoadonLeumiCard(out Err, null);
-				// A missing stored file gives a null here, and the resulting exception makes the
-				// method return false.
-				if (moadonLeumiCard.CompareTo(m_leumi) > 0)
+				// A null stored object with any other error reaches CompareTo on null, and the
+				// resulting exception makes the method return false.
+				if ((moadonLeumiCard == null && PRUtility.Helper.IsFileNotExist(Err)) || (moadonLeumiCard == null && string.IsNullOrWhiteSpace(Err)) || moadonLeumiCard.CompareTo(m_leumi) > 0)
 				{
 					if (string.IsNullOrEmpty(this.FILE_PATH))
 					{

@@ -85,9 +85,9 @@ namespace FileReadWriterDAL{
                 else
                     FILE_PATH = PRUtility.Helper.GetfullPath(FILE_PATH, WD);
             if(string.IsNullOrEmpty(FILE_PATH)) {throw new ApplicationException("ERROR: Path to File not found..."); ;}
-            // The current file is read back with FP null, so it uses the FILE_PATH just resolved
-            // above; it reads the same file that would be written.
-            Model.MuadonIsracartInfo_3_6_1 M_ISR = GetMuadonIsracart(out Err,null);
+            // The current file is read back from the FILE_PATH just resolved above; it reads the
+            // same file that would be written.
+            Model.MuadonIsracartInfo_3_6_1 M_ISR = GetMuadonIsracart(out Err,FILE_PATH);
             // The file is rewritten only if it is missing, if it read back empty with no error, or
             // if CompareTo reports a difference as a positive value. A read that failed with any
             // other error leaves M_ISR null, so the CompareTo call throws, the catch logs it and
@@ -162,13 +162,13 @@ namespace FileReadWriterDAL{
         #region Technical  Methods
 
         /// <summary>
-        /// Reads the header and the record directly from FILE_PATH as it stands; the path is not
-        /// resolved against WD here.
+        /// Reads the header and the record from FILE_PATH resolved against WD.
         /// </summary>
         public Model.MuadonIsracartInfo_3_6_1 GetMuadonIsracart1(out string Err) {
             Err = "";
 
             Header H = new Header();
+            FILE_PATH = PRUtility.Helper.GetfullPath(FILE_PATH, WD);
             Model.HeaderInfo _H = H.GetHeader(FILE_PATH,out Err);
             Model.MuadonIsracartInfo_3_6_1 M_ISR = GET_M_ISRACART();
             if(M_ISR!=null && _H!=null){
@@ -184,9 +184,9 @@ namespace FileReadWriterDAL{
                 return false;
            try{
             Model.MuadonIsracartInfo_3_6_1 M_ISR = GetMuadonIsracart(out Err);
-            // GetMuadonIsracart returns null when the file is missing or unreadable, so this
-            // comparison throws; the catch logs it and the method returns false.
-            if(M_ISR.CompareTo(m_isracart) > 0){
+            // A missing file is written anew; when GetMuadonIsracart returns null for an unreadable
+            // file, this comparison throws; the catch logs it and the method returns false.
+            if((M_ISR==null && PRUtility.Helper.IsFileNotExist(Err)) || M_ISR.CompareTo(m_isracart) > 0){
                 if(string.IsNullOrEmpty(FILE_PATH))
                      return false;
                 Type T = null;

@@ -188,9 +188,8 @@ namespace FileReadWriterDAL
                 {
                     throw new ApplicationException("ERROR: Path to File not found...");
                 }
-                // FP is not passed here, so the read resolves the FILE_PATH chosen above again
-                // against WD through Helper.GetfullPath.
-                ParamSolekManpikInfo result = GetParamSolekManpik(out Err);
+                // Called with the FILE_PATH chosen above, so it reads the same file.
+                ParamSolekManpikInfo result = GetParamSolekManpik(out Err, FILE_PATH);
                 // Rewrite when the file does not exist, when the read gave no object and no error,
                 // or when the stored parameters compare greater than the new ones. A null result
                 // with any other error text reaches CompareTo and ends in the catch below, so the
@@ -293,8 +292,9 @@ namespace FileReadWriterDAL
             {
                 string Err = "";
                 ParamSolekManpikInfo result = GetParamSolekManpik(out Err);
-                // A null read result throws here and is caught below, returning false.
-                if (result.CompareTo(paramSolekManpik) > 0)
+                // A null read result for an error other than a missing file throws here and is
+                // caught below, returning false.
+                if ((result == null && Helper.IsFileNotExist(Err)) || (result == null && string.IsNullOrWhiteSpace(Err)) || result.CompareTo(paramSolekManpik) > 0)
                 {
                     // The path is checked only after the comparison, since GetParamSolekManpik may
                     // have changed FILE_PATH.
@@ -1117,7 +1117,7 @@ namespace FileReadWriterDAL
                                     ai = Serializer.GetSizeOfField(F);
                                     break;
                                 }
-                            case "ipay_credit_term":
+                            case "ipay_credit_terms":
                                 {
                                     aif = Serializer.GetSizeOfField(F);
                                     break;

@@ -74,7 +74,7 @@ namespace FileReadWriterDAL{
                 throw new ApplicationException("ERROR: Path to File not found..."); ;
             // The current file is read back from the FILE_PATH resolved above, so it is compared
             // against the same file that would be overwritten.
-            Model.ParammClalimInfo ParammClalim = GetParammClalim(out Err,null);
+            Model.ParammClalimInfo ParammClalim = GetParammClalim(out Err,FILE_PATH);
             // The file is rewritten only if it is missing, if it read back empty with no error, or
             // if CompareTo is positive. A null result with any other error makes the CompareTo
             // call throw, which is logged and returns false.
@@ -140,6 +140,7 @@ namespace FileReadWriterDAL{
             try
             {
                 string vvErr = "";
+                FILE_PATH = PRUtility.Helper.GetfullPath(FILE_PATH, WD);
                 Model.ParammClalimInfo ParammClalim = GET_PARAMM(out vvErr);
                 // Reading Value creates the Header, so the IsValueCreated check below is always
                 // true by then.
@@ -163,9 +164,10 @@ namespace FileReadWriterDAL{
             if(param == null)
                 return false;
            try{
-            // A null result from GetParammClalim, for a missing or unreadable file, throws here
-            // and ends with false.
-            if(GetParammClalim(out Err,null).CompareTo(param) > 0){
+            // A null result from GetParammClalim for an unreadable file throws here and ends with
+            // false; a missing file is written anew.
+            Model.ParammClalimInfo ParammClalim = GetParammClalim(out Err,null);
+            if((ParammClalim==null && PRUtility.Helper.IsFileNotExist(Err)) ||(ParammClalim == null && string.IsNullOrWhiteSpace(Err)) || ParammClalim.CompareTo(param) > 0){
                 if(string.IsNullOrEmpty(FILE_PATH))
                      return false;
                 Type T = null;

@@ -173,9 +173,8 @@ namespace FileReadWriterDAL
                 {
                     throw new ApplicationException("ERROR: Path to File not found...");
                 }
-                // This read also goes through FILE_PATH resolution, so the path it uses is the one
-                // resolved above.
-                var tr = GetParammSolekCartTayar(out Err);
+                // This read is given the FILE_PATH resolved above, so it uses the same path.
+                var tr = GetParammSolekCartTayar(out Err, FILE_PATH);
 
                 // The file is rewritten only when nothing was read and the read reported a missing
                 // file or no error, or when the stored record compares greater than the new one.
@@ -216,6 +215,7 @@ namespace FileReadWriterDAL
 
             try
             {
+                FILE_PATH = Helper.GetfullPath(FILE_PATH, WD);
                 ParammSolekCartTayarInfo T = GET_TAYAR();
 
                 var hdr = H.Value;
@@ -320,9 +320,9 @@ namespace FileReadWriterDAL
             try
             {
                 var TAYAR_READ = GetParammSolekCartTayar(out Err);
-                // When the read returns null, this comparison throws, and the catch below returns
-                // false.
-                if (TAYAR_READ.CompareTo(tayar) > 0)
+                // When the read returns null for an error other than a missing file, this
+                // comparison throws, and the catch below returns false.
+                if ((TAYAR_READ == null && Helper.IsFileNotExist(Err)) || (TAYAR_READ == null && String.IsNullOrWhiteSpace(Err)) || TAYAR_READ.CompareTo(tayar) > 0)
                 {
                     if (FILE_PATH == null || String.IsNullOrEmpty(FILE_PATH))
                     {

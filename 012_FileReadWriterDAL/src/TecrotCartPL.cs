@@ -162,7 +162,7 @@ namespace FileReadWriterDAL
 
                 // A read that fails with an error other than file-not-found leaves T null, and
                 // T.CompareTo then throws, which the catch turns into false.
-                var T = this.GetTecrotCartPL(out Err);
+                var T = this.GetTecrotCartPL(out Err, this.FILE_PATH);
                 if (((T == null) && Helper.IsFileNotExist(Err)) || (((T == null) && string.IsNullOrWhiteSpace(Err)) || (T.CompareTo(t_cart) > 0)))
                 {
                     Type Htype = null;
@@ -247,6 +247,7 @@ namespace FileReadWriterDAL
             string Err;
 
             Header hDAL = new Header();
+            this.FILE_PATH = Helper.GetfullPath(this.FILE_PATH, this.WD);
 
             var h = hDAL.GetHeader(this.FILE_PATH, out Err);
             var mT = GET_TECROT_CART();
@@ -262,7 +263,8 @@ namespace FileReadWriterDAL
         /// <summary>
         /// Builds the file by hand in field declaration order, writing the header through Header
         /// and every other field in fixed-width form. It writes only when the stored data compares
-        /// greater than t_cart. If the read returns null, CompareTo throws, which leads to false.
+        /// greater than t_cart, or when the file is missing. If the read of an existing file returns
+        /// null, CompareTo throws, which leads to false.
         /// </summary>
         public bool WriteToTecrotCartPL1(TecrotCartPLInfo_4_1 t_cart)
         {
@@ -272,7 +274,7 @@ namespace FileReadWriterDAL
             try
             {
                 var RT_CART = this.GetTecrotCartPL(out Err);
-                if (RT_CART.CompareTo(t_cart) > 0)
+                if (((RT_CART == null) && Helper.IsFileNotExist(Err)) || (((RT_CART == null) && string.IsNullOrWhiteSpace(Err)) || (RT_CART.CompareTo(t_cart) > 0)))
                 {
                     if (String.IsNullOrEmpty(this.FILE_PATH))
                         return false;

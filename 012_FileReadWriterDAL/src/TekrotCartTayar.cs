@@ -122,7 +122,7 @@ namespace FileReadWriterDAL
 
                 // When FA is null the masked value is null, so the inequality is true. A path that
                 // does not exist is therefore used as a file name.
-                if ((FA & System.IO.FileAttributes.Directory) != System.IO.FileAttributes.Directory || String.IsNullOrEmpty(System.IO.Path.GetFileName(FP)))
+                if ((FA & System.IO.FileAttributes.Directory) != System.IO.FileAttributes.Directory)
                 {
                     FILE_PATH = FP;
                     return;
@@ -161,9 +161,8 @@ namespace FileReadWriterDAL
                 {
                     throw new ApplicationException("ERROR: Path to File not found...");
                 }
-                // Reads from the path that was just resolved. FP is not passed here, so the read
-                // takes the GetfullPath branch.
-                Model.TekrotCartTayarInfo_4_4 TI = GetTekrotCartTayar(out Err);
+                // Reads from the path that was just resolved, passed on as FP.
+                Model.TekrotCartTayarInfo_4_4 TI = GetTekrotCartTayar(out Err, FILE_PATH);
                 // Write when the file is missing, when the read returned null without an error, or
                 // when the existing data compares greater. The order matters: TI.CompareTo is
                 // reached only once TI is known to be non-null, or the first two tests have
@@ -258,6 +257,7 @@ namespace FileReadWriterDAL
         {
             String Err = "";
             Header HD = new Header();
+            FILE_PATH = Helper.GetfullPath(FILE_PATH, WD);
             Model.HeaderInfo HI = HD.GetHeader(FILE_PATH, out Err);
             Model.TekrotCartTayarInfo_4_4 CI = GET_CART_TAYAR();
             if (CI != null && HI != null)
@@ -283,9 +283,9 @@ namespace FileReadWriterDAL
             {
 
                 Model.TekrotCartTayarInfo_4_4 TI = GetTekrotCartTayar(out Err);
-                // TI is not checked for null here. A failed read throws, and that exception is
-                // caught below as a false result.
-                if (TI.CompareTo(T_TAYAR) > 0)
+                // A failed read of an existing file throws here, and that exception is caught
+                // below as a false result.
+                if ((TI == null && Helper.IsFileNotExist(Err)) || (TI == null && String.IsNullOrWhiteSpace(Err)) || TI.CompareTo(T_TAYAR) > 0)
                 {
                     if (String.IsNullOrEmpty(FILE_PATH))
                     {
@@ -343,7 +343,7 @@ namespace FileReadWriterDAL
                     {
                         if (NEXT_FIELD_TYPE == typeof(String) || NEXT_FIELD_TYPE.IsPrimitive)
                         {
-                            S_B.Append(Helper.GetFormatData(NEXT_FIELD.GetValue(T_TAYAR).ToString(), elemAttr.Size, true, true));
+                            S_B.Append(Helper.GetFormatData(Convert.ToString(NEXT_FIELD.GetValue(T_TAYAR)), elemAttr.Size, true, true));
                         }
                         else if (NEXT_FIELD_TYPE.IsArray)
                         {
@@ -469,6 +469,7 @@ namespace FileReadWriterDAL
                                     TekrotCartTayarTypes(Line, E_T.GetType(), E_T);
                                     arry.SetValue(E_T, NN_entry);
                                 }
+                                INDEX_POSITION = -1;
 
                             }
                             else if (fT.IsPrimitive || fT == typeof(string))

@@ -215,9 +215,8 @@ namespace FileReadWriterDAL
 
                 if (string.IsNullOrEmpty(FILE_PATH)) throw new ApplicationException("ERROR: Path to File not found...");
 
-                // Re-reads the target through the resolved FILE_PATH; passing null keeps the path
-                // just chosen.
-                VectorInfo_5_6 v6 = GetVector_5_6(out Err, null);
+                // Re-reads the target through the resolved FILE_PATH, passed on as FP.
+                VectorInfo_5_6 v6 = GetVector_5_6(out Err, FILE_PATH);
                 // Writes when the file is missing, when the read gave no record and no error, or
                 // when the stored record compares greater than the incoming one. The write is
                 // skipped if the read failed with any other error.
@@ -318,9 +317,8 @@ namespace FileReadWriterDAL
             {
                 string Err = "";
                 VectorInfo_5_6 v6 = GetVector_5_6(out Err, null);
-                // v6 is not checked for null; a missing or unreadable file throws here and the
-                // method returns false.
-                if (v6.CompareTo(V6) > 0)
+                // An unreadable file throws here and the method returns false.
+                if (((v6 == null && Helper.IsFileNotExist(Err)) || ((v6 ==null) && string.IsNullOrWhiteSpace(Err))) || v6.CompareTo(V6) > 0)
                 {
                     Type t = null;
                     DataAccess.GetAssemblyTypeVector6(ref t);
@@ -351,7 +349,7 @@ namespace FileReadWriterDAL
             {
                 string Err = "";
                 VectorInfo_5_6 v6 = GetVector_5_6(out Err, null);
-                if (v6.CompareTo(V6) > 0)
+                if (((v6 == null && Helper.IsFileNotExist(Err)) || ((v6 ==null) && string.IsNullOrWhiteSpace(Err))) || v6.CompareTo(V6) > 0)
                 {
                     Type t = null;
                     Assembly A = DataAccess.GetAssemblyTypeVector6(ref t);
@@ -412,8 +410,8 @@ namespace FileReadWriterDAL
 
         /// <summary>
         /// Appends one field formatted to its attribute Size; fields without StructElementAttribute
-        /// add nothing. Arrays of primitives or strings are formatted from the array's ToString,
-        /// not element by element.
+        /// add nothing. Arrays of primitives or strings are written element by element, each to
+        /// the attribute's Size.
         /// </summary>
         private void GetWriteVectorData(object V, FieldInfo NEXT_FIELD, ref StringBuilder S_B)
         {
@@ -438,7 +436,8 @@ namespace FileReadWriterDAL
                             //Must be primitive only as Vector 6 has no structure
                             if (T.GetElementType().IsPrimitive || T.GetElementType() == typeof(string))
                             {
-                                S_B.Append(Helper.GetFormatData(NEXT_FIELD.GetValue(V).ToString(), structElementAttribute.Size, true, true));
+                                foreach (object item in (Array)NEXT_FIELD.GetValue(V))
+                                    S_B.Append(Helper.GetFormatData(item.ToString(), structElementAttribute.Size, true, true));
                             }
                             else //I will never get to this part
                             {

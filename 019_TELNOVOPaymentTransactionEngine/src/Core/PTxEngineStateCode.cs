@@ -16,7 +16,7 @@ namespace TELNOVO.PaymentTransactionEngine
         HostSendChipReversal,
         HostSendAdjustment,
         Finished,
-        // EmvPinpad's names for the states its loops wait for (issue 9)
+        // EmvPinpad's names for the states its loops wait for
         Success = PromptForCardEntry,
         ApplicationSelectionNeeded = CardEntered,
         CardDataReceived = ProcessEmv, Inputing = ProcessEmv,

@@ -13,7 +13,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers
         UICPP791,
         VeriFoneCXPI,
         VeriFoneXPI,
-        // EmvPinpad's driver names (issue 9); a Caspit pad has no engine driver
+        // EmvPinpad's driver names; a Caspit pad has no engine driver
         Verifone = VeriFoneXPI, Uicpp791 = UICPP791, ModulaPP = ModularityMP3, Caspit = None
     }
 }

@@ -65,7 +65,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 									// card is read again.
 									if (_tagsObj.GetStringValue(TagsObject.Element.CID) == "00")
 									{
-										DisplayText(Message.PINPadMessageID.UICSNeedsInsertOrTap, (bool)false);
+										DisplayText(Message.PINPadMessageID.UICSNeedsInsertOrTap, false);
 										Sleep(2000);
 										continue;
 									}
@@ -627,7 +627,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 			{
 				try
 				{
-					byte[] deviceReceiveBuffer = _deviceComms.Receive((double)1000);
+					byte[] deviceReceiveBuffer = _deviceComms.Receive(1000);
 					if (deviceReceiveBuffer != null && deviceReceiveBuffer.Length > 0)
 					{
 						_deviceComms.RemoveFromReceiveBuffer(deviceReceiveBuffer.Length,"S00 Response");

@@ -110,7 +110,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string) e.Message);
+                Helper.WriteLog(e.Message);
                 Err = e.Message;
             }
 
@@ -190,7 +190,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string) e.Message);
+                Helper.WriteLog(e.Message);
                 return false;
             }
             return true;
@@ -229,7 +229,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string) e.Message);
+                Helper.WriteLog(e.Message);
             }
 
             return S;
@@ -250,7 +250,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string)e.Message);
+                Helper.WriteLog(e.Message);
                 return null;
             }
         }
@@ -267,7 +267,7 @@ namespace FileReadWriterDAL
             }
             catch(Exception e)
             {
-                Helper.WriteLog((string)e.Message);
+                Helper.WriteLog(e.Message);
                 return null;
             }
         }
@@ -321,7 +321,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string)e.Message);
+                Helper.WriteLog(e.Message);
                 Err = "Get 'Start' data failed with ERROR: " + e.Message;
                 return null;
             }

@@ -174,7 +174,7 @@ namespace FileReadWriterDAL
             }
             catch(Exception e)
             {
-                Helper.WriteLog((string)e.Message);
+                Helper.WriteLog(e.Message);
                 return false;
             }
             return true;
@@ -211,7 +211,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string) e.Message);
+                Helper.WriteLog(e.Message);
             }
             return T;
 
@@ -232,7 +232,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string)e.Message);
+                Helper.WriteLog(e.Message);
                 return null;
             }
         }
@@ -301,7 +301,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string)e.Message);
+                Helper.WriteLog(e.Message);
                 return false;
             }
             return true;
@@ -414,7 +414,7 @@ namespace FileReadWriterDAL
                 }
                 catch (Exception e)
                 {
-                    Helper.WriteLog((string)e.Message);
+                    Helper.WriteLog(e.Message);
                 }
             }
             return null;

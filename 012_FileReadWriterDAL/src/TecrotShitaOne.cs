@@ -78,7 +78,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string)e.Message);
+                Helper.WriteLog(e.Message);
                 return false;
             }
             return true;
@@ -98,7 +98,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string)e.Message);
+                Helper.WriteLog(e.Message);
             }
             return null;
         }

@@ -90,7 +90,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string)e.Message);
+                Helper.WriteLog(e.Message);
                 return false;
             }
             return true;
@@ -110,7 +110,7 @@ namespace FileReadWriterDAL
             }
             catch (Exception e)
             {
-                Helper.WriteLog((string)e.Message);
+                Helper.WriteLog(e.Message);
             }
             return null;
         }

@@ -197,7 +197,7 @@ namespace FileReadWriterDAL
 
                 // Writes when no file exists, when reading failed without an error, or when the
                 // stored data compares as greater than TII. Any other read error leaves the file
-                // untouched and the method still returns true.
+                // untouched and, through the catch below, the method returns false.
                 if ((Temp == null && Helper.IsFileNotExist(Err)) ||
                     (Temp == null && string.IsNullOrWhiteSpace(Err)) ||
                     Temp.CompareTo(TII) > 0)

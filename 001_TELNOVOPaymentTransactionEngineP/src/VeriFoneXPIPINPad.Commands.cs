@@ -40,7 +40,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             sendBufferLength += 4;
 
             /* Message */
-            sendBuffer[sendBufferLength++] = (byte)(char)28;
+            sendBuffer[sendBufferLength++] = FS;
             string xgcdMessage = GetPINPadText(Message.PINPadMessageID.XGCDline1, _cardHolderLanguage);
 
             // The byte count is taken from the string length, which matches only while the texts
@@ -49,18 +49,18 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             sendBufferLength += xgcdMessage.Length;
 
             /* Template */
-            valueString = string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}{2}", (char)28, ManualEntryMinDigits,
+            valueString = string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}{2}", (char)FS, ManualEntryMinDigits,
                 ManualEntryMaxDigits);
             Array.Copy(Encoding.ASCII.GetBytes(valueString), 0, sendBuffer, sendBufferLength, valueString.Length);
             sendBufferLength += valueString.Length;
 
             /* Conditions */
-            valueString = string.Format(CultureInfo.InvariantCulture, "{0}1", (char)28);
+            valueString = string.Format(CultureInfo.InvariantCulture, "{0}1", (char)FS);
             Array.Copy(Encoding.ASCII.GetBytes(valueString), 0, sendBuffer, sendBufferLength, valueString.Length);
             sendBufferLength += valueString.Length;
 
             /* Controls */
-            string controlsBuffer = string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}2", (char) 28,
+            string controlsBuffer = string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}2", (char)FS,
                 GetPINPadText(Message.PINPadMessageID.CardEntryManualMessageTitle, _cardHolderLanguage));
             Array.Copy(Encoding.ASCII.GetBytes(controlsBuffer), 0, sendBuffer, sendBufferLength, controlsBuffer.Length);
             sendBufferLength += controlsBuffer.Length;
@@ -71,9 +71,9 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             // The trailing 2 or 6 sets the CVV control type, depending on whether CVV checking is
             // on.
             if (_configObj.Terminal.EnableCVVCheck)
-                cvvEntryType = string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}2", (char) 28, GetPINPadText(Message.PINPadMessageID.CvvEntryMessage, _cardHolderLanguage));
+                cvvEntryType = string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}2", (char)FS, GetPINPadText(Message.PINPadMessageID.CvvEntryMessage, _cardHolderLanguage));
             else
-                cvvEntryType = string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}6", (char) 28, GetPINPadText(Message.PINPadMessageID.CvvEntryMessage, _cardHolderLanguage));
+                cvvEntryType = string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}6", (char)FS, GetPINPadText(Message.PINPadMessageID.CvvEntryMessage, _cardHolderLanguage));
 
             Array.Copy(Encoding.ASCII.GetBytes(cvvEntryType), 0, sendBuffer, sendBufferLength, cvvEntryType.Length);
             sendBufferLength += cvvEntryType.Length;
@@ -165,7 +165,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 
             /* Control ID */
             var strControlId = controlID.ToString(CultureInfo.InvariantCulture);
-            sendBuffer[sendBufferLength++] = (byte)(char)0x1C;
+            sendBuffer[sendBufferLength++] = FS;
 
             Array.Copy(Encoding.ASCII.GetBytes(strControlId), 0, sendBuffer, sendBufferLength, strControlId.Length);
             sendBufferLength += strControlId.Length;
@@ -173,14 +173,14 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             TriggerEventLog(Level.Warning, "Control ID: " + strControlId);
 
             /* Prop Name */
-            sendBuffer[sendBufferLength++] = (byte)(char)0x1C;
+            sendBuffer[sendBufferLength++] = FS;
             Array.Copy(Encoding.ASCII.GetBytes(propName), 0, sendBuffer, sendBufferLength, propName.Length);
             sendBufferLength += propName.Length;
 
             TriggerEventLog(Level.Warning, "PropName: " + propName);
 
             /* Prop Type */
-            sendBuffer[sendBufferLength++] = (byte)(char)0x1C;
+            sendBuffer[sendBufferLength++] = FS;
             Array.Copy(Encoding.ASCII.GetBytes(propType), 0, sendBuffer, sendBufferLength, propType.Length);
             sendBufferLength += propType.Length;
 
@@ -218,12 +218,12 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             sendBufferLength += 7;
 
             /* Name */
-            sendBuffer[sendBufferLength++] = (byte)(char)28;
+            sendBuffer[sendBufferLength++] = FS;
             Array.Copy(Encoding.ASCII.GetBytes(parameter), 0, sendBuffer, sendBufferLength, parameter.Length);
             sendBufferLength += parameter.Length;
 
             /* Value */
-            sendBuffer[sendBufferLength++] = (byte)(char)28;
+            sendBuffer[sendBufferLength++] = FS;
             Array.Copy(Encoding.ASCII.GetBytes(value), 0, sendBuffer, sendBufferLength, value.Length);
             sendBufferLength += value.Length;
 
@@ -247,7 +247,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             var replyValueString = Encoding.Default.GetString(replyMessage, 8, replyMessage.Length - 8);
             // Split always yields at least one element, so this branch always returns once the
             // reply is long enough. The code check below is never reached.
-            var returnValues = replyValueString.Split((char)28);
+            var returnValues = replyValueString.Split((char)FS);
             
             if (returnValues.Length > 0)
             {
@@ -291,7 +291,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             sendBufferLength += 4;
 
             /* Menu function */
-            sendBuffer[sendBufferLength++] = (byte)(char)28;
+            sendBuffer[sendBufferLength++] = FS;
             var selectedFunction = function.ToString();
 
             Array.Copy(Encoding.ASCII.GetBytes(selectedFunction), 0, sendBuffer, sendBufferLength, selectedFunction.Length);
@@ -314,7 +314,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                 return false;
             }
 
-            var returnValues = Encoding.ASCII.GetString(replyMessage, 5, replyMessage.Length - 5).Split((char)28);
+            var returnValues = Encoding.ASCII.GetString(replyMessage, 5, replyMessage.Length - 5).Split((char)FS);
             if (returnValues.Length < 3)
                 return false;
 
@@ -384,7 +384,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                 return "";
             }
 
-            var returnValues = Encoding.ASCII.GetString(replyMessage, 5, replyMessage.Length - 5).Split((char)28);
+            var returnValues = Encoding.ASCII.GetString(replyMessage, 5, replyMessage.Length - 5).Split((char)FS);
 
             foreach (var version in returnValues)
             {
@@ -429,12 +429,12 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             sendBufferLength += 4;
 
             /* Idle form name */
-            sendBuffer[sendBufferLength++] = (byte)(char)28;
+            sendBuffer[sendBufferLength++] = FS;
             Array.Copy(Encoding.ASCII.GetBytes(idleFormName), 0, sendBuffer, sendBufferLength, idleFormName.Length);
             sendBufferLength += idleFormName.Length;
 
             // 01 is smiley screen, 02 is return idle form
-            sendBuffer[sendBufferLength++] = (byte)(char)28;
+            sendBuffer[sendBufferLength++] = FS;
             // Always sends "01", the smiley screen option in the comment above.
             Array.Copy(Encoding.ASCII.GetBytes(string.Format(CultureInfo.InvariantCulture, "{0:00}", 1)), 0, sendBuffer, sendBufferLength, 2);
             sendBufferLength += 2;
@@ -597,16 +597,16 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                 formName = formName.Substring(0, formName.Length - 4);
 
             //XIFM"FORM1.FRM"
-            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XIFM{0}{1}", (char) 28, formName)));
+            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XIFM{0}{1}", (char)FS, formName)));
 
             if (textLines != null)
             {
                 for (int i = 0; i < textLines.Length; i++)
-                    vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSPV{0}{1}{0}CAPTION{0}STRING{0}{2}", (char) 28, 1 + i, textLines[i])));
+                    vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSPV{0}{1}{0}CAPTION{0}STRING{0}{2}", (char)FS, 1 + i, textLines[i])));
             }
 
             //XSFM"*"
-            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSFM{0}1", (char) 28)));
+            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSFM{0}1", (char)FS)));
 
             if (FormAgentXbatchCommand(vfiBatchCommands) == false)
                 return PINPadEvent.Error;
@@ -645,7 +645,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                 formName = formName.Substring(0, formName.Length - 4);
 
             //XIFM"FORM1.FRM"
-            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XIFM{0}{1}", (char)28, formName)));
+            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XIFM{0}{1}", (char)FS, formName)));
 
             if (controlFields != null)
             {
@@ -656,7 +656,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                     switch (formAgentControl.Control)
                     {
                         case FormAgentControl.ControlType.Label:
-                            commandStr = string.Format("XSPV{0}{1}{0}CAPTION{0}STRING{0}{2}", (char)28, formAgentControl.ControlId, formAgentControl.Text);
+                            commandStr = string.Format("XSPV{0}{1}{0}CAPTION{0}STRING{0}{2}", (char)FS, formAgentControl.ControlId, formAgentControl.Text);
                             vfiBatchCommands.Add(Encoding.ASCII.GetBytes(commandStr));
                             break;
                         case FormAgentControl.ControlType.Textbox:
@@ -670,7 +670,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                                 else
                                     formTextTempLength = formAgentControl.Text.Length - formTextPosition;
 
-                                commandStr = string.Format("XATT{0}{1}{0}{2}", (char)28, formAgentControl.ControlId, formAgentControl.Text.Substring(formTextPosition, formTextTempLength));
+                                commandStr = string.Format("XATT{0}{1}{0}{2}", (char)FS, formAgentControl.ControlId, formAgentControl.Text.Substring(formTextPosition, formTextTempLength));
                                 vfiBatchCommands.Add(Encoding.ASCII.GetBytes(commandStr));
                                 formTextPosition += formTextTempLength;
                             }
@@ -680,7 +680,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             }
 
             //XSFM"*"
-            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSFM{0}1", (char)28)));
+            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSFM{0}1", (char)FS)));
 
             if (FormAgentXbatchCommand(vfiBatchCommands) == false)
                 return PINPadEvent.Error;
@@ -719,16 +719,16 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                 formName = formName.Substring(0, formName.Length - 4);
 
             //XIFM"FORM1.FRM"
-            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XIFM{0}{1}", (char)28, formName)));
+            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XIFM{0}{1}", (char)FS, formName)));
 
             if (textLines != null)
             {
                 for (int i = 0; i < textLines.Length; i++)
-                    vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSPV{0}{1}{0}CAPTION{0}STRING{0}{2}", (char)28, 1 + i, textLines[i])));
+                    vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSPV{0}{1}{0}CAPTION{0}STRING{0}{2}", (char)FS, 1 + i, textLines[i])));
             }
 
             //XSFM"*"
-            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSFM{0}1", (char)28)));
+            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSFM{0}1", (char)FS)));
 
             if (FormAgentXbatchCommand(vfiBatchCommands) == false)
                 return PINPadEvent.Error;
@@ -798,16 +798,16 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                 formName = formName.Substring(0, formName.Length - 4);
 
             // XIFM"FORM1.FRM"
-            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XIFM{0}{1}", (char)28, formName)));
+            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XIFM{0}{1}", (char)FS, formName)));
 
             if (textLines != null)
             {
                 for (int i = 0; i < textLines.Length; i++)
-                    vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSPV{0}{1}{0}CAPTION{0}STRING{0}{2}", (char)28, 1 + i, textLines[i])));
+                    vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSPV{0}{1}{0}CAPTION{0}STRING{0}{2}", (char)FS, 1 + i, textLines[i])));
             }
 
             // XSFM"*"
-            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSFM{0}1", (char)28)));
+            vfiBatchCommands.Add(Encoding.ASCII.GetBytes(string.Format("XSFM{0}1", (char)FS)));
 
             if (FormAgentXbatchCommand(vfiBatchCommands) == false)
                 return PINPadEvent.Error;

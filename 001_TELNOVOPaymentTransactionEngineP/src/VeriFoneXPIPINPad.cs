@@ -678,7 +678,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 			sendBufferLen += line1Bytes.Length;
 			// 0x1C (ASCII FS) separates the fields. The separator after line1 is always sent, even
 			// when line2 is empty.
-			sendBuffer[sendBufferLen++] = 0x1C;
+			sendBuffer[sendBufferLen++] = FS;
 
 			if (line2.Length > 0)
 			{
@@ -737,7 +737,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 			byte[] line1Bytes = GetEncodedLanguageByteArray(line1);
 			Array.Copy(line1Bytes, 0, sendBuffer, sendBufferLen, line1Bytes.Length);
 			sendBufferLen += line1Bytes.Length;
-			sendBuffer[sendBufferLen++] = 0x1C;
+			sendBuffer[sendBufferLen++] = FS;
 
 			if(line2.Length > 0)
 			{
@@ -745,7 +745,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 				Array.Copy(line2Bytes, 0, sendBuffer, sendBufferLen, line2Bytes.Length);
 				sendBufferLen += line2Bytes.Length;
 			}
-			sendBuffer[sendBufferLen++] = 0x1C;
+			sendBuffer[sendBufferLen++] = FS;
 
 			TriggerEventLog(EventLogArgs.Level.Detail, "Menu Message: " + line1 + " / " + line2);
 
@@ -755,7 +755,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 				Array.Copy(line3Bytes, 0, sendBuffer, sendBufferLen, line3Bytes.Length);
 				sendBufferLen += line3Bytes.Length;
 			}
-			sendBuffer[sendBufferLen++] = 0x1C;
+			sendBuffer[sendBufferLen++] = FS;
 
 			if(item2.Length > 0)
 			{
@@ -763,7 +763,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 				Array.Copy(line4Bytes, 0, sendBuffer, sendBufferLen, line4Bytes.Length);
 				sendBufferLen += line4Bytes.Length;
 			}
-			sendBuffer[sendBufferLen++] = 0x1C;
+			sendBuffer[sendBufferLen++] = FS;
 
 			if(item3.Length > 0)
 			{
@@ -771,7 +771,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 				Array.Copy(line5Bytes, 0, sendBuffer, sendBufferLen, line5Bytes.Length);
 				sendBufferLen += line5Bytes.Length;
 			}
-			sendBuffer[sendBufferLen++] = 0x1C;
+			sendBuffer[sendBufferLen++] = FS;
 
 			if(item4.Length > 0)
 			{
@@ -834,7 +834,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 			byte[] line1Bytes = GetEncodedLanguageByteArray(line1);
 			Array.Copy(line1Bytes, 0, sendBuffer, sendBufferLen, line1Bytes.Length);
 			sendBufferLen += line1Bytes.Length;
-			sendBuffer[sendBufferLen++] = 0x1C;
+			sendBuffer[sendBufferLen++] = FS;
 
 			if(line2.Length > 0)
 			{

@@ -420,7 +420,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 			if(_signatureCaptureSupported == false)
 				return PINPadEvent.CommandFailure;
 			else
-				return FormAgentDisplaySignatureForm((string)_driverProperties.SignatureForm, textLines);
+				return FormAgentDisplaySignatureForm(_driverProperties.SignatureForm, textLines);
 		}
 
 		public PINPadEvent GetDualSignatureCapture(string[] textLines)
@@ -431,7 +431,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 			if(_signatureCaptureSupported == false)
 				return PINPadEvent.CommandFailure;
 			else
-				return FormAgentDisplaySignatureForm((string)_driverProperties.DualSignatureForm, textLines);
+				return FormAgentDisplaySignatureForm(_driverProperties.DualSignatureForm, textLines);
 		}
 
 		public PINPadEvent GetOnlinePin(PinEntryPrompt promptType)
@@ -511,7 +511,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 			if(_driverProperties.EnableFormAgent == true)
 			{
 				return FormAgentDisplayForm(
-					(string)_driverProperties.GenericDisplayForm,
+					_driverProperties.GenericDisplayForm,
 					new string[] { text, " "}, 
 					waitForKey);
 			}

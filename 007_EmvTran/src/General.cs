@@ -612,7 +612,7 @@ namespace EmvTran
                 // malformed composite.
                 if (!InitArrayField<T>(O, c, fieldInfo, ref al).Equals(0))
 				{
-					sStrValue = AddErrorTagByInt(_result,((object)O).GetType().Name.Trim(),_subFieldName);
+					sStrValue = AddErrorTagByInt(_result,O.GetType().Name.Trim(),_subFieldName);
 					return null;
 				}
 
@@ -620,7 +620,7 @@ namespace EmvTran
                 {// IsSameTypeV is just for V ,need to check all cls type same otehrwise it interptrete sipi
                     if (!IsSameType<T>(O, c, al).Equals(0))
                     {
-                        sStrValue = AddErrorTagByInt(_result, ((object)O).GetType().Name.Trim(), _subFieldName);
+                        sStrValue = AddErrorTagByInt(_result, O.GetType().Name.Trim(), _subFieldName);
                         return null;
                     }
                 }	

@@ -111,7 +111,7 @@ namespace PinPadEMV {
                 byte[] readBuffer = new byte[length];
                 serialPort.Read(readBuffer, 0, length);
 
-                if (!readBuffer.Contains(Convert.ToByte(2))) {
+                if (!readBuffer.Contains(Convert.ToByte(Define.STX))) {
                     // With no frame in progress, stray bytes are dropped and the pad is asked to
                     // resend with a NAK.
                     if (!headerReceived) {
@@ -148,7 +148,7 @@ namespace PinPadEMV {
                     //step 4. 把收到的資料放到Buffer 做解析
                     lock (rData) {
                         // The buffer starts at the first STX in the chunk.
-                        int stx = Array.IndexOf(readBuffer, Convert.ToByte(2));
+                        int stx = Array.IndexOf(readBuffer, Convert.ToByte(Define.STX));
                         var query = readBuffer.SubArray(stx, length - stx).ToList();
                         query.ForEach(b => rData.Add(b));
                     }
@@ -173,8 +173,8 @@ namespace PinPadEMV {
         private bool IsNAK(byte[] buffer) {
             //exp:如果本包的資料有STX 加上NAK 記錄本動作為Resend
             int stxpos = -1;
-            stxpos = Extension.GetFirstOccurance(buffer, Convert.ToByte(2));
-            if (stxpos >= 0 && stxpos + 2 < buffer.Length && buffer[stxpos + 1] == 21 && buffer[stxpos + 2] == 3) {
+            stxpos = Extension.GetFirstOccurance(buffer, Convert.ToByte(Define.STX));
+            if (stxpos >= 0 && stxpos + 2 < buffer.Length && buffer[stxpos + 1] == Define.NAK && buffer[stxpos + 2] == Define.ETX) {
                 return true;
             }else {
                 return false;
@@ -190,20 +190,20 @@ namespace PinPadEMV {
             try {
                 // Nothing is parsed until the whole header, including the length field, has
                 // arrived.
-                if (rData.Count > 25) {
+                if (rData.Count > Define.PacketHeaderLength) {
                     //step 5. 取得資料長度
                     var resultLengthInHex = Encoding.Default.GetString(rData.ToArray()).Substring(20, 5);
                     int resultLength = int.Parse(resultLengthInHex, NumberStyles.HexNumber);
                     // Until the whole frame is buffered, rData is kept as is for the next chunk.
-                    if (rData.Count - 25 - 3 >= resultLength) {
+                    if (rData.Count - Define.PacketHeaderLength - 3 >= resultLength) {
                         //step 6. 檢查Checksum
-                        CompareChecksum(rData.ToArray().SubArray(0, 25 + resultLength + 3));
+                        CompareChecksum(rData.ToArray().SubArray(0, Define.PacketHeaderLength + resultLength + 3));
                         //剩餘的資料繼續做下一波檢查
-                        if (rData.Count > 25 + resultLength + 3) {
+                        if (rData.Count > Define.PacketHeaderLength + resultLength + 3) {
                             // Bytes after a complete frame are parsed again only if they hold
                             // another STX.
-                            var newData = rData.GetRange(25 + resultLength + 3, rData.Count - (25 + resultLength + 3));
-                            if (newData.Contains(Convert.ToByte(2))) {
+                            var newData = rData.GetRange(Define.PacketHeaderLength + resultLength + 3, rData.Count - (Define.PacketHeaderLength + resultLength + 3));
+                            if (newData.Contains(Convert.ToByte(Define.STX))) {
                                 rData.Clear();
                                 rData = newData;
                                 AnalisysData();
@@ -235,7 +235,7 @@ namespace PinPadEMV {
                 int count = buffer.Length;
 
                 // Check ETX
-                if (buffer[buffer.Length - 3].Equals(Convert.ToByte(3)) == false) {
+                if (buffer[buffer.Length - 3].Equals(Convert.ToByte(Define.ETX)) == false) {
                     Com.Write(Define.NakBytesCrc16, 0, Define.NakBytesCrc16.Length);
                     return;
                 }
@@ -253,7 +253,7 @@ namespace PinPadEMV {
                         //如果驗證成功則呼叫EventHandler觸發後續流程
                         if (this.ShowDataEvent != null) {
                             // Subscribers get only the data bytes, without header, ETX or CRC.
-                            e = new ReceivedDataEventArgs(buffer.SubArray(25, Convert.ToInt32(Encoding.Default.GetString(buffer.SubArray(20, 5)), 16)));
+                            e = new ReceivedDataEventArgs(buffer.SubArray(Define.PacketHeaderLength, Convert.ToInt32(Encoding.Default.GetString(buffer.SubArray(20, 5)), 16)));
                             this.ShowDataEvent(this, e);
                         }
                     }

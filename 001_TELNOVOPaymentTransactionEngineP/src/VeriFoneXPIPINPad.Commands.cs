@@ -758,7 +758,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 
                 _deviceComms.RemoveFromReceiveBuffer(replyMessage.Length + 3, "82 Response");
 
-                XpiSendChar(6);
+                XpiSendChar(VeriFoneXPIProtocol.ACK);
 
                 // The response code is the ASCII digit at byte 3 of an 81 reply and at byte 5 of
                 // an XEVT reply.
@@ -771,7 +771,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                 TriggerEventLog(Level.Info, "VeriFoneXPI: XEVT Response");
                 _deviceComms.RemoveFromReceiveBuffer(replyMessage.Length + 3, "XEVT Response");
 
-                XpiSendChar(6);
+                XpiSendChar(VeriFoneXPIProtocol.ACK);
 
                 _xpiResponseCode = replyMessage[5] - 0x30;
 

@@ -319,7 +319,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
             while (reply != null && logText.Length > 0 && !Encoding.ASCII.GetString(reply).StartsWith(_lastCommand, StringComparison.Ordinal))
             {
                 _deviceComms.RemoveFromReceiveBuffer(reply.Length + 3, "late reply");
-                XpiSendChar(0x06);
+                XpiSendChar(VeriFoneXPIProtocol.ACK);
                 reply = _deviceComms.Receive(timeout);
             }
             if (reply == null)
@@ -334,7 +334,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                 return reply;
 
             _deviceComms.RemoveFromReceiveBuffer(reply.Length + 3, logText);
-            XpiSendChar(0x06);
+            XpiSendChar(VeriFoneXPIProtocol.ACK);
 
             string text = Encoding.ASCII.GetString(reply);
             int end = 3;
@@ -712,7 +712,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                 }
 
                 _deviceComms.RemoveFromReceiveBuffer(reply.Length + 3, logText);
-                XpiSendChar(0x06);
+                XpiSendChar(VeriFoneXPIProtocol.ACK);
 
                 string text = Encoding.ASCII.GetString(reply);
                 if (!text.StartsWith(command, StringComparison.Ordinal))

@@ -631,7 +631,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
 					if (deviceReceiveBuffer != null && deviceReceiveBuffer.Length > 0)
 					{
 						_deviceComms.RemoveFromReceiveBuffer(deviceReceiveBuffer.Length,"S00 Response");
-						XpiSendChar(0x06);
+						XpiSendChar(VeriFoneXPIProtocol.ACK);
 					}
 				}
 				catch {}

@@ -444,7 +444,7 @@ namespace TELNOVO.PaymentTransactionEngine.PINPadDrivers.VeriFoneXPI
                         _tagsObj.SetIntValue(TagsObject.Element.PTxResult, (int)Result.Timeout);
                         break;
                     default:
-                        if (_tagsObj.GetIntValue(TagsObject.Element.PTxResult) == 0)
+                        if (_tagsObj.GetIntValue(TagsObject.Element.PTxResult) == (int)Result.Unknown)
                             _tagsObj.SetIntValue(TagsObject.Element.PTxResult, (int)Result.Failure);
                         break;
                 }

@@ -457,7 +457,7 @@ namespace EmvPinpad
                 dal.txnObj.TagsObj.SetIntValue(TagsObject.Element.TxnType, (int)dal.authTxnAuthType);
                 if (dal.authForceManualEntry == true)
                 {
-                    dal.txnObj.TagsObj.SetIntValue(TagsObject.Element.CardEntryMethod, 1); //- Manual entry
+                    dal.txnObj.TagsObj.SetIntValue(TagsObject.Element.CardEntryMethod, (int)PTxCore.CardEntryMethod.Manual);
                 }
 
                 try

@@ -646,7 +646,7 @@ namespace TELNOVO.PaymentTransactionEngine
             Events.StartEventLog("EventLog.txt", txnType.ToDescription() + ": " + LanguageUtils.GetAmountString(amount, txnObj.ConfigObj.Merchant.CurrencyCode));
 
             txnObj.TagsObj.SetIntValue(TagsObject.Element.CurrencyCode, (int)txnObj.ConfigObj.Merchant.CurrencyCode);
-            txnObj.TagsObj.SetIntValue(TagsObject.Element.CardBrand, 0);
+            txnObj.TagsObj.SetIntValue(TagsObject.Element.CardBrand, (int)PTxCore.CardBrand.Unknown);
             txnObj.TagsObj.SetStringValue(TagsObject.Element.TransmissionDate, String.Format(CultureInfo.InvariantCulture, "{0:yyMMdd}", DateTime.Now));
             txnObj.TagsObj.SetStringValue(TagsObject.Element.TransmissionTime, String.Format(CultureInfo.InvariantCulture, "{0:HHmmss}", DateTime.Now));
             txnObj.TagsObj.SetIntValue(TagsObject.Element.LanguageID, (int)txnObj.ConfigObj.Merchant.Language);
@@ -2179,7 +2179,7 @@ namespace TELNOVO.PaymentTransactionEngine
             }
 
             txnObj.TagsObj.SetIntValue(TagsObject.Element.CurrencyCode, (int)txnObj.ConfigObj.Merchant.CurrencyCode);
-            txnObj.TagsObj.SetIntValue(TagsObject.Element.CardBrand, 0);
+            txnObj.TagsObj.SetIntValue(TagsObject.Element.CardBrand, (int)PTxCore.CardBrand.Unknown);
             txnObj.TagsObj.SetIntValue(TagsObject.Element.TxnOutcome, (int)PTxCore.TxnOutcome.Unknown);
             txnObj.TagsObj.SetIntValue(TagsObject.Element.TxnStatus, (int)PTxCore.TxnStatus.Completed);
             txnObj.TagsObj.SetStringValue(TagsObject.Element.TransmissionDate, String.Format(CultureInfo.InvariantCulture, "{0:yyMMdd}", DateTime.Now));

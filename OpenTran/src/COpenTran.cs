@@ -52,19 +52,19 @@ namespace OpenTran
                     string record = "";
                     byte[] buff = null;
                     clsISO iso = null;
-                    int num = 0;
+                    int recordNumber = 0;
                     int ret;
                     // readAndConvert returns 1 at the end of the file.
                     while ((ret = tran.readAndConvert(ref record, ref buff, ref iso)) == 0)
                     {
-                        num++;
-                        log.WriteLine("Record " + num.ToString());
+                        recordNumber++;
+                        log.WriteLine("Record " + recordNumber.ToString());
                         WriteFields(log, "", iso);
                         log.WriteLine();
                     }
                     if (ret != 1)
                     {
-                        log.WriteLine("Record " + (num + 1).ToString() + " error (" + ret.ToString() + "): " + tran.sException);
+                        log.WriteLine("Record " + (recordNumber + 1).ToString() + " error (" + ret.ToString() + "): " + tran.sException);
                         return ret;
                     }
                 }

@@ -23,7 +23,7 @@ namespace DALFactoryGeneric
         {
             // Requires T to have a public parameterless constructor, or Activator throws; for a
             // value type it builds the default value instead.
-            object obTypeModel = (T)Activator.CreateInstance<T>();
+            object obTypeModel = Activator.CreateInstance<T>();
             if (obTypeModel == null) return null;
             string name = obTypeModel.GetType().Name.ToString();
             if (string.IsNullOrWhiteSpace(name)) { return null; }

@@ -246,7 +246,7 @@ namespace FileReadWriterDAL{
                             // the two must agree for the file to read back the same.
                             for(int i = 0;i<m_isracart.ARR_M_ISRACART.Length;i++)
                             {
-                                var var_fields = ((object)m_isracart.ARR_M_ISRACART[i]).GetType().GetFields();
+                                var var_fields = m_isracart.ARR_M_ISRACART[i].GetType().GetFields();
                                 foreach(System.Reflection.FieldInfo _field in var_fields)
                                 {
                                     string vp_name = _field.Name;

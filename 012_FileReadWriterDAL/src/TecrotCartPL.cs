@@ -407,7 +407,7 @@ namespace FileReadWriterDAL
                     var lines = (File.ReadAllLines(this.FILE_PATH)).Where(line => !string.IsNullOrWhiteSpace(line));
                     foreach (var line in lines)
                     {
-                        s_data = this.TecrotCartPLTypes((string)line.ToString(), Htype);
+                        s_data = this.TecrotCartPLTypes(line.ToString(), Htype);
                         this.INDEX_POSITION = -1;
                     }
                     return (TecrotCartPLInfo_4_1)s_data;

@@ -89,7 +89,7 @@ namespace TermDataView
             int index = 0;
             // Every record carries a fixed number of code/operation slots, RepeatVector_12.Occurs.
             // The edit page reads slots 0 to 29.
-            int OPTMP_OCCURS = (int)RepeatVector_12.Occurs;
+            int OPTMP_OCCURS = RepeatVector_12.Occurs;
 
 
             if (V12 == null) V12 = Data.GetVector_5_12(out Path, null);

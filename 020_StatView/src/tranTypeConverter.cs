@@ -50,10 +50,10 @@ namespace StatView
             }
 
             // Only MTI 520 gets its own description prefixed before the type, joined with " ל-".
-            if (iMTI == 520)
+            if (iMTI == (int)MTICodes.Canceled)
             {
                 retData27 = AshEMVCodes.MTI.Find(objmti => objmti.Code == iMTI);
-                if ((retData27 != null)&& (iMTI == 520))
+                if ((retData27 != null)&& (iMTI == (int)MTICodes.Canceled))
                 {
                     retStr = retData27.Description + @" ל-";
                 }

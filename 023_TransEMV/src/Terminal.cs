@@ -162,35 +162,35 @@ namespace TransEMV
             int i = -1;
             switch (AppMsgId)
             {
-                case 1059:
+                case (int)AppMsgID.TkefimFuture3:
                     manpik = 3;
                     i = 0;
                     break;
-                case 1060:
+                case (int)AppMsgID.TkefimFuture4:
                     manpik = 4;
                     i = 1;
                     break;
-                case 1061:
+                case (int)AppMsgID.TkefimFuture5:
                     manpik = 5;
                     i = 2;
                     break;
-                case 1062:
+                case (int)AppMsgID.TkefimFuture7:
                     manpik = 7;
                     i = 3;
                     break;
-                case 1063:
+                case (int)AppMsgID.TkefimFuture8:
                     manpik = 8;
                     i = 4;
                     break;
-                case 1064:
+                case (int)AppMsgID.TkefimFuture9:
                     manpik = 9;
                     i = 5;
                     break;
-                case 1065:
+                case (int)AppMsgID.TkefimFuture10:
                     manpik = 10;
                     i = 6;
                     break;
-                case 1066:
+                case (int)AppMsgID.TkefimFuture11:
                     manpik = 11;
                     i = 7;
                     break;

@@ -282,11 +282,11 @@ namespace TransEMV
             bool fLastBlock = true;
             BinaryWriter bw = null;
 
-            if (RspMsg.HeaderBody.AppMsgId != 9000)
+            if (RspMsg.HeaderBody.AppMsgId != (int)AppMsgID.Ack)
             {
                 LogMsg = "מתקבל מסר - " + RspMsg.HeaderBody.AppMsgId.ToString();
                 m_DisplayForm.DisplayMsg(LogMsg, DisplayTextType.STATUS, true);
-                if (RspMsg.HeaderBody.AppMsgId == 1804)
+                if (RspMsg.HeaderBody.AppMsgId == (int)AppMsgID.DownloadFileReceive)
                     LogMsg += "cc";
             }
             // Compressed payloads are expanded before anything reads Data. Negative-list responses
@@ -528,7 +528,7 @@ namespace TransEMV
                                     // App message ids 1059 to 1066 are stored in the per-slot JENR
                                     // fields through SetJenrTkefimFutureManpik. All other ids go
                                     // through the generic field setter named by UpdateData.
-                                    if (RspMsg.HeaderBody.AppMsgId >= 1059 && RspMsg.HeaderBody.AppMsgId <= 1066)
+                                    if (RspMsg.HeaderBody.AppMsgId >= (int)AppMsgID.TkefimFuture3 && RspMsg.HeaderBody.AppMsgId <= (int)AppMsgID.TkefimFuture11)
                                         terminalData.SetJenrTkefimFutureManpik(RspMsg.HeaderBody.AppMsgId, isoField);
                                     else
                                         terminalData.SetJenrByField(RspMsg.MsgDtl.UpdateData, isoField);
@@ -536,7 +536,7 @@ namespace TransEMV
 
                                 // Message 1002 carries the dynamic terminal info, which is kept on
                                 // the terminal for the later download and list-generation checks.
-                                if (isoData != null && RspMsg.HeaderBody.AppMsgId == 1002 && typeof(DynamicMishudarMasofInfo) == isoData.GetType())
+                                if (isoData != null && RspMsg.HeaderBody.AppMsgId == (int)AppMsgID.DynamicParms && typeof(DynamicMishudarMasofInfo) == isoData.GetType())
                                 {
                                     terminalData.DynamicMishudarMasof = (DynamicMishudarMasofInfo)isoData;
                                     

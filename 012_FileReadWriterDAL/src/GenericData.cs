@@ -182,10 +182,10 @@ namespace FileReadWriterDAL
                     var O = NEXT_FIELD.GetValue(V);
                     FieldInfo[] Fields = O.GetType().GetFields();
                     Fields = Fields.OrderBy(F => F.MetadataToken).ToArray();
-                    foreach (var tte in Fields)
+                    foreach (var field in Fields)
                     {
                         // Nested members carry no DT_PREF, so their dates use "N".
-                        GetWriteGenericData(O, tte, ref S_B);
+                        GetWriteGenericData(O, field, ref S_B);
                     }
                 }
                 else if (FieldType.IsArray)
@@ -212,9 +212,9 @@ namespace FileReadWriterDAL
                         {
                             FieldInfo[] Fields = N[c].GetType().GetFields();
                             Fields = Fields.OrderBy(F => F.MetadataToken).ToArray();
-                            foreach (var tte in Fields)
+                            foreach (var field in Fields)
                             {
-                                GetWriteGenericData(N[c], tte, ref S_B);
+                                GetWriteGenericData(N[c], field, ref S_B);
                             }
                         }
                     }
@@ -257,9 +257,9 @@ namespace FileReadWriterDAL
                     var O = NEXT_FIELD.GetValue(V);
                     FieldInfo[] Fields = O.GetType().GetFields();
                     Fields = Fields.OrderBy(F => F.MetadataToken).ToArray();
-                    foreach (var tte in Fields)
+                    foreach (var field in Fields)
                     {
-                        GetWriteGenericData(O, tte, ref S_B);
+                        GetWriteGenericData(O, field, ref S_B);
                     }
                 }
                 else if (FieldType.IsArray)
@@ -281,9 +281,9 @@ namespace FileReadWriterDAL
                         {
                             FieldInfo[] Fields = N[c].GetType().GetFields();
                             Fields = Fields.OrderBy(F => F.MetadataToken).ToArray();
-                            foreach (var tte in Fields)
+                            foreach (var field in Fields)
                             {
-                                GetWriteGenericData(N[c], tte, ref S_B);
+                                GetWriteGenericData(N[c], field, ref S_B);
                             }
                         }
                     }

@@ -354,26 +354,26 @@ namespace FileReadWriterDAL
 										// The array length comes from no_entries, which must
 										// already have been parsed. So no_entries has to be
 										// declared before the array field.
-										Array array2 = Array.CreateInstance(type.GetElementType(), Convert.ToInt32(O.GetType().GetField("no_entries").GetValue(O)));
+										Array entries = Array.CreateInstance(type.GetElementType(), Convert.ToInt32(O.GetType().GetField("no_entries").GetValue(O)));
 										// Example: with Position 10 and Size 4, three entries are
 										// read at 10, 14 and 18, and the end offset 22 is stored
 										// in IndexPosirion.
-										int num = (INDEX_POSITION == 0) ? structElementAttribute.Position : INDEX_POSITION;
-										for (int k = 0; k < array2.Length; k++)
+										int position = (INDEX_POSITION == 0) ? structElementAttribute.Position : INDEX_POSITION;
+										for (int k = 0; k < entries.Length; k++)
 										{
-											array2.SetValue(Serializer.GetEnurableData(data, num, structElementAttribute.Size), k);
-											num += structElementAttribute.Size;
+											entries.SetValue(Serializer.GetEnurableData(data, position, structElementAttribute.Size), k);
+											position += structElementAttribute.Size;
 										}
-										fields[i].SetValue(O, array2);
-										O.GetType().GetProperty("IndexPosirion").SetValue(O, num, null);
+										fields[i].SetValue(O, entries);
+										O.GetType().GetProperty("IndexPosirion").SetValue(O, position, null);
 									}
 									else if (O != null && O.GetType() == typeof(MesparMoadonCalInfo_3_6_4))
 									{
 										// The brand array length is read from No_brands, which
 										// must be declared before brand_clubs.
-										Array array3 = Array.CreateInstance(type.GetElementType(), Convert.ToInt32(O.GetType().GetField("No_brands").GetValue(O)));
-										fields[i].SetValue(O, array3);
-										for (int l = 0; l < array3.Length; l++)
+										Array brands = Array.CreateInstance(type.GetElementType(), Convert.ToInt32(O.GetType().GetField("No_brands").GetValue(O)));
+										fields[i].SetValue(O, brands);
+										for (int l = 0; l < brands.Length; l++)
 										{
 											object obj = type.GetElementType().GetConstructor(Type.EmptyTypes).Invoke(new object[0]);
 											if (l > 0)
@@ -381,14 +381,14 @@ namespace FileReadWriterDAL
 												// From the second brand on, each brand starts where
 												// the previous brand ended, taking the IndexPosirion
 												// that the nested parse recorded.
-												BrandClubs[] array4 = (BrandClubs[])O.GetType().GetField("brand_clubs").GetValue(O);
-												if (array4 != null && array4.Length > 0)
+												BrandClubs[] brandClubs = (BrandClubs[])O.GetType().GetField("brand_clubs").GetValue(O);
+												if (brandClubs != null && brandClubs.Length > 0)
 												{
-													INDEX_POSITION = array4[l - 1].IndexPosirion;
+													INDEX_POSITION = brandClubs[l - 1].IndexPosirion;
 												}
 											}
 											this.MesparMoadonCalTypes(Line, obj.GetType(), obj, INDEX_POSITION);
-											array3.SetValue(obj, l);
+											brands.SetValue(obj, l);
 										}
 									}
 								}

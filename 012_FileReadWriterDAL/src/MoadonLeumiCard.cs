@@ -438,9 +438,9 @@ namespace FileReadWriterDAL
 									{
 										// The entry count comes from No_entries, which must be
 										// parsed before the array field.
-										Array array2 = Array.CreateInstance(type.GetElementType(), Convert.ToInt32(O.GetType().GetField("No_entries").GetValue(O)));
-										fields[i].SetValue(O, array2);
-										for (int k = 0; k < array2.Length; k++)
+										Array entries = Array.CreateInstance(type.GetElementType(), Convert.ToInt32(O.GetType().GetField("No_entries").GetValue(O)));
+										fields[i].SetValue(O, entries);
+										for (int k = 0; k < entries.Length; k++)
 										{
 											object obj = type.GetElementType().GetConstructor(Type.EmptyTypes).Invoke(new object[0]);
 											// Each entry k starts at k times the array's Size. For
@@ -449,7 +449,7 @@ namespace FileReadWriterDAL
 											// field's declared Position.
 											INDEX_POSITION = k * structElementAttribute.Size;
 											this.GetMoadonLeumiCardTypes(Line, obj.GetType(), obj, INDEX_POSITION);
-											array2.SetValue(obj, k);
+											entries.SetValue(obj, k);
 										}
 									}
 								}

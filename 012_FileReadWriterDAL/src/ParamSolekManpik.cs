@@ -278,9 +278,9 @@ namespace FileReadWriterDAL
 
                 return null;
             }
-            catch (Exception t_ss)
+            catch (Exception ex)
             {
-                Helper.WriteLog(t_ss.Message);
+                Helper.WriteLog(ex.Message);
                 return null;
             }
         }

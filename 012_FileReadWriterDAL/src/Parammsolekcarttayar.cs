@@ -605,13 +605,13 @@ namespace FileReadWriterDAL
                           touristParams = (TouristParams[])Convert.ChangeType(d.TayarRecord[0].touristParams, typeof(TouristParams[]))
                       });
 
-                    foreach (ParammSolekCartTayarInfo ttt in TT)
+                    foreach (ParammSolekCartTayarInfo record in TT)
                     {
                         TAYAR = new ParammSolekCartTayarInfo();
 
-                        TAYAR.parm_tourist_date = ttt.parm_tourist_date;
-                        TAYAR.num_entries = ttt.num_entries;
-                        TAYAR.touristParams = ttt.touristParams;
+                        TAYAR.parm_tourist_date = record.parm_tourist_date;
+                        TAYAR.num_entries = record.num_entries;
+                        TAYAR.touristParams = record.touristParams;
 
 
                     }

@@ -361,14 +361,14 @@ namespace FileReadWriterDAL
                                     var GG = subF.GetCustomAttributes(typeof(StructSerializer.StructElementAttribute), false);
                                     if (GG != null && GG.Length > 0)
                                     {
-                                        foreach (var ggg in GG)
+                                        foreach (var attribute in GG)
                                         {
-                                            var gggg = ggg as StructSerializer.StructElementAttribute;
-                                            if (gggg != null)
+                                            var elementAttr = attribute as StructSerializer.StructElementAttribute;
+                                            if (elementAttr != null)
                                             {
                                                 if (!subFt.IsArray)
                                                 {
-                                                    S_B.Append(Helper.GetFormatData(subF.GetValue(ARRR[N]).ToString(), gggg.Size, true, true));
+                                                    S_B.Append(Helper.GetFormatData(subF.GetValue(ARRR[N]).ToString(), elementAttr.Size, true, true));
                                                 }
                                             }
                                         }

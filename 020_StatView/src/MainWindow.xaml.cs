@@ -577,8 +577,8 @@ namespace StatView
         private void ReTransReport_Click(object sender, RoutedEventArgs e)
         {
             string error = "";
-            StatisInfo sddd = (StatisInfo)((Button)sender).DataContext;
-            ExtOperations.CallBatchforTransReport(sddd.SessionNumber, sddd.Date, out error);
+            StatisInfo statis = (StatisInfo)((Button)sender).DataContext;
+            ExtOperations.CallBatchforTransReport(statis.SessionNumber, statis.Date, out error);
             if (error != "")
             {
                 MessageBox.Show(error, "", MessageBoxButton.OK, MessageBoxImage.None, MessageBoxResult.None, msgBoxOption);

@@ -23,8 +23,8 @@ namespace StatView
             string retStr = "";
             string mti = "";
             string tranTypestr = "";
-            CodeAndDescription retData27;
-            CodeAndDescription retData28;
+            CodeAndDescription mtiEntry;
+            CodeAndDescription tranTypeEntry;
             if ((value == null) || (value.GetType() != typeof(clsISO)))
             {
                 return "";
@@ -52,17 +52,17 @@ namespace StatView
             // Only MTI 520 gets its own description prefixed before the type, joined with " ל-".
             if (iMTI == (int)MTICodes.Canceled)
             {
-                retData27 = AshEMVCodes.MTI.Find(objmti => objmti.Code == iMTI);
-                if ((retData27 != null)&& (iMTI == (int)MTICodes.Canceled))
+                mtiEntry = AshEMVCodes.MTI.Find(objmti => objmti.Code == iMTI);
+                if ((mtiEntry != null)&& (iMTI == (int)MTICodes.Canceled))
                 {
-                    retStr = retData27.Description + @" ל-";
+                    retStr = mtiEntry.Description + @" ל-";
                 }
             }
 
-            retData28 = AshEMVCodes.TranTypes.Find(objtranTp => objtranTp.Code == tranTp);
-            if (retData28 != null)
+            tranTypeEntry = AshEMVCodes.TranTypes.Find(objtranTp => objtranTp.Code == tranTp);
+            if (tranTypeEntry != null)
             {
-                return retStr + retData28.Description;
+                return retStr + tranTypeEntry.Description;
             }
             // An unknown type code returns just the prefix, possibly empty.
             return retStr;

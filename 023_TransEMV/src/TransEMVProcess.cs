@@ -1266,11 +1266,11 @@ namespace TransEMV
                     try
                     {
                         bool IsExist = false;
-                        int szz = 0;
+                        int counter = 0;
                         do
                         {
                             NewFile = "tran" + DateTime.Now.ToString("yyMMddHHmmssffff") + ".txt";
-                            NewFile += szz > 0 ? szz.ToString(): "";
+                            NewFile += counter > 0 ? counter.ToString(): "";
                             IsExist = File.Exists(EMV_transRec.folderName + NewFile);
 
                             if (!IsExist)
@@ -1278,9 +1278,9 @@ namespace TransEMV
 
                                 if (!m_bSendTranFlag)
                                 {
-                                    string sfile11 = Path.Combine(new string[] { EMV_transRec.folderName + EMV_transRec.fileName });
-                                    string sfile12 = Path.Combine(new string[] { CurWorkDirectory + NewFile });
-                                    File.Move(sfile11, sfile12);
+                                    string sourceFile = Path.Combine(new string[] { EMV_transRec.folderName + EMV_transRec.fileName });
+                                    string backupFile = Path.Combine(new string[] { CurWorkDirectory + NewFile });
+                                    File.Move(sourceFile, backupFile);
                                 }
                                 else
                                 {
@@ -1304,7 +1304,7 @@ namespace TransEMV
                             }
                             else
                             { 
-                                szz++;
+                                counter++;
                             }
 
 
@@ -2546,9 +2546,9 @@ namespace TransEMV
                 terminalData.PPHash.CAKeysHash = "";
                 terminalData.PPHash.BinHash = "";
 
-                foreach (string pppsth in arrFiles)
+                foreach (string tableName in arrFiles)
                 {
-                    string f = CurWorkDirectory + pppsth + ".xml";
+                    string f = CurWorkDirectory + tableName + ".xml";
                     try
                     {
                         if (File.Exists(f))
@@ -2562,20 +2562,20 @@ namespace TransEMV
             }
             else
             {
-                foreach (string pppsth in arrFiles)
+                foreach (string tableName in arrFiles)
                 {
-                    string f = CurWorkDirectory + pppsth + ".xml";
+                    string f = CurWorkDirectory + tableName + ".xml";
                     if (!File.Exists(f))
                     {
-                        if (pppsth == "Config")
+                        if (tableName == "Config")
                         {
                             terminalData.PPHash.PinPadParamsHash = "";
                         }
-                        if (pppsth == "CAKey")
+                        if (tableName == "CAKey")
                         {
                             terminalData.PPHash.CAKeysHash = "";
                         }
-                        if (pppsth == "BinTable")
+                        if (tableName == "BinTable")
                         {
                             terminalData.PPHash.BinHash = "";
                         }

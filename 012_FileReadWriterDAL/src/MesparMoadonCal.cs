@@ -339,10 +339,9 @@ namespace FileReadWriterDAL
 							if (customAttributes != null && customAttributes.Length > 0)
 							{
 								StructElementAttribute structElementAttribute = null;
-								object[] array = customAttributes;
-								for (int j = 0; j < array.Length; j++)
+								for (int j = 0; j < customAttributes.Length; j++)
 								{
-									Attribute attribute = (Attribute)array[j];
+									Attribute attribute = (Attribute)customAttributes[j];
 									// When a field has several attributes, only the last one is
 									// used.
 									structElementAttribute = (attribute as StructElementAttribute);

@@ -277,10 +277,9 @@ namespace FileReadWriterDAL
 					if (type != null && handlerAssembly != null)
 					{
 						FieldInfo[] fields = type.GetFields();
-						FieldInfo[] array = fields;
-						for (int i = 0; i < array.Length; i++)
+						for (int i = 0; i < fields.Length; i++)
 						{
-							FieldInfo fieldInfo = array[i];
+							FieldInfo fieldInfo = fields[i];
 							if (fieldInfo.Name == "header")
 							{
 								Header header = new Header();
@@ -318,10 +317,9 @@ namespace FileReadWriterDAL
 			object[] customAttributes = NEXT_FIELD.GetCustomAttributes(typeof(StructElementAttribute), false);
 			if (customAttributes != null)
 			{
-				object[] array = customAttributes;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < customAttributes.Length; i++)
 				{
-					Attribute attribute = (Attribute)array[i];
+					Attribute attribute = (Attribute)customAttributes[i];
 					StructElementAttribute structElementAttribute = attribute as StructElementAttribute;
 					if (structElementAttribute != null)
 					{
@@ -339,17 +337,15 @@ namespace FileReadWriterDAL
 								for (int j = 0; j < m_leumi.ARR_M_LEUMI.Length; j++)
 								{
 									FieldInfo[] fields = m_leumi.ARR_M_LEUMI[j].GetType().GetFields();
-									FieldInfo[] array2 = fields;
-									for (int k = 0; k < array2.Length; k++)
+									for (int k = 0; k < fields.Length; k++)
 									{
-										FieldInfo fieldInfo = array2[k];
+										FieldInfo fieldInfo = fields[k];
 										object[] customAttributes2 = fieldInfo.GetCustomAttributes(typeof(StructElementAttribute), false);
 										if (customAttributes2 != null && customAttributes2.Length > 0)
 										{
-											object[] array3 = customAttributes2;
-											for (int l = 0; l < array3.Length; l++)
+											for (int l = 0; l < customAttributes2.Length; l++)
 											{
-												Attribute attribute2 = (Attribute)array3[l];
+												Attribute attribute2 = (Attribute)customAttributes2[l];
 												StructElementAttribute structElementAttribute2 = attribute2 as StructElementAttribute;
 												if (structElementAttribute2 != null)
 												{
@@ -426,10 +422,9 @@ namespace FileReadWriterDAL
 							if (customAttributes != null && customAttributes.Length > 0)
 							{
 								StructElementAttribute structElementAttribute = null;
-								object[] array = customAttributes;
-								for (int j = 0; j < array.Length; j++)
+								for (int j = 0; j < customAttributes.Length; j++)
 								{
-									Attribute attribute = (Attribute)array[j];
+									Attribute attribute = (Attribute)customAttributes[j];
 									structElementAttribute = (attribute as StructElementAttribute);
 								}
 								if (type.IsArray)

@@ -196,9 +196,9 @@ namespace FileReadWriterDAL
 					}
 				}
 			}
-			catch (Exception Str)
+			catch (Exception ex)
 			{
-				PRUtility.Helper.WriteLog(Str.Message);
+				PRUtility.Helper.WriteLog(ex.Message);
 				return false;
 			}
 			return true;
@@ -234,11 +234,11 @@ namespace FileReadWriterDAL
 						mesparMoadonCalInfo_3_6_.header = hEADER;
 					}
 				}
-				catch (Exception Str)
+				catch (Exception ex)
 				{
 					// A parse failure is logged and null is returned, because the variable is only
 					// assigned on success.
-					PRUtility.Helper.WriteLog(Str.Message);
+					PRUtility.Helper.WriteLog(ex.Message);
 				}
 				result = mesparMoadonCalInfo_3_6_;
 			}
@@ -262,9 +262,9 @@ namespace FileReadWriterDAL
 					result = null;
 				}
 			}
-			catch (Exception Str)
+			catch (Exception ex)
 			{
-				PRUtility.Helper.WriteLog(Str.Message);
+				PRUtility.Helper.WriteLog(ex.Message);
 				result = null;
 			}
 			return result;
@@ -301,9 +301,9 @@ namespace FileReadWriterDAL
 					}
 					return (MesparMoadonCalInfo_3_6_4)obj;
 				}
-				catch (Exception Str)
+				catch (Exception ex)
 				{
-					PRUtility.Helper.WriteLog(Str.Message);
+					PRUtility.Helper.WriteLog(ex.Message);
 					return null;
 				}
 			}

@@ -163,9 +163,9 @@ namespace FileReadWriterDAL
 					}
 				}
 			}
-			catch (Exception Str)
+			catch (Exception ex)
 			{
-				PRUtility.Helper.WriteLog(Str.Message);
+				PRUtility.Helper.WriteLog(ex.Message);
 				return false;
 			}
 			return true;
@@ -198,9 +198,9 @@ namespace FileReadWriterDAL
 				}
 				return null;
 			}
-			catch (Exception Str)
+			catch (Exception ex)
 			{
-				PRUtility.Helper.WriteLog(Str.Message);
+				PRUtility.Helper.WriteLog(ex.Message);
 			}
 			return moadonLeumiCardInfo_3_6_;
 		}
@@ -222,9 +222,9 @@ namespace FileReadWriterDAL
 					result = null;
 				}
 			}
-			catch (Exception Str)
+			catch (Exception ex)
 			{
-				PRUtility.Helper.WriteLog(Str.Message);
+				PRUtility.Helper.WriteLog(ex.Message);
 				result = null;
 			}
 			return result;
@@ -299,9 +299,9 @@ namespace FileReadWriterDAL
 					}
 				}
 			}
-			catch (Exception Str)
+			catch (Exception ex)
 			{
-				PRUtility.Helper.WriteLog(Str.Message);
+				PRUtility.Helper.WriteLog(ex.Message);
 				return false;
 			}
 			return true;
@@ -387,9 +387,9 @@ namespace FileReadWriterDAL
 					}
 					return (MoadonLeumiCardInfo_3_6_3)obj;
 				}
-				catch (Exception Str)
+				catch (Exception ex)
 				{
-					PRUtility.Helper.WriteLog(Str.Message);
+					PRUtility.Helper.WriteLog(ex.Message);
 					return null;
 				}
 			}

@@ -53,9 +53,9 @@ namespace FileReadWriterDAL
                 {
                     GetFilePath(FP, out Err);
                 }
-                catch (Exception E_O)
+                catch (Exception ex)
                 {
-                    Err = E_O.Message;
+                    Err = ex.Message;
 
                     // Clearing the path makes the check below return the path error. The field
                     // stays null for later calls on this instance until a new path is set.
@@ -207,10 +207,10 @@ namespace FileReadWriterDAL
                     }
                 }
             }
-            catch (Exception t_E)
+            catch (Exception ex)
             {
                 // Path errors, read errors and write errors are all logged and reported as false.
-                Helper.WriteLog(t_E.Message);
+                Helper.WriteLog(ex.Message);
                 return false;
             }
             // True is also returned when the stored parameters are not older and nothing was
@@ -252,10 +252,10 @@ namespace FileReadWriterDAL
                 }
                 
             }
-            catch (Exception T_E)
+            catch (Exception ex)
             {
                 // A parse failure is logged, and RESULT stays null.
-                Helper.WriteLog(T_E.Message);
+                Helper.WriteLog(ex.Message);
             }
 
 
@@ -338,9 +338,9 @@ namespace FileReadWriterDAL
                 }
                 return true;
             }
-            catch (Exception t_E)
+            catch (Exception ex)
             {
-                Helper.WriteLog(t_E.Message);
+                Helper.WriteLog(ex.Message);
                 return false;
             }
         }
@@ -789,9 +789,9 @@ namespace FileReadWriterDAL
                     // This is null when the file holds no non-blank line.
                     return (ParamSolekManpikInfo)O;
                 }
-                catch (Exception T_E)
+                catch (Exception ex)
                 {
-                    Helper.WriteLog(T_E.Message);
+                    Helper.WriteLog(ex.Message);
                     return null;
                 }
             }
@@ -840,9 +840,9 @@ namespace FileReadWriterDAL
                     }
                     return (ParamSolekManpikInfo)O;
                 }
-                catch (Exception T_E)
+                catch (Exception ex)
                 {
-                    Helper.WriteLog(T_E.Message);
+                    Helper.WriteLog(ex.Message);
                     return null;
                 }
             }
@@ -1082,9 +1082,9 @@ namespace FileReadWriterDAL
 
                     }
                 }
-                catch (Exception T_E)
+                catch (Exception ex)
                 {
-                    Helper.WriteLog(T_E.Message);
+                    Helper.WriteLog(ex.Message);
                 }
             }
 
@@ -1185,9 +1185,9 @@ namespace FileReadWriterDAL
 
                     }
                 }
-                catch (Exception T_E)
+                catch (Exception ex)
                 {
-                    Helper.WriteLog(T_E.Message);
+                    Helper.WriteLog(ex.Message);
                 }
             }
 
@@ -1231,9 +1231,9 @@ namespace FileReadWriterDAL
 
                     }
                 }
-                catch (Exception T_E)
+                catch (Exception ex)
                 {
-                    Helper.WriteLog(T_E.Message);
+                    Helper.WriteLog(ex.Message);
                 }
 
             }
@@ -1519,9 +1519,9 @@ namespace FileReadWriterDAL
 
 
                 }
-                catch (Exception T_E)
+                catch (Exception ex)
                 {
-                    Helper.WriteLog(T_E.Message);
+                    Helper.WriteLog(ex.Message);
                 }
             }
 

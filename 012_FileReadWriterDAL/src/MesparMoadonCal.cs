@@ -163,12 +163,12 @@ namespace FileReadWriterDAL
 		/// </summary>
 		public bool WriteToMesparMoadonCal(MesparMoadonCalInfo_3_6_4 m_cal, string FP = null)
 		{
-			string text = "";
+			string err = "";
 			try
 			{
 				if (FP != null)
 				{
-					this.GetFilePath(FP, out text);
+					this.GetFilePath(FP, out err);
 				}
 				else
 				{
@@ -179,11 +179,11 @@ namespace FileReadWriterDAL
 					throw new ApplicationException("ERROR: Path to File not found...");
 				}
 				// GetMesparMoadonCal is passed the FILE_PATH resolved above, so it reads the same file.
-				MesparMoadonCalInfo_3_6_4 mesparMoadonCal = this.GetMesparMoadonCal(out text, this.FILE_PATH);
+				MesparMoadonCalInfo_3_6_4 mesparMoadonCal = this.GetMesparMoadonCal(out err, this.FILE_PATH);
 				// When the stored object is null but the error is neither "file missing" nor
 				// blank, evaluation reaches CompareTo on null. That exception is caught and the
 				// method returns false.
-				if ((mesparMoadonCal == null && PRUtility.Helper.IsFileNotExist(text)) || (mesparMoadonCal == null && string.IsNullOrWhiteSpace(text)) || mesparMoadonCal.CompareTo(m_cal) > 0)
+				if ((mesparMoadonCal == null && PRUtility.Helper.IsFileNotExist(err)) || (mesparMoadonCal == null && string.IsNullOrWhiteSpace(err)) || mesparMoadonCal.CompareTo(m_cal) > 0)
 				{
 					Type handlerType = null;
 					DataAccess.GetAssemblyTypeMesparMoadonCal(ref handlerType);

@@ -14,8 +14,6 @@ namespace TermDataView
     public partial class Form1 : Form
     {
         #region Private methods
-
-        private bool tcpChangeFailed;
         
         /// <summary>
         /// Copies the text boxes into the floor_defs entry chosen in the combo box. Only this one
@@ -25,6 +23,7 @@ namespace TermDataView
         /// </summary>
         private void GetChangedTecrotCartPLData()
         {
+            changedDataInvalid = false;
             string sfullpath = "";
             try
             {
@@ -177,7 +176,7 @@ namespace TermDataView
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                tcpChangeFailed = true;
+                changedDataInvalid = true;
             }
 
         }
@@ -199,9 +198,8 @@ namespace TermDataView
                     int index = comboBoxTecrotCartPL7.SelectedIndex;
                     // This method catches and reports its own exceptions. A bad value in one
                     // box stops the save here, before anything is written.
-                    tcpChangeFailed = false;
                     GetChangedTecrotCartPLData();
-                    if (tcpChangeFailed)
+                    if (changedDataInvalid)
                         return;
                     if (TCP == null)
                         TCP = Data.GetTecrotCartPL(out fullpath);
@@ -316,8 +314,6 @@ namespace TermDataView
         #endregion
 
         #region TecrotShitaZero - 8
-
-        private bool tszChangeFailed;
 
         /// <summary>
         /// Loads the second table and sets up its view only when IsPrint is below 1. The Save
@@ -497,6 +493,7 @@ namespace TermDataView
         /// </summary>
         private void GetChangedTecrotShitaZeroData()
         {
+            changedDataInvalid = false;
             string sfullpath = "";
 
             try
@@ -526,7 +523,7 @@ namespace TermDataView
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                tszChangeFailed = true;
+                changedDataInvalid = true;
             }
 
         }
@@ -544,9 +541,8 @@ namespace TermDataView
                     // The index is taken before SetTecrotShitaZero refills the combo box, so the
                     // same entry can be selected again afterwards.
                     int index = comboBoxTecrotShitaZero8.SelectedIndex;
-                    tszChangeFailed = false;
                     GetChangedTecrotShitaZeroData();
-                    if (tszChangeFailed)
+                    if (changedDataInvalid)
                         return;
                     if (TSZ == null)
                         TSZ = Data.GetTecrotShitaZero(out fullpath);

@@ -10,7 +10,6 @@ namespace TermDataView
 {
     public partial class Form1 : Form
     {
-        private bool changedDataInvalid;
                 
         /// <summary>
         /// Adds one blank entry to the table and selects it. TSZ.no_entries is bounded by

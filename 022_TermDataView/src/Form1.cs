@@ -12,7 +12,8 @@ namespace TermDataView
     {
         private Panel buttonPanel = new Panel();
         private DataGridView songsDataGridView = new DataGridView();        
-        private bool changeFailed = false;
+        // Set by a GetChanged... method when a box did not parse, so its Save writes nothing.
+        private bool changedDataInvalid;
         private int IsPrint;
         private DynamicMishudarMasofInfo DMM;
         private ParamSolekManpikInfo PSM;
@@ -439,7 +440,7 @@ namespace TermDataView
         private void GetChangedParamSolekManpik()
         {
             string error = "";
-            changeFailed = false;
+            changedDataInvalid = false;
             try
             {
                 if (PSM == null)
@@ -544,7 +545,7 @@ namespace TermDataView
             }
             catch (Exception ex)
             {
-                changeFailed = true;
+                changedDataInvalid = true;
                 MessageBox.Show(ex.Message);
             }
         }
@@ -564,7 +565,7 @@ namespace TermDataView
                     // This puts the edits into PSM before the write, so what is written is the
                     // on-screen entry merged with the entries already loaded.
                     GetChangedParamSolekManpik();
-                    if (changeFailed)
+                    if (changedDataInvalid)
                     {
                         SetDataParamSolekManpik();
                         return;

@@ -79,12 +79,8 @@ namespace TransEMV
                                 {
                                     DisplayMsgCode.BeginInvoke((MethodInvoker)(() => { DisplayMsgCode.Visible = false; DisplayMsgCode.Text = "";  Refresh(); }));
                                     DisplayMsgBlock.BeginInvoke((MethodInvoker)(() => { DisplayMsgBlock.Visible = false; DisplayMsgBlock.Text = "";  Refresh(); }));
-                                    DisplayProccessMsg.BeginInvoke((MethodInvoker)(() => { DisplayProccessMsg.Visible = true; DisplayProccessMsg.Text = Msg; Refresh();}));
                                 }
-                                else
-                                {
-                                    DisplayProccessMsg.BeginInvoke((MethodInvoker)(() => { DisplayProccessMsg.Visible = true; DisplayProccessMsg.Text = Msg; Refresh();}));
-                                }
+                                DisplayProccessMsg.BeginInvoke((MethodInvoker)(() => { DisplayProccessMsg.Visible = true; DisplayProccessMsg.Text = Msg; Refresh();}));
                             }
                             break;
                         case 11:

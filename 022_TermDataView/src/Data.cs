@@ -727,7 +727,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.Vector_5_83 v83 = new Vector_5_83();
-            return v83.GetVector_5_83(out Err);
+            return v83.GetVector_5_83(out Err, FP);
         }
 
         /// <summary>
@@ -1011,7 +1011,7 @@ namespace TermDataView
         {
             Err = "";
             BLL.JENR j = new JENR();
-            return j.GetJENRInfo(out Err);
+            return j.GetJENRInfo(out Err, FP);
 
         }
 

@@ -50,10 +50,14 @@ namespace EmvTran
 
                     case 8:
                     case 9:
-                        // Lengths 10 and above are left as they are, and only the first ten
-                        // characters are used.
+                        // Length 10 is checked as it is; a longer number is refused.
                         sRetailer = sRetailer.PadLeft(10, '0');
                         break;
+                }
+                if (iTmpRetailerLength > 10)
+                {
+                    bResult = false;
+                    return bResult;
                 }
                 // jetzt wird die Pruefziffer berechnet.
                 iControlDigit = calculateControlDigit(sRetailer);

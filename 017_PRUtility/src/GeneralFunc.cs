@@ -68,12 +68,14 @@ namespace PRUtility
                         sRetailer += iControlDigit;
                         return true;
                     // 8 or 9 significant digits are taken as already containing the control digit
-                    // and are zero-padded to 10 before checking. Longer input is checked as is.
+                    // and are zero-padded to 10 before checking. Longer input is refused.
                     case 8:
                     case 9:
                         sRetailer = sRetailer.PadLeft(10, '0');
                         break;
                 }
+                if (storeLen > 10)
+                    return false;
 
                 iControlDigit = calculateControlDigit(sRetailer);
                 // The tenth character must equal the digit computed from the first nine.

@@ -769,14 +769,11 @@ namespace FileReadWriterDAL
 
                                 for (int j = 0; j < arrl.Length; j++)
                                 {
-                                    // Only string elements are filled, but every element still
-                                    // moves the cursor by Size, so the columns stay aligned. Four
-                                    // elements of Size 3 move it by 12.
-                                    if (FieldType.GetElementType() == typeof(string))
-                                    {
-                                        arrl.SetValue(Serializer.GetEnurableData<string>(Data, INDEX_POSITION,
-                                            NEXT_CUSTOM_ATTR.Size, FieldType.GetElementType(), NEXT_CUSTOM_ATTR, NEXT_FIELD,IS_TANDEM), j);
-                                    }
+                                    // Each element is read as its element type (a blank number
+                                    // stays 0) and moves the cursor by Size, so the columns stay
+                                    // aligned. Four elements of Size 3 move it by 12.
+                                    arrl.SetValue(Serializer.GetEnurableData<object>(Data, INDEX_POSITION,
+                                        NEXT_CUSTOM_ATTR.Size, FieldType.GetElementType(), NEXT_CUSTOM_ATTR, NEXT_FIELD,IS_TANDEM), j);
                                     INDEX_POSITION = INDEX_POSITION + NEXT_CUSTOM_ATTR.Size;
                                 }
 

@@ -91,15 +91,15 @@ namespace PinPadEMV.Class
             try
             {
                 var packet = new StringBuilder();
-                // Appends the integer as text, so the frame starts with the character "2".
-                packet.Append(Define.STX);
+                // The STX control byte, as its character.
+                packet.Append((char)Define.STX);
                 packet.Append(Define.ApplicationId);
                 packet.Append(Define.ProtocolVersion);
                 packet.Append(1);
                 packet.Append("0000"); // Real packet length in serial port
-                // Hex without padding, so 300 gives "12C" and the header length changes with the
-                // payload size.
-                packet.Append(data.Length.ToString("X"));
+                // Five uppercase hex digits, zero-padded, so the header length is fixed: 300 gives
+                // "0012C".
+                packet.Append(data.Length.ToString("X5"));
                 var dataInByteArray = Encoding.Default.GetBytes(packet.ToString());
 
                 // The extra byte is for the trailing ETX only.

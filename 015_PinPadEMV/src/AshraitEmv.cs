@@ -84,9 +84,11 @@ namespace PinPadEMV {
                 //紀錄最後傳送的封包
                 LastPacket = sendData;
                 // Close sets Com to null, so the port is rebuilt here from the saved name and baud
-                // rate.
+                // rate, with its receive handler, and opened.
                 if (Com == null) {
                     Com = new System.IO.Ports.SerialPort(this.portName, this.baudRate);
+                    Com.DataReceived += this.SerialPortDataReceived;
+                    Com.Open();
                 }
                 Com.Write(sendData, 0, sendData.Length);
             }

@@ -372,7 +372,15 @@ namespace Logger
         private void SendData(IAsyncResult iar)
         {
             Socket remote = (Socket)iar.AsyncState;
-            int sent = remote.EndSend(iar);
+            try
+            {
+                int sent = remote.EndSend(iar);
+            }
+            catch (SocketException ex)
+            {
+                Trace.WriteLine("Logger.dll says: Exception while sending to Telium Log Listener");
+                Trace.WriteLine(ex.Message);
+            }
         }
        
         /// <summary>

@@ -171,6 +171,11 @@ namespace Tests
             File.WriteAllText(Path.Combine(dir, "START.XML"), Start("1234567019"));
             Assert.Null(new BLL.Start().GetStartInfo(out err, dir));
             Assert.Contains("Reatailer Num", err);
+            // Ten digits at the most: a valid number with one digit more is refused.
+            File.WriteAllText(Path.Combine(dir, "START.XML"), Start("12345670135"));
+            Assert.Null(new BLL.Start().GetStartInfo(out err, dir));
+            string eleven = "12345670135";
+            Assert.False(EmvTran.GeneralFunction.checkRetailerNumber(ref eleven));
         }
 
         [Fact]
@@ -182,6 +187,30 @@ namespace Tests
             File.WriteAllText(Path.Combine(dir, "1380.txt"), "0001");
             Assert.Null(new BLL.Vector_5_80().GetVector_5_80(out err, dir));
             Assert.NotEqual("", err);
+        }
+
+        [StructElement]
+        public class Counts
+        {
+            [StructElement(Occurs = 3, Size = 2)]
+            public int[] counts;
+        }
+
+        [Fact]
+        public void Numbers_of_an_array_field_are_read()
+        {
+            var read = new FileReadWriterDAL.GenericData().GET_OBJECT_DATA<Counts>(typeof(Counts), "01  03".ToCharArray());
+            Assert.Equal(new[] { 1, 0, 3 }, read.counts);
+        }
+
+        [Fact]
+        public void TermDataView_reads_vector_83_and_Jenr_from_the_folder_given()
+        {
+            string dir = NewDir(), err;
+            File.WriteAllText(Path.Combine(dir, "1383.txt"), Line(typeof(Model.VectorInfo_5_83)) + "\r\n", Encoding.GetEncoding(1255));
+            Assert.True(TermDataView.Data.GetVector_5_83(out err, dir) != null, err);
+            Assert.True(TermDataView.Data.GetJENRInfo(out err, dir) != null, err);
+            Assert.True(File.Exists(Path.Combine(dir, "Jenr.txt")));
         }
 
         [Fact]

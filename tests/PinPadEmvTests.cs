@@ -29,6 +29,7 @@ namespace Tests
         [DllImport("libc")] static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
 
         readonly int master, slave;
+        readonly string port;
         readonly AshraitEmv emv;
         readonly List<byte[]> shown = new List<byte[]>();
 
@@ -37,7 +38,7 @@ namespace Tests
             master = posix_openpt(2 | 0x100);
             grantpt(master);
             unlockpt(master);
-            string port = Marshal.PtrToStringAnsi(ptsname(master));
+            port = Marshal.PtrToStringAnsi(ptsname(master));
             slave = open(port, 2 | 0x100);
             var termios = new byte[128];
             tcgetattr(slave, termios);
@@ -101,6 +102,23 @@ namespace Tests
             Assert.Equal(sent, PadReceives());
             PadSends(Define.NakBytesCrc16);
             Assert.Empty(PadReceives());
+        }
+
+        [Fact]
+        public void SendAfterCloseReopensThePort_AndTheTestClassSendsTheSameFrame()
+        {
+            emv.Close();
+            emv.Send(Encoding.ASCII.GetBytes("PING"));
+            Assert.Equal(Frame("PING"), PadReceives());
+            PadSends(Frame("OK"));
+            Assert.Equal("OK", Encoding.ASCII.GetString(shown.Single()));
+
+            emv.Close();
+            var test = new Test(port);
+            Assert.True(test.OpenConnection());
+            test.SendData(Encoding.ASCII.GetBytes("PING"));
+            Assert.Equal(Frame("PING"), PadReceives());
+            test.CommunicationPort.Close();
         }
 
         [Fact]

@@ -172,9 +172,9 @@ namespace Tests
             Assert.Null(new BLL.Start().GetStartInfo(out err, dir));
             Assert.Contains("Reatailer Num", err);
             // Ten digits at the most: a valid number with one digit more is refused.
-            File.WriteAllText(Path.Combine(dir, "START.XML"), Start("12345670135"));
-            Assert.Null(new BLL.Start().GetStartInfo(out err, dir));
             string eleven = "12345670135";
+            File.WriteAllText(Path.Combine(dir, "START.XML"), Start(eleven));
+            Assert.Null(new BLL.Start().GetStartInfo(out err, dir));
             Assert.False(EmvTran.GeneralFunction.checkRetailerNumber(ref eleven));
         }
 
